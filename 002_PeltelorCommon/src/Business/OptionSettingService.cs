@@ -13,6 +13,7 @@ using Peltelor.Common.Core;
 using Peltelor.Common.Torridity.DataSource;
 using System.Reflection;
 using Peltelor.Common.Torridity.DataSource.OleDb;
+using Peltelor.Common.Core.Security;
 
 namespace Peltelor.Common.Business
 {

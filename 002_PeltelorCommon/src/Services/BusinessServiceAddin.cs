@@ -561,7 +561,7 @@ namespace Peltelor.Common.Services
         /// <returns></returns>
         public bool ActionEnabled(object[] pIds, string pActionName, string extendCode)
         {
-            throw new Exception("The method or operation is not implemented.");
+            return ActionEnabled(pIds, pActionName);
         }
 
         /// <summary>
@@ -573,7 +573,7 @@ namespace Peltelor.Common.Services
         /// <returns></returns>
         public string ReplaceWhereSql(string pSql, string pAction, string extendCode)
         {
-            throw new Exception("The method or operation is not implemented.");
+            return ReplaceWhereSql(pSql, pAction);
         }
 
         /// <summary>
@@ -585,7 +585,7 @@ namespace Peltelor.Common.Services
         /// <returns></returns>
         public object[] FilterIds(object[] pIds, string pAction, string extendCode)
         {
-            throw new Exception("The method or operation is not implemented.");
+            return FilterIds(pIds, pAction);
         }
 
         /// <summary>

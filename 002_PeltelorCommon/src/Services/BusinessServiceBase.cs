@@ -72,8 +72,9 @@ namespace Peltelor.Common.Services
                     foreach (IComponent component in components)
                     {
                         // Add-ins are added as components of this service, in the order the add-in
-                        // service returns them.
-                        this.Components.Add(component);
+                        // service returns them, under their NAME so that they can be looked up by name.
+                        System.Reflection.FieldInfo name = component.GetType().GetField("NAME");
+                        this.Components.Add(component, name == null ? null : (string)name.GetValue(null));
                     }
                 }
             }

@@ -808,7 +808,7 @@ namespace Peltelor.Common.Services
         {
             // Report export is handed to the installed add-in named CrystalReportSvrAddin. Without
             // it, this throws NotSupportedException.
-            IReportSvrService svr = Common.Components.Components["CrystalReportSvrAddin"] as IReportSvrService;
+            IReportSvrService svr = Components.Components["CrystalReportSvrAddin"] as IReportSvrService;
             if (svr != null)
             {
                 return svr.GetReport(pReportId, pExportType, pParameters);
@@ -898,7 +898,7 @@ namespace Peltelor.Common.Services
         public virtual bool ActionEnabled(object[] pIds, string pActionName, string extendCode)
         {
             IOwnerService svr =
-                            Common.Components.Components["AccreditAddin"] as IOwnerService;
+                            Components.Components["AccreditAddin"] as IOwnerService;
             if (svr != null)
             {
                 return svr.ActionEnabled(pIds, pActionName, extendCode);

@@ -36,6 +36,9 @@ namespace Peltelor.Common.DataEntities
         }
     }
 
+    /// <summary>
+    /// 角色：Accredits 是各业务对象上各操作的权限级别（0..4），BusinessUnits 是勾选的业务单元。
+    /// </summary>
     [Serializable]
     public class Role : DataEntity
     {
@@ -46,6 +49,14 @@ namespace Peltelor.Common.DataEntities
 
         private string _roleId;
         private string _name;
+        private readonly DataEntityList<RoleAccredit> _accredits;
+        private readonly DataEntityList<RoleBusinessUnit> _businessUnits;
+
+        public Role()
+        {
+            _accredits = new DataEntityList<RoleAccredit>(this);
+            _businessUnits = new DataEntityList<RoleBusinessUnit>(this);
+        }
 
         [SimpleProperty]
         public string RoleId
@@ -59,6 +70,227 @@ namespace Peltelor.Common.DataEntities
         {
             get { return _name; }
             set { _name = value; OnPropertyChanged("Name"); }
+        }
+
+        [CollectionProperty(typeof(RoleAccredit))]
+        public DataEntityList<RoleAccredit> Accredits
+        {
+            get { return _accredits; }
+        }
+
+        [CollectionProperty(typeof(RoleBusinessUnit))]
+        public DataEntityList<RoleBusinessUnit> BusinessUnits
+        {
+            get { return _businessUnits; }
+        }
+    }
+
+    [Serializable]
+    public class RoleAccredit : DataEntity
+    {
+        private string _roleAccreditId;
+        private string _businessObject;
+        private string _action;
+        private int _level;
+
+        [SimpleProperty]
+        public string RoleAccreditId
+        {
+            get { return _roleAccreditId; }
+            set { _roleAccreditId = value; OnPropertyChanged("RoleAccreditId"); }
+        }
+
+        [SimpleProperty]
+        public string BusinessObject
+        {
+            get { return _businessObject; }
+            set { _businessObject = value; OnPropertyChanged("BusinessObject"); }
+        }
+
+        [SimpleProperty]
+        public string Action
+        {
+            get { return _action; }
+            set { _action = value; OnPropertyChanged("Action"); }
+        }
+
+        [SimpleProperty]
+        public int Level
+        {
+            get { return _level; }
+            set { _level = value; OnPropertyChanged("Level"); }
+        }
+    }
+
+    [Serializable]
+    public class RoleBusinessUnit : DataEntity
+    {
+        private string _roleBusinessUnitId;
+        private string _businessUnitId;
+        private bool _checked;
+
+        [SimpleProperty]
+        public string RoleBusinessUnitId
+        {
+            get { return _roleBusinessUnitId; }
+            set { _roleBusinessUnitId = value; OnPropertyChanged("RoleBusinessUnitId"); }
+        }
+
+        [SimpleProperty]
+        public string BusinessUnitId
+        {
+            get { return _businessUnitId; }
+            set { _businessUnitId = value; OnPropertyChanged("BusinessUnitId"); }
+        }
+
+        [SimpleProperty]
+        public bool Checked
+        {
+            get { return _checked; }
+            set { _checked = value; OnPropertyChanged("Checked"); }
+        }
+    }
+
+    [Serializable]
+    public class RoleEmployee : DataEntity
+    {
+        private string _roleEmployeeId;
+        private string _roleId;
+        private string _employeeId;
+
+        [SimpleProperty]
+        public string RoleEmployeeId
+        {
+            get { return _roleEmployeeId; }
+            set { _roleEmployeeId = value; OnPropertyChanged("RoleEmployeeId"); }
+        }
+
+        [SimpleProperty]
+        public string RoleId
+        {
+            get { return _roleId; }
+            set { _roleId = value; OnPropertyChanged("RoleId"); }
+        }
+
+        [SimpleProperty]
+        public string EmployeeId
+        {
+            get { return _employeeId; }
+            set { _employeeId = value; OnPropertyChanged("EmployeeId"); }
+        }
+    }
+
+    /// <summary>
+    /// 业务单元树：TreeCode 是上级的 TreeCode 加上本级的编码。
+    /// </summary>
+    [Serializable]
+    public class BusinessUnit : DataEntity, ITreeObject
+    {
+        private string _businessUnitId;
+        private string _name;
+        private string _treeCode;
+        private string _parentId;
+
+        [SimpleProperty]
+        public string BusinessUnitId
+        {
+            get { return _businessUnitId; }
+            set { _businessUnitId = value; OnPropertyChanged("BusinessUnitId"); }
+        }
+
+        [SimpleProperty]
+        public string Name
+        {
+            get { return _name; }
+            set { _name = value; OnPropertyChanged("Name"); }
+        }
+
+        [SimpleProperty]
+        public string TreeCode
+        {
+            get { return _treeCode; }
+            set { _treeCode = value; OnPropertyChanged("TreeCode"); }
+        }
+
+        [SimpleProperty]
+        public string ParentId
+        {
+            get { return _parentId; }
+            set { _parentId = value; OnPropertyChanged("ParentId"); }
+        }
+    }
+
+    /// <summary>
+    /// 共享对象（用户或角色）到职员的展开表，由 AccreditHelper.ReBuildShareToEmployeeView 重建。
+    /// </summary>
+    [Serializable]
+    public class ShareToEmployeeView : DataEntity
+    {
+        private string _shareToTypeKey;
+        private string _shareToId;
+        private string _employeeId;
+
+        [SimpleProperty]
+        public string ShareToTypeKey
+        {
+            get { return _shareToTypeKey; }
+            set { _shareToTypeKey = value; OnPropertyChanged("ShareToTypeKey"); }
+        }
+
+        [SimpleProperty]
+        public string ShareToId
+        {
+            get { return _shareToId; }
+            set { _shareToId = value; OnPropertyChanged("ShareToId"); }
+        }
+
+        [SimpleProperty]
+        public string EmployeeId
+        {
+            get { return _employeeId; }
+            set { _employeeId = value; OnPropertyChanged("EmployeeId"); }
+        }
+    }
+
+    [Serializable]
+    public class User : DataEntity
+    {
+        private string _userId;
+
+        [SimpleProperty]
+        public string UserId
+        {
+            get { return _userId; }
+            set { _userId = value; OnPropertyChanged("UserId"); }
+        }
+    }
+
+    [Serializable]
+    public class RoleUser : DataEntity
+    {
+        private string _roleUserId;
+        private string _roleId;
+        private string _userId;
+
+        [SimpleProperty]
+        public string RoleUserId
+        {
+            get { return _roleUserId; }
+            set { _roleUserId = value; OnPropertyChanged("RoleUserId"); }
+        }
+
+        [SimpleProperty]
+        public string RoleId
+        {
+            get { return _roleId; }
+            set { _roleId = value; OnPropertyChanged("RoleId"); }
+        }
+
+        [SimpleProperty]
+        public string UserId
+        {
+            get { return _userId; }
+            set { _userId = value; OnPropertyChanged("UserId"); }
         }
     }
 

@@ -42,26 +42,28 @@ namespace Peltelor.Common.Core
     }
 
     /// <summary>
-    /// 每个命令都在自己打开的连接上；释放服务时关闭这些连接。
+    /// 每个命令都在自己打开的连接上；释放服务时释放这些命令并关闭其连接。
     /// </summary>
     public class ConnectionService : IConnectionService
     {
-        private readonly List<DbConnection> _connections = new List<DbConnection>();
+        private readonly List<DbCommand> _commands = new List<DbCommand>();
 
         public IDbCommand CreateDbCommand()
         {
-            DbConnection connection = Factory.GetService<IDataSourceEntry>().GetCurrentDbSource().DbDriver.OpenConnection();
-            _connections.Add(connection);
-            return connection.CreateCommand();
+            DbCommand command = Factory.GetService<IDataSourceEntry>().GetCurrentDbSource().DbDriver.OpenConnection().CreateCommand();
+            _commands.Add(command);
+            return command;
         }
 
         public void Dispose()
         {
-            foreach (DbConnection connection in _connections)
+            foreach (DbCommand command in _commands)
             {
+                DbConnection connection = command.Connection;
+                command.Dispose();
                 connection.Close();
             }
-            _connections.Clear();
+            _commands.Clear();
         }
     }
 
@@ -108,21 +110,31 @@ namespace Peltelor.Common.Core
     }
 
     /// <summary>
-    /// 会话状态：每个登录会话（这里是每个线程）一份。
+    /// 会话状态：每个登录用户一份。
     /// </summary>
     public class SessionStateService : ISessionStateService
     {
-        [ThreadStatic]
-        private static Hashtable _values;
+        private readonly Hashtable _sessions = Hashtable.Synchronized(new Hashtable());
+
+        private Hashtable Values
+        {
+            get
+            {
+                string userId = Factory.GetService<ILoginService>().CurrentUser.UserId ?? string.Empty;
+                Hashtable values = (Hashtable)_sessions[userId];
+                if (values == null)
+                {
+                    values = Hashtable.Synchronized(new Hashtable());
+                    _sessions[userId] = values;
+                }
+                return values;
+            }
+        }
 
         public object this[string key]
         {
-            get { return _values == null ? null : _values[key]; }
-            set
-            {
-                if (_values == null) _values = new Hashtable();
-                _values[key] = value;
-            }
+            get { return Values[key]; }
+            set { Values[key] = value; }
         }
     }
 

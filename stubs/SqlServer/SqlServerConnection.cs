@@ -34,6 +34,9 @@ namespace SqlServer
                     if (vPath != ":memory:" && !vPath.StartsWith("|") && !Path.IsPathRooted(vPath))
                         vBuilder["Data Source"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, vPath);
                 }
+                // Readers on other connections go on while one connection writes, as under SQL
+                // Server's row locking (SQLite would otherwise reset the mode on every open).
+                vBuilder["Journal Mode"] = "Wal";
                 _inner.ConnectionString = vBuilder.ConnectionString;
             }
         }
@@ -55,11 +58,10 @@ namespace SqlServer
                 if (!string.IsNullOrEmpty(vFolder)) Directory.CreateDirectory(vFolder);
             }
             _inner.Open();
-            // Readers on other connections go on while one connection writes, as under SQL Server's
-            // row locking; a writer waits for another writer instead of failing at once.
+            // A writer waits for another writer instead of failing at once.
             using (SqliteCommand vPragma = _inner.CreateCommand())
             {
-                vPragma.CommandText = "PRAGMA journal_mode=WAL; PRAGMA busy_timeout=10000;";
+                vPragma.CommandText = "PRAGMA busy_timeout=10000;";
                 vPragma.ExecuteNonQuery();
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Peltelor.Common;
+using Peltelor.Common.Core.Security;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -8,14 +9,38 @@ using Xunit;
 namespace Peltelor.Tests
 {
     /// <summary>
-    /// The program's own service provider over a new stand-in database for each test class.
+    /// The program's own service provider over a new stand-in database for each test class; the
+    /// signed-in employee is the test's own choice.
     /// </summary>
-    public abstract class DatabaseTest
+    public abstract class DatabaseTest : IServiceProvider, ILoginService
     {
+        private readonly AssemblyLoader _loader = new AssemblyLoader();
+        private string _userId;
+
         protected DatabaseTest()
         {
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "peltelor-tests.db"));
-            Factory.CurrentServiceProvider = new AssemblyLoader();
+            Factory.CurrentServiceProvider = this;
+        }
+
+        protected void SignIn(string employeeId)
+        {
+            _userId = employeeId;
+        }
+
+        object IServiceProvider.GetService(Type serviceType)
+        {
+            return serviceType == typeof(ILoginService) ? this : _loader.GetService(serviceType);
+        }
+
+        LoginState ILoginService.LoginState
+        {
+            get { return _userId == null ? LoginState.NotLogin : LoginState.LogIned; }
+        }
+
+        ICurrentUser ILoginService.CurrentUser
+        {
+            get { return new CurrentUser(_userId); }
         }
     }
 }

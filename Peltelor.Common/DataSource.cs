@@ -292,7 +292,7 @@ namespace Peltelor.Common.Torridity.DataSource.SQLServer
                 case GeneralDbType.DateTime: return "datetime";
                 case GeneralDbType.Binary: return "image";
                 case GeneralDbType.Char: return "nchar(1)";
-                default: return "nvarchar(4000)";
+                default: return "ntext";
             }
         }
     }

@@ -49,6 +49,7 @@ namespace Peltelor.Common.Services
     public interface IBrowseService
     {
         bool IsUseClone { get; set; }
+        QueryProject[] GetQueryProjects(string typeKey, string collectName);
         DataTable ExecuteQueryProject(string projectId, Parameter[] parameters, IClientQueryObject[] clientQueryObjects);
         DataTable ExecuteAccreditQueryProject(QueryProject project, QueryView view, Parameter[] parameters, IQueryItem accredit, IClientQueryObject[] clientQueryObjects);
         DataTable ExecuteAccreditQueryProject(QueryProject project, QueryView view, Parameter[] parameters, IQueryItem accredit, IClientQueryObject[] clientQueryObjects, OrderByDict[] orders);

@@ -315,9 +315,14 @@ namespace Peltelor.Common.Torridity
             {
                 columns[p.Alias] = driver.GetColumnType(p.DbType);
             }
-            if (parentKey != null && !columns.ContainsKey(parentKey))
+            // 主键和父键是有长度的字符串，其余字符串列不限长度。
+            if (type.PrimaryKey != null)
             {
-                columns[parentKey] = driver.GetColumnType(GeneralDbType.String);
+                columns[type.PrimaryKey.Alias] = "nvarchar(64)";
+            }
+            if (parentKey != null)
+            {
+                columns[parentKey] = "nvarchar(64)";
             }
 
             if (existing == null)

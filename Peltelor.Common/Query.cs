@@ -63,6 +63,25 @@ namespace Peltelor.Common.Torridity.Query
         public IQueryItem[] Items { get { return _items; } }
     }
 
+    /// <summary>
+    /// 带参数的 SQL 条件：@名字 取同名参数的值；列表或数组的值展开为 IN 列表的各项。
+    /// </summary>
+    [Serializable]
+    public class SqlCondition : IQueryItem
+    {
+        private readonly string _text;
+        private readonly Parameter[] _parameters;
+
+        public SqlCondition(string text, Parameter[] parameters)
+        {
+            _text = text;
+            _parameters = parameters ?? new Parameter[0];
+        }
+
+        public string Text { get { return _text; } }
+        public Parameter[] Parameters { get { return _parameters; } }
+    }
+
     [Serializable]
     public class Parameter
     {
@@ -226,6 +245,19 @@ namespace Peltelor.Common.Torridity.Query
                     parts.Add(Render(type, table, child));
                 }
                 return "(" + string.Join(" " + group.Symbol + " ", parts.ToArray()) + ")";
+            }
+            SqlCondition sql = item as SqlCondition;
+            if (sql != null)
+            {
+                return "(" + System.Text.RegularExpressions.Regex.Replace(sql.Text, @"@\w+", delegate(System.Text.RegularExpressions.Match m)
+                {
+                    Parameter p = Array.Find(sql.Parameters, delegate(Parameter x) { return string.Equals("@" + x.Name.TrimStart('@'), m.Value, StringComparison.OrdinalIgnoreCase); });
+                    if (p == null) return m.Value;
+                    if (!(p.Value is IEnumerable) || p.Value is string) return _scope.AddParameter(p.Value);
+                    List<string> names = new List<string>();
+                    foreach (object value in (IEnumerable)p.Value) names.Add(_scope.AddParameter(value));
+                    return names.Count == 0 ? "NULL" : string.Join(", ", names.ToArray());
+                }) + ")";
             }
             return "(" + item.ToString() + ")";
         }

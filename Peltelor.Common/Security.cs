@@ -293,38 +293,4 @@ namespace Peltelor.Common.DataEntities
             set { _userId = value; OnPropertyChanged("UserId"); }
         }
     }
-
-    [Serializable]
-    public class QueryProject : DataEntity
-    {
-        private string _queryProjectId;
-        private string _refToTypeKey;
-
-        [SimpleProperty]
-        public string QueryProjectId
-        {
-            get { return _queryProjectId; }
-            set { _queryProjectId = value; OnPropertyChanged("QueryProjectId"); }
-        }
-
-        [SimpleProperty]
-        public string RefToTypeKey
-        {
-            get { return _refToTypeKey; }
-            set { _refToTypeKey = value; OnPropertyChanged("RefToTypeKey"); }
-        }
-    }
-
-    [Serializable]
-    public class QueryView : DataEntity
-    {
-        private string _queryViewId;
-
-        [SimpleProperty]
-        public string QueryViewId
-        {
-            get { return _queryViewId; }
-            set { _queryViewId = value; OnPropertyChanged("QueryViewId"); }
-        }
-    }
 }

@@ -20,6 +20,7 @@ namespace Peltelor.Tests
         protected DatabaseTest()
         {
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "peltelor-tests.db"));
+            _loader.Load("Peltelor.HR");
             Factory.CurrentServiceProvider = this;
         }
 

@@ -12,6 +12,7 @@ using Peltelor.Common.Torridity.DataSource;
 using Peltelor.Common.Torridity.Metadata;
 using Peltelor.Common.Torridity.Query;
 using Xunit;
+using Employee = Peltelor.HR.DataEntities.Employee;
 
 namespace Peltelor.Tests
 {

@@ -51,6 +51,7 @@ namespace Peltelor.Common.Business
 
             IDictionary props = new Hashtable();
             props["machineName"] = string.IsNullOrEmpty(ip) ? "127.0.0.1" : ip;
+            props["bindTo"] = props["machineName"];
             props["port"] = string.IsNullOrEmpty(port) ? "8044" : port;
             props["name"] = "CompressChannel";
 

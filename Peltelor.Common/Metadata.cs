@@ -357,12 +357,10 @@ namespace Peltelor.Common.Torridity.Metadata
         {
             lock (_types)
             {
+                // Assemblies loaded since the last lookup may add types or derive from known ones.
                 Type type;
-                if (!_types.TryGetValue(typeKey, out type))
-                {
-                    Scan();
-                    _types.TryGetValue(typeKey, out type);
-                }
+                Scan();
+                _types.TryGetValue(typeKey, out type);
                 return type == null ? null : DataEntityType.Get(type);
             }
         }

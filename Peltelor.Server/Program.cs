@@ -22,6 +22,7 @@ namespace Peltelor.Server
                 Console.WriteLine("Peltelor server listening on {0} (Ctrl+C to stop)", string.Join(", ", urls));
             };
             application.Start();
+            Peltelor.HR.HRDatabase.Prepare();
 
             // The channel's own threads serve the calls.
             Thread.Sleep(Timeout.Infinite);

@@ -236,11 +236,13 @@ namespace Peltelor.Common
     /// <summary>
     /// 服务提供者：框架和所加载程序集中的 Peltelor 接口，由实现它的具体类（非实体）提供
     /// （该类自己声明的接口）。接口本身可释放的服务每次请求都新建，其余的只建一次。
+    /// 这些程序集中名为 ...Service 的具体类（如 TreeNavigationWindowService）按类本身提供。
     /// </summary>
     public class AssemblyLoader : IServiceProvider
     {
         private readonly Dictionary<Type, Type> _types = new Dictionary<Type, Type>();
         private readonly Dictionary<Type, object> _instances = new Dictionary<Type, object>();
+        private readonly List<System.Reflection.Assembly> _assemblies = new List<System.Reflection.Assembly>();
 
         public AssemblyLoader()
         {
@@ -254,6 +256,7 @@ namespace Peltelor.Common
 
         private void Register(System.Reflection.Assembly assembly)
         {
+            lock (_types) _assemblies.Add(assembly);
             foreach (Type type in assembly.GetTypes())
             {
                 if (!type.IsClass || type.IsAbstract || type.IsGenericTypeDefinition || type.GetConstructor(Type.EmptyTypes) == null
@@ -279,7 +282,12 @@ namespace Peltelor.Common
             {
                 if (!_types.TryGetValue(serviceType, out type))
                 {
-                    return null;
+                    if (!serviceType.IsClass || serviceType.IsAbstract || !serviceType.Name.EndsWith("Service")
+                        || !_assemblies.Contains(serviceType.Assembly) || serviceType.GetConstructor(Type.EmptyTypes) == null)
+                    {
+                        return null;
+                    }
+                    type = serviceType;
                 }
                 if (typeof(IDisposable).IsAssignableFrom(serviceType))
                 {

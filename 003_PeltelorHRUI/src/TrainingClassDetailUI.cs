@@ -60,15 +60,12 @@ namespace Peltelor.HR.UI
             // displays.
             this._EditView._trainingClassBindingSource.DataSource = pClass.Clone();
             this.InitData(pClass);
-            // With no id, the four employee grids keep whatever DataSource they had before.
-            if (!string.IsNullOrEmpty(pClass.TrainingClassId))
-            {
-                this.peltelorEditGridCompulsory.DataSource = Factory.GetService<IEmployeeServiceEx>().GetEmpTrainInfo(pClass.TrainingClassId, "ClassType_001");
-                this.peltelorEditGridElective.DataSource = Factory.GetService<IEmployeeServiceEx>().GetEmpTrainInfo(pClass.TrainingClassId, "ClassType_002");
-                this.peltelorEditGridSelfEducated.DataSource = Factory.GetService<IEmployeeServiceEx>().GetEmpTrainInfo(pClass.TrainingClassId, "ClassType_003");
-                // A null class type returns employees of every type for the "all" tab.
-                this.peltelorEditGridAll.DataSource = Factory.GetService<IEmployeeServiceEx>().GetEmpTrainInfo(pClass.TrainingClassId, null);
-            }
+            // A class with no id (a blank one) gets empty employee grids.
+            this.peltelorEditGridCompulsory.DataSource = Factory.GetService<IEmployeeServiceEx>().GetEmpTrainInfo(pClass.TrainingClassId, "ClassType_001");
+            this.peltelorEditGridElective.DataSource = Factory.GetService<IEmployeeServiceEx>().GetEmpTrainInfo(pClass.TrainingClassId, "ClassType_002");
+            this.peltelorEditGridSelfEducated.DataSource = Factory.GetService<IEmployeeServiceEx>().GetEmpTrainInfo(pClass.TrainingClassId, "ClassType_003");
+            // A null class type returns employees of every type for the "all" tab.
+            this.peltelorEditGridAll.DataSource = Factory.GetService<IEmployeeServiceEx>().GetEmpTrainInfo(pClass.TrainingClassId, null);
         }
 
         public override void EndEdit()

@@ -93,10 +93,10 @@ namespace Peltelor.HR.UI
                 this.errorProvider.SetError(this.hrpicType, txt);
                 sb.AppendLine(txt);
             }
-            // Runs even when the empty-type check above has failed, so it assumes Value is
-            // non-null at this point. The text boxes are parsed as decimals; a non-numeric text
-            // makes Convert throw instead of adding a message.
-            if (this.hrpicType.Value.Equals("LastType_001"))
+            // Runs even when the empty-type check above has failed, so Value may be null here.
+            // The text boxes are parsed as decimals; a non-numeric text makes Convert throw
+            // instead of adding a message.
+            if ("LastType_001".Equals(this.hrpicType.Value))
             {
                 decimal minValue = Convert.ToDecimal(this.txtMinScore.Text);
                 decimal maxValue = Convert.ToDecimal(this.txtMaxScore.Text);

@@ -134,9 +134,10 @@ namespace Peltelor.HR.UI
               
                 if (hanldes != null && hanldes.Length > 0)
                 {
-                    foreach (int i in hanldes)
+                    object[] rows = Array.ConvertAll<int, object>(hanldes, this.gridView3.GetRow);
+                    foreach (object row in rows)
                     {
-                        deleteOnePersonToRight(this.gridView3.GetRow(i));
+                        deleteOnePersonToRight(row);
                     }
                 }
                 // Focus is put back on the same handle so the user stays near where they were in
@@ -164,9 +165,10 @@ namespace Peltelor.HR.UI
                 int[] hanldes = this.gridView2.GetSelectedRows();
                 if (hanldes != null && hanldes.Length > 0)
                 {
-                    foreach (int i in hanldes)
+                    object[] rows = Array.ConvertAll<int, object>(hanldes, this.gridView2.GetRow);
+                    foreach (object row in rows)
                     {
-                        AddOnePersonToRight(this.gridView2.GetRow(i));
+                        AddOnePersonToRight(row);
                     }                    
                 }
                 this.gridView2.FocusedRowHandle = iRow;
@@ -242,14 +244,14 @@ namespace Peltelor.HR.UI
             // The picker value is the class type id that is saved with each chosen class.
             if (string.IsNullOrEmpty(this.typeHRPickList.Value))
             {
-                throw new ArgumentNullException(Resources.TrainingEmpClassConfig_PleaseSelectClassType);
+                throw new ArgumentNullException(null, Resources.TrainingEmpClassConfig_PleaseSelectClassType);
             }
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
             // Closes the dialog without saving or raising Edited.
-            this.Dispose();
+            this.Close();
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -301,7 +303,7 @@ namespace Peltelor.HR.UI
             {
                 Edited(sender, e);
             }
-            this.Dispose();
+            this.Close();
         }
         #endregion
     }

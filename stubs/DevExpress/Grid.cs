@@ -56,6 +56,10 @@ namespace DevExpress.XtraGrid
                     grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
             grid.DataError += delegate(object s, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
+            grid.SelectionChanged += delegate(object s, EventArgs e)
+            {
+                if (mainView != null) mainView.RaiseSelectionChanged(e);
+            };
             grid.DataBindingComplete += delegate { if (sortPending) ApplySort(); };
             Controls.Add(grid);
 
@@ -161,6 +165,7 @@ namespace DevExpress.XtraGrid
             grid.AutoSizeColumnsMode = autoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             grid.Columns.AddRange(columns.ToArray());
             grid.ReadOnly = !editable;
+            grid.MultiSelect = gridView != null && gridView.OptionsSelection.MultiSelect;
             Color even = Color.Empty;
             if (gridView != null && gridView.OptionsView.EnableAppearanceEvenRow && gridView.Appearance.EvenRow.Options.UseBackColor)
                 even = gridView.Appearance.EvenRow.BackColor;
@@ -280,6 +285,15 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal void RaiseDoubleClick(EventArgs e) { OnDoubleClick(e); }
 
+        /// <summary>Raised when the rows selected in the grid showing this view change.</summary>
+        public event EventHandler SelectionChanged;
+
+        internal void RaiseSelectionChanged(EventArgs e)
+        {
+            EventHandler h = SelectionChanged;
+            if (h != null) h(this, e);
+        }
+
         internal bool IsInitializing { get { return initCount > 0; } }
 
         /// <summary>The DataGridView when this view is shown (its grid's MainView), else null.</summary>
@@ -359,13 +373,13 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        /// <summary>The selected rows' handles in ascending order (the focused row when none is selected).</summary>
+        /// <summary>The selected rows' handles in ascending order (without multi-select, the focused row when none is selected).</summary>
         public virtual int[] GetSelectedRows()
         {
             DataGridView g = ShownGrid;
             if (g == null) return new int[0];
             int[] rows = g.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToArray();
-            if (rows.Length == 0 && FocusedRowHandle >= 0) rows = new[] { FocusedRowHandle };
+            if (rows.Length == 0 && !g.MultiSelect && FocusedRowHandle >= 0) rows = new[] { FocusedRowHandle };
             return rows;
         }
 
@@ -389,7 +403,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             Action changed = LayoutChanged;
             Appearance = new GridViewAppearances(changed);
             OptionsBehavior = new GridOptionsBehavior(changed);
-            OptionsSelection = new GridOptionsSelection();
+            OptionsSelection = new GridOptionsSelection(changed);
             OptionsView = new GridOptionsView(changed);
             OptionsDetail = new GridOptionsDetail();
         }
@@ -419,8 +433,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsSelection
     {
-        public GridOptionsSelection() { EnableAppearanceFocusedCell = true; }
+        private readonly Action changed;
+        private bool multiSelect;
+        internal GridOptionsSelection(Action changed) { this.changed = changed; EnableAppearanceFocusedCell = true; }
         public bool EnableAppearanceFocusedCell { get; set; }
+        /// <summary>Whether several rows can be selected (false unless set).</summary>
+        public bool MultiSelect { get { return multiSelect; } set { multiSelect = value; changed(); } }
     }
 
     public class GridOptionsView

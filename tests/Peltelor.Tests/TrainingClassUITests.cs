@@ -1,0 +1,74 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Peltelor.Common;
+using Peltelor.Common.UI;
+using Peltelor.HR;
+using Peltelor.HR.DataEntities;
+using Peltelor.HR.Services;
+using Peltelor.HR.UI;
+using Xunit;
+
+namespace Peltelor.Tests
+{
+    /// <summary>
+    /// The course document and its exam editor (issue 7), over the seed data. They make controls:
+    /// run under xvfb-run.
+    /// </summary>
+    public class TrainingClassUITests : DatabaseTest
+    {
+        public TrainingClassUITests()
+        {
+            HRDatabase.Prepare();
+            SignIn("admin");
+        }
+
+        [Fact]
+        public void CourseDocumentSavesThroughTheProvidersBusinessService()
+        {
+            TrainingClassDocumentProvider provider = new TrainingClassDocumentProvider();
+            IDocumentService service = (IDocumentService)provider.GetBusinessService(null);
+            TrainingClass course = (TrainingClass)service.Create();
+            course.TrainingClassKindId = "TrainingClassKind_001";
+            course.Name = "Team leadership";
+            course.Hour = 16;
+            using (TrainingClassDocument document = new TrainingClassDocument())
+            {
+                document.BusinessService = service;
+                document.Open(course, EditState.Insert);
+                document.Show();
+                course.Exams.Add(new TrainingClassExam { ExamWayId = "ExamWay_001", TypeId = "LastType_001", MaxScore = 100, PassScore = 60 });
+                Assert.True(document.Controller.Dirty);
+
+                document.Controller.Save(document.BusinessService);
+            }
+
+            TrainingClass read = Factory.GetService<ITrainingClassService>().Read(course.TrainingClassId);
+            Assert.Equal("Team leadership", read.Name);
+            Assert.Equal(60, read.Exams.Single().PassScore);
+        }
+
+        [Fact]
+        public void ExamEditorRefusesAnEmptyWayAndTypeAndAPassScoreBelowTheMinimum()
+        {
+            TrainingClassExamEditerView editor = new TrainingClassExamEditerView();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(editor);
+                form.Show();
+                editor.DataSource = new TrainingClassExam();
+                string[] messages = Assert.Throws<BusinessRuleException>(() => editor.EndEdit()).Message
+                    .Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(2, messages.Length);
+
+                TrainingClassExam exam = new TrainingClassExam { ExamWayId = "ExamWay_001", TypeId = "LastType_001", MinScore = 60, PassScore = 50, MaxScore = 100 };
+                editor.DataSource = exam;
+                Assert.Throws<BusinessRuleException>(() => editor.EndEdit());
+
+                ((PeltelorCalcEdit)editor.Controls.Find("txtPassScore", true)[0]).Value = 70;
+                editor.EndEdit();
+                Assert.Equal(70, exam.PassScore);
+            }
+        }
+    }
+}

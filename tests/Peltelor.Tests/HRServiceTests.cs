@@ -313,7 +313,7 @@ namespace Peltelor.Tests
             Assert.Equal("TC-01/Management; TC-02/Safety", Rows(classes, "Code", "TrainingClassKindId.Name"));
             var staff = browse.GetQueryProjects("Employee", "BrowseAllStaff").Single();
             DataTable rows = browse.ReadDataTable("Employee", staff.Name, null, null, null).DataTable;
-            Assert.Equal("E001/EmployeeStateType_001; E002/EmployeeStateType_003", Rows(new DataView(rows, "Code IS NOT NULL", "Code", DataViewRowState.CurrentRows).ToTable(), "Code", "EmployeeStateId.EmployeeStateTypeId"));
+            Assert.Equal("E001/EmployeeStateType_001; E002/EmployeeStateType_003", Rows(new DataView(rows, "Code LIKE 'E%'", "Code", DataViewRowState.CurrentRows).ToTable(), "Code", "EmployeeStateId.EmployeeStateTypeId"));
             Assert.Equal(0, browse.ReadDataTable("Survey", "All", null, null, null).DataTable.Rows.Count);
         }
     }

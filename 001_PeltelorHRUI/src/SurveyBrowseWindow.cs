@@ -61,9 +61,9 @@ namespace Peltelor.HR.UI
             this.EditViewVisable = true;
 
             PeltelorTabPage dpage = this.TabControl.SelectedTab as PeltelorTabPage;
-            // With no selection (SelectIds null or holding zero ids), the survey binding, the
-            // education list and both grids are cleared, so the pane does not keep showing the
-            // last record.
+            // With no selection (SelectIds null or holding zero ids), the survey binding (and the
+            // grids bound through it) and the education list are cleared, so the pane does not
+            // keep showing the last record.
             if (dpage.BrowseGridView.SelectIds == null ||
                     dpage.BrowseGridView.SelectIds.Ids.Length < 1)
             {
@@ -73,8 +73,6 @@ namespace Peltelor.HR.UI
                 {
                     editView.devSurveyEducation.Clear();
                 }
-                this.editView.surveySalarysPeltelorEditGrid.DataSource = null;
-                this.editView.surveyPersonsPeltelorEditGrid.DataSource = null;
             }
         }
 

@@ -64,9 +64,14 @@ namespace Peltelor.HR.UI
                 clcUnitAmount.Value = survey.UnitAmt;
                 surveyTypeIdHRPickList.Value = survey.SurveyTypeId;
                 
-                // The grid is pointed straight at the survey's own collection, so rate edits land
-                // on the same entities before OK is pressed.
-                this.surveyEducationsBindingSource.DataSource = survey.SurveyEducations;
+                // The grid edits a copy of the survey's collection; EndEdit copies it back on OK,
+                // so Cancel leaves the survey as it was.
+                SurveyEducationCollection copy = new SurveyEducationCollection();
+                foreach (SurveyEducation se in survey.SurveyEducations)
+                {
+                    copy.Add((SurveyEducation)se.Clone());
+                }
+                this.surveyEducationsBindingSource.DataSource = copy;
             }
         }
 
@@ -274,6 +279,9 @@ namespace Peltelor.HR.UI
             this.devEducation.DataSource = this.surveyEducationsBindingSource;
             this.devEducation.SourceType = typeof(Peltelor.HR.DataEntities.SurveyEducation);
             this.Education.ColumnName = "Education";
+            this.Education.RefTo = "ScName";
+            this.Education.RefToTypeKey = "CodeInfo";
+            this.Education.SourceRefIdColumn = "EducationId";
             // 
             // surveyEducationsBindingSource
             // 

@@ -26,7 +26,7 @@ namespace Peltelor.HR.UI
                 slcFiscalYear.Value = survey.FiscalYearId;
                 clcUnitAmount.Value = survey.UnitAmt;
                 surveyTypeIdHRPickList.Value = survey.SurveyTypeId;
-                surveyPersonsBindingSource.DataSource = survey.SurveyPersons[0];
+                surveyPersonsBindingSource.DataSource = survey.SurveyPersons[0].Clone();
             }
         }
 
@@ -76,6 +76,7 @@ namespace Peltelor.HR.UI
         {
             string allErrMsg = string.Empty;
             string msg = string.Empty;
+            errorProvider.Clear();
 
             // Zero is allowed; only negative scales are flagged.
             if (clcAveScale.Value < 0)
@@ -89,28 +90,35 @@ namespace Peltelor.HR.UI
             {
                 msg = string.Format(Resources.Error_ValueBetween1, Resources.SurveyManagerRate, "0", "1");
                 errorProvider.SetError(clcManagerRate, msg);
+                allErrMsg += msg + "\n";
             }
             if (clcProduceRate.Value < 0 || clcProduceRate.Value > 1)
             {
                 msg = string.Format(Resources.Error_ValueBetween1, Resources.SurveyProduceRate, "0", "1");
                 errorProvider.SetError(clcProduceRate, msg);
+                allErrMsg += msg + "\n";
             }
             // The two ratios must add up to exactly 1. For example, 0.2 and 0.8 pass, while 0.2
             // and 0.7 do not.
             if ((clcManagerRate.Value + clcProduceRate.Value) != 1)
             {
                 msg = string.Format(Resources.Error_ValueAdd, Resources.SurveyProduceRate, Resources.SurveyManagerRate, "1");
+                allErrMsg += msg + "\n";
             }
             // Average age is accepted from 0 to 100, both ends included.
             if (clcAveAge.Value < 0 || clcAveAge.Value > 100)
             {
                 msg = string.Format(Resources.Error_ValueBetween1, Resources.SurveyAveAge, "0", "100");
                 errorProvider.SetError(clcAveAge, msg);
+                allErrMsg += msg + "\n";
             }
             if (clcGenderRate.Value > 1 || clcGenderRate.Value < 0)
             {
                 msg = string.Format(Resources.Error_ValueBetween1, Resources.SurveyGenderRate, "0", "1");
+                allErrMsg += msg + "\n";
             }
+            if (allErrMsg != string.Empty)
+                throw new Exception(allErrMsg);
         }
     }
 }

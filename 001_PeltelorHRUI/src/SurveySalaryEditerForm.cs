@@ -28,9 +28,9 @@ namespace Peltelor.HR.UI
                 this.slcFiscalYear.Value = surevy.FiscalYearId;
                 this.clcUnitAmount.Value = surevy.UnitAmt;
                 this.surveyTypeIdHRPickList.Value = surevy.SurveyTypeId;
-                // Binds the salary editors straight to the first salary entry rather than through
-                // the survey source.
-                this.surveySalarysBindingSource.DataSource = surevy.SurveySalarys[0];
+                // Binds the salary editors to a copy of the first salary entry (EndEdit puts it
+                // back on OK) rather than through the survey source.
+                this.surveySalarysBindingSource.DataSource = surevy.SurveySalarys[0].Clone();
             }
             get
             {
@@ -86,6 +86,7 @@ namespace Peltelor.HR.UI
         {
             string message = string.Empty;
             string err = string.Empty;
+            this.errorProvider.Clear();
             if (this.clcAveRewardAmout.Value < 0)
             {
                 err = string.Format(Properties.Resources.Error_value2, Properties.Resources.SurveyAveRewardAmout);

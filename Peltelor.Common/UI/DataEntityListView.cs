@@ -169,9 +169,11 @@ namespace Peltelor.Common.UI
             OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
 
+        // A source list with change events of its own is followed by List_ListChanged: rebinding
+        // on its item changes too would reset the grid while a cell is being written.
         private void Source_ListChanged(object sender, ListChangedEventArgs e)
         {
-            if (e.ListChangedType == ListChangedType.Reset || string.IsNullOrEmpty(_dataMember))
+            if (e.ListChangedType == ListChangedType.Reset || (string.IsNullOrEmpty(_dataMember) && !(_sourceList is IBindingList)))
             {
                 Rebind();
             }

@@ -24,11 +24,16 @@ namespace DevExpress.XtraGrid
     /// DataMember, one row a record. The inner DataGridView is bound to the same source and member, so
     /// it follows IBindingList changes and shares the CurrencyManager of BindingContext[DataSource,
     /// DataMember]; a source without change events is re-read by MainView.RefreshData().
+    /// Mono's BindingSource drops a DataMember set before its DataSource (the Designers' order) and
+    /// does not follow a parent BindingSource: for such a source the grid shows the member's list of
+    /// the parent's current record itself, read again when the parent's list or record changes.
     /// </summary>
     public class GridControl : Control, ISupportInitialize
     {
         private readonly DataGridView grid;
         private object dataSource;
+        private string parentMember;
+        private BindingSource parent;
         private string dataMember;
         private BaseView mainView;
         private int initCount;
@@ -79,7 +84,26 @@ namespace DevExpress.XtraGrid
         public virtual object DataSource
         {
             get { return dataSource; }
-            set { dataSource = value; Bind(); }
+            set
+            {
+                BindingSource old = dataSource as BindingSource;
+                if (old != null)
+                {
+                    old.DataMemberChanged -= Source_DataMemberChanged;
+                    old.DataSourceChanged -= Source_DataSourceChanged;
+                }
+                dataSource = value;
+                parentMember = null;
+                BindingSource source = value as BindingSource;
+                if (source != null)
+                {
+                    if (source.DataMember.Length > 0) parentMember = source.DataMember;
+                    source.DataMemberChanged += Source_DataMemberChanged;
+                    source.DataSourceChanged += Source_DataSourceChanged;
+                }
+                FollowParent();
+                Bind();
+            }
         }
 
         public virtual string DataMember
@@ -132,10 +156,64 @@ namespace DevExpress.XtraGrid
             if (IsInitializing) return;
             grid.DataSource = null;
             LayoutChanged();
-            grid.DataMember = DataMember;
+            object shown = ShownSource();
+            grid.DataMember = shown == dataSource ? DataMember : "";
             sortPending = true;
-            grid.DataSource = dataSource;
+            grid.DataSource = shown;
             if (sortPending) ApplySort();
+        }
+
+        /// <summary>What the inner grid is bound to: DataSource, or the list a dropped member names.</summary>
+        private object ShownSource()
+        {
+            BindingSource source = dataSource as BindingSource;
+            if (parent == null || source.DataMember.Length > 0) return dataSource;
+            if (parent.DataSource == null || parent.DataSource is Type || parent.Count == 0) return null;
+            // While the parent resets, its position can be -1 with records in it.
+            object current = parent[Math.Max(parent.Position, 0)];
+            PropertyDescriptor member = TypeDescriptor.GetProperties(current).Find(parentMember, false);
+            return member == null ? null : member.GetValue(current);
+        }
+
+        private void FollowParent()
+        {
+            BindingSource source = dataSource as BindingSource;
+            BindingSource next = source == null || parentMember == null ? null : source.DataSource as BindingSource;
+            if (next == parent) return;
+            if (parent != null)
+            {
+                parent.ListChanged -= Parent_ListChanged;
+                parent.CurrentChanged -= Parent_CurrentChanged;
+            }
+            parent = next;
+            if (parent != null)
+            {
+                parent.ListChanged += Parent_ListChanged;
+                parent.CurrentChanged += Parent_CurrentChanged;
+            }
+        }
+
+        private void Source_DataMemberChanged(object sender, EventArgs e)
+        {
+            if (((BindingSource)sender).DataMember.Length > 0) parentMember = ((BindingSource)sender).DataMember;
+            FollowParent();
+            Bind();
+        }
+
+        private void Source_DataSourceChanged(object sender, EventArgs e)
+        {
+            FollowParent();
+            Bind();
+        }
+
+        private void Parent_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.Reset) Bind();
+        }
+
+        private void Parent_CurrentChanged(object sender, EventArgs e)
+        {
+            if (grid.DataSource != ShownSource()) Bind();
         }
 
         /// <summary>Rebuilds the inner grid's columns and options from MainView (or from the source's fields when the view has none).</summary>
@@ -197,8 +275,9 @@ namespace DevExpress.XtraGrid
         /// <summary>The fields of a record of DataSource/DataMember, or null.</summary>
         private PropertyDescriptorCollection GetFields()
         {
-            if (dataSource == null) return null;
-            try { return ListBindingHelper.GetListItemProperties(ListBindingHelper.GetList(dataSource, DataMember)); }
+            object shown = ShownSource();
+            if (shown == null) return null;
+            try { return ListBindingHelper.GetListItemProperties(ListBindingHelper.GetList(shown, shown == dataSource ? DataMember : "")); }
             catch (ArgumentException) { return null; }
         }
 
@@ -214,7 +293,7 @@ namespace DevExpress.XtraGrid
             DataGridViewColumn col = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == info.Column);
             if (col == null || grid.BindingContext == null || grid.DataSource == null) return; // not shown yet: stays pending
             sortPending = false;
-            CurrencyManager cm = grid.BindingContext[dataSource, DataMember] as CurrencyManager;
+            CurrencyManager cm = grid.BindingContext[grid.DataSource, grid.DataMember] as CurrencyManager;
             IBindingList list = cm == null ? null : cm.List as IBindingList;
             if (info.SortOrder == ColumnSortOrder.None || list == null || !list.SupportsSorting) return;
             grid.Sort(col, info.SortOrder == ColumnSortOrder.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending);
@@ -307,9 +386,9 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             DataGridView g = ShownGrid;
             if (g == null) return;
-            object source = gridControl.DataSource;
+            object source = g.DataSource;
             CurrencyManager cm = source == null || g.BindingContext == null ? null
-                : g.BindingContext[source, gridControl.DataMember] as CurrencyManager;
+                : g.BindingContext[source, g.DataMember] as CurrencyManager;
             DataGridViewCell current = g.CurrentCell;
             int row = current == null ? -1 : current.RowIndex, col = current == null ? -1 : current.ColumnIndex;
             if (cm != null) cm.Refresh();

@@ -154,7 +154,8 @@ namespace Peltelor.Common.UI
         }
 
         // Mono leaves a binding added before its control had a binding context (through a tab
-        // page) without a binding manager; added again, it gets one.
+        // page) without a binding manager; added again, it gets one. An empty control writes null
+        // into the record (not DBNull).
         private static void ConnectBindings(Control parent)
         {
             foreach (Control control in parent.Controls)
@@ -163,6 +164,7 @@ namespace Peltelor.Common.UI
                 control.DataBindings.CopyTo(bindings, 0);
                 foreach (Binding binding in bindings)
                 {
+                    binding.DataSourceNullValue = null;
                     if (binding.BindingManagerBase == null && control.BindingContext != null)
                     {
                         control.DataBindings.Remove(binding);

@@ -49,9 +49,16 @@ namespace DevExpress.XtraEditors
             if (h != null) h(this, e);
         }
 
+        /// <summary>Text that a binding cannot parse (an emptied number) raises nothing: the bound value keeps its last good value.</summary>
         protected override void OnTextChanged(EventArgs e)
         {
-            base.OnTextChanged(e);
+            try
+            {
+                base.OnTextChanged(e);
+            }
+            catch (ArgumentException)
+            {
+            }
             OnEditValueChanged(EventArgs.Empty);
         }
     }

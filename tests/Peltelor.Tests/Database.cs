@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Peltelor.Common;
 using Peltelor.Common.Core.Security;
+using Peltelor.Common.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -10,9 +11,9 @@ namespace Peltelor.Tests
 {
     /// <summary>
     /// The program's own service provider over a new stand-in database for each test class; the
-    /// signed-in employee is the test's own choice.
+    /// signed-in employee is the test's own choice. Errors the windows show are thrown to the test.
     /// </summary>
-    public abstract class DatabaseTest : IServiceProvider, ILoginService
+    public abstract class DatabaseTest : IServiceProvider, ILoginService, IShowExceptionService
     {
         private readonly AssemblyLoader _loader = new AssemblyLoader();
         private string _userId;
@@ -31,7 +32,12 @@ namespace Peltelor.Tests
 
         object IServiceProvider.GetService(Type serviceType)
         {
-            return serviceType == typeof(ILoginService) ? this : _loader.GetService(serviceType);
+            return serviceType == typeof(ILoginService) || serviceType == typeof(IShowExceptionService) ? this : _loader.GetService(serviceType);
+        }
+
+        void IShowExceptionService.ShowException(Exception ex)
+        {
+            throw new InvalidOperationException(ex.Message, ex);
         }
 
         LoginState ILoginService.LoginState

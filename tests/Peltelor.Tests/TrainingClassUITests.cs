@@ -38,13 +38,22 @@ namespace Peltelor.Tests
                 document.Open(course, EditState.Insert);
                 document.Show();
                 course.Exams.Add(new TrainingClassExam { ExamWayId = "ExamWay_001", TypeId = "LastType_001", MaxScore = 100, PassScore = 60 });
-                Assert.True(document.Controller.Dirty);
+                Assert.EndsWith("*", document.Text);
 
-                document.Controller.Save(document.BusinessService);
+                // The kind is cleared in its list, the hours are cleared and typed again.
+                ((ComboBox)document.Controls.Find("trainingClassKindIdSelectControl", true)[0].Controls[0]).SelectedIndex = 0;
+                TextBox hours = (TextBox)document.Controls.Find("hourPeltelorTextEdit", true)[0];
+                hours.Text = "";
+                hours.Text = "2";
+                hours.Text = "24";
+                ((ToolStrip)document.Controls["toolStrip"]).Items["Save"].PerformClick();
+                Assert.True(document.IsDisposed);
             }
 
             TrainingClass read = Factory.GetService<ITrainingClassService>().Read(course.TrainingClassId);
             Assert.Equal("Team leadership", read.Name);
+            Assert.Null(read.TrainingClassKindId);
+            Assert.Equal(24, read.Hour);
             Assert.Equal(60, read.Exams.Single().PassScore);
         }
 

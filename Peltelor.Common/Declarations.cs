@@ -64,9 +64,14 @@ namespace Peltelor.Common.Services
         int GetRecordCount(QueryProject project, Parameter[] parameters, IQueryItem accredit, IClientQueryObject[] clientQueryObjects);
     }
 
+    /// <summary>
+    /// 业务服务执行其类型的查询方案：附加组件（AccreditAddin）加上读者的权限条件。
+    /// </summary>
     public interface IQueryProjectAccreditService
     {
         DataTable ExecuteQueryProject(string projectId, Parameter[] parameters, IClientQueryObject[] clientQueryObjects);
+        DataTable ExecuteQueryProject(QueryProject project, QueryView view, Parameter[] parameters, IClientQueryObject[] clientQueryObjects);
+        ClientQueryProject ReadClientQueryProject(string queryPrjName, string typeKey, Parameter[] parameters, IClientQueryObject[] clientQueryObjects);
     }
 
     /// <summary>

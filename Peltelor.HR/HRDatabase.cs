@@ -12,7 +12,7 @@ using Peltelor.Common.Torridity.Metadata;
 namespace Peltelor.HR
 {
     /// <summary>
-    /// 新数据库：由实体元数据建表，再装入种子数据（Seed.xml，每个元素是一个实体，形状同 IXmlSerializer）。
+    /// 新数据库：由实体元数据建表（有主键的实体，和无主键的 ShareToEmployeeView），再装入种子数据（Seed.xml，每个元素是一个实体，形状同 IXmlSerializer）。
     /// </summary>
     public static class HRDatabase
     {
@@ -29,7 +29,7 @@ namespace Peltelor.HR
                 foreach (Type type in assembly.GetTypes())
                 {
                     IDataEntityType entityType = db.DataEntityTypes.SafeGetValue(type.Name);
-                    if (entityType != null && entityType.ClrType == type && entityType.PrimaryKey != null)
+                    if (entityType != null && entityType.ClrType == type && (entityType.PrimaryKey != null || type == typeof(ShareToEmployeeView)))
                     {
                         OrmEntry.CreateManager<DataEntity>(db, type.Name).RepairMetadata();
                     }

@@ -11,6 +11,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Peltelor.Common.DataEntities;
 using Peltelor.Common.Services;
+using Peltelor.Common.Torridity.Metadata;
 using Peltelor.Common.Torridity.Query;
 
 namespace Peltelor.Common.UI
@@ -232,7 +233,26 @@ namespace Peltelor.Common.UI
         }
 
         /// <summary>
-        /// Runs the query project again with Parameters.
+        /// The business service of TypeKey (its document provider's, or one made for the type),
+        /// whose add-ins add the reader's rights to the list's query.
+        /// </summary>
+        private IQueryProjectAccreditService BusinessService
+        {
+            get
+            {
+                IDocumentServiceProvider provider = Factory.GetService<IWorkbenchService>().GetProvider(_typeKey);
+                IQueryProjectAccreditService service = provider == null ? null : provider.GetBusinessService(null) as IQueryProjectAccreditService;
+                if (service == null)
+                {
+                    Type type = Factory.GetService<IDataEntityTypeService>().DataEntityTypes[_typeKey].ClrType;
+                    service = (IQueryProjectAccreditService)Activator.CreateInstance(typeof(PeltelorBusinessServiceEx<>).MakeGenericType(type));
+                }
+                return service;
+            }
+        }
+
+        /// <summary>
+        /// Runs the query project again with Parameters, through the business service of TypeKey.
         /// </summary>
         public void Reload()
         {
@@ -240,19 +260,18 @@ namespace Peltelor.Common.UI
             {
                 return;
             }
-            IBrowseService service = Factory.GetService<IBrowseService>();
             QueryView view;
             DataTable table;
             string caption;
             if (_queryProject != null)
             {
                 view = _queryProject.Views.Count > 0 ? _queryProject.Views[0] : new QueryView();
-                table = service.ExecuteAccreditQueryProject(_queryProject, view, _parameters, null, null);
+                table = BusinessService.ExecuteQueryProject(_queryProject, view, _parameters, null);
                 caption = _queryProject.Caption;
             }
             else if (!string.IsNullOrEmpty(_typeKey) && !string.IsNullOrEmpty(_queryName))
             {
-                ClientQueryProject project = service.ReadDataTable(_typeKey, _queryName, _parameters, null, null);
+                ClientQueryProject project = BusinessService.ReadClientQueryProject(_queryName, _typeKey, _parameters, null);
                 view = project.QueryView;
                 table = project.DataTable;
                 caption = project.QueryProject.Caption;

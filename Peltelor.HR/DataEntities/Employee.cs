@@ -15,7 +15,7 @@ namespace Peltelor.HR.DataEntities
     [Serializable]
     [XmlType("HREmployee")]
     [XmlRoot("Employee")]
-    public class Employee : Peltelor.Common.DataEntities.Employee, ICodeObject
+    public class Employee : Peltelor.Common.DataEntities.Employee, ICodeObject, IOwnerObject
     {
         private string _code;
         private string _cnName;
@@ -28,6 +28,8 @@ namespace Peltelor.HR.DataEntities
         private string _educationId;
         private string _employeeStateId;
         private bool _flag;
+        private string _ownerId;
+        private string _assignReason;
         private readonly DataEntityList<EmployeeEducation> _educations;
         private readonly DataEntityList<EmployeeTrain> _trains;
         private readonly DataEntityList<TrainingEmpClass> _trainingEmpClass;
@@ -110,6 +112,20 @@ namespace Peltelor.HR.DataEntities
         {
             get { return _employeeStateId; }
             set { _employeeStateId = value; OnPropertyChanged("EmployeeStateId"); }
+        }
+
+        [SimpleProperty]
+        public string OwnerId
+        {
+            get { return _ownerId; }
+            set { _ownerId = value; OnPropertyChanged("OwnerId"); }
+        }
+
+        [SimpleProperty]
+        public string AssignReason
+        {
+            get { return _assignReason; }
+            set { _assignReason = value; OnPropertyChanged("AssignReason"); }
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using Peltelor.Common.DataEntities;
 using Peltelor.Common.Torridity;
 using Peltelor.Common.Torridity.Metadata;
 
@@ -10,13 +11,15 @@ namespace Peltelor.HR.DataEntities
     /// SurveyTypeId is a CodeInfo code of the kind HRAnalyseObject.
     /// </summary>
     [Serializable]
-    public class Survey : DataEntity
+    public class Survey : DataEntity, IOwnerObject
     {
         private string _surveyId;
         private string _fiscalYearId;
         private decimal _unitAmt;
         private string _surveyTypeId;
         private string _remark;
+        private string _ownerId;
+        private string _assignReason;
         private readonly DataEntityList<SurveyPerson> _surveyPersons;
         private readonly DataEntityList<SurveySalary> _surveySalarys;
         private readonly SurveyEducationCollection _surveyEducations;
@@ -61,6 +64,20 @@ namespace Peltelor.HR.DataEntities
         {
             get { return _remark; }
             set { _remark = value; OnPropertyChanged("Remark"); }
+        }
+
+        [SimpleProperty]
+        public string OwnerId
+        {
+            get { return _ownerId; }
+            set { _ownerId = value; OnPropertyChanged("OwnerId"); }
+        }
+
+        [SimpleProperty]
+        public string AssignReason
+        {
+            get { return _assignReason; }
+            set { _assignReason = value; OnPropertyChanged("AssignReason"); }
         }
 
         [CollectionProperty(typeof(SurveyPerson))]

@@ -9,7 +9,7 @@ namespace Peltelor.HR.DataEntities
     /// Training course with its exams.
     /// </summary>
     [Serializable]
-    public class TrainingClass : DataEntity, ICodeObject
+    public class TrainingClass : DataEntity, ICodeObject, IOwnerObject
     {
         private string _trainingClassId;
         private string _trainingClassKindId;
@@ -19,6 +19,8 @@ namespace Peltelor.HR.DataEntities
         private decimal _hour;
         private decimal _days;
         private string _remark;
+        private string _ownerId;
+        private string _assignReason;
         private readonly DataEntityList<TrainingClassExam> _exams;
 
         public TrainingClass()
@@ -80,6 +82,20 @@ namespace Peltelor.HR.DataEntities
         {
             get { return _remark; }
             set { _remark = value; OnPropertyChanged("Remark"); }
+        }
+
+        [SimpleProperty]
+        public string OwnerId
+        {
+            get { return _ownerId; }
+            set { _ownerId = value; OnPropertyChanged("OwnerId"); }
+        }
+
+        [SimpleProperty]
+        public string AssignReason
+        {
+            get { return _assignReason; }
+            set { _assignReason = value; OnPropertyChanged("AssignReason"); }
         }
 
         [CollectionProperty(typeof(TrainingClassExam))]

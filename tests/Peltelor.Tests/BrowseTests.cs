@@ -2,46 +2,40 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Peltelor.Common;
-using Peltelor.Common.Business;
 using Peltelor.Common.DataEntities;
 using Peltelor.Common.Services;
 using Peltelor.Common.Torridity;
-using Peltelor.Common.Torridity.DataSource;
 using Peltelor.Common.Torridity.Query;
+using Peltelor.HR.DataEntities;
 using Xunit;
-using Employee = Peltelor.HR.DataEntities.Employee;
 
 namespace Peltelor.Tests
 {
     /// <summary>
-    /// Two query projects over the notes (SecuredNote): "All", and "ByIds" with the parameter @Ids.
+    /// Two query projects over the courses (TrainingClass): "All", and "ByIds" with the parameter @Ids.
     /// </summary>
     public class BrowseTests : DatabaseTest
     {
-        private readonly IDbSource _db;
         private readonly IBrowseService _browse;
 
         public BrowseTests()
         {
-            _db = Factory.GetService<Peltelor.Common.Core.IDataSourceEntry>().GetCurrentDbSource();
-            foreach (string typeKey in new[] { "QueryProject", "SecuredNote", "Employee", "BusinessUnit", "Role", "RoleEmployee" })
+            foreach (string typeKey in new[] { "QueryProject", "TrainingClass" })
             {
-                OrmEntry.CreateManager<DataEntity>(_db, typeKey).RepairMetadata();
+                Manager<DataEntity>(typeKey).RepairMetadata();
             }
-            OrmEntry.CreateManager<DataEntity>(_db, "SecuredNote").Save(new[] {
-                new SecuredNote { SecuredNoteId = "n1", Name = "Charlie", OwnerId = "alice" },
-                new SecuredNote { SecuredNoteId = "n2", Name = "Alpha", OwnerId = "bob" },
-                new SecuredNote { SecuredNoteId = "n3", Name = "Bravo", OwnerId = "alice" } });
-            OrmEntry.CreateManager<DataEntity>(_db, "Employee").Save(new[] { new Employee { EmployeeId = "alice" }, new Employee { EmployeeId = "bob" } });
-            OrmEntry.CreateManager<DataEntity>(_db, "QueryProject").Save(new[] { Project("All", 2, null), Project("ByIds", 1, "[SecuredNote].[SecuredNoteId] IN (@Ids)") });
+            Store("TrainingClass", new TrainingClass { TrainingClassId = "n1", Name = "Charlie", OwnerId = "alice" },
+                new TrainingClass { TrainingClassId = "n2", Name = "Alpha", OwnerId = "bob" },
+                new TrainingClass { TrainingClassId = "n3", Name = "Bravo", OwnerId = "alice" });
+            Store("QueryProject", Project("All", 2, null), Project("ByIds", 1, "[TrainingClass].[TrainingClassId] IN (@Ids)"));
             _browse = Factory.GetService<IBrowseService>();
         }
 
         private static QueryProject Project(string name, int order, string condition)
         {
-            QueryProject project = new QueryProject { QueryProjectId = name, Name = name, RefToTypeKey = "SecuredNote", CollectName = "Browse", OrderNumber = order, Condition = condition, OrderBy = "Name" };
+            QueryProject project = new QueryProject { QueryProjectId = name, Name = name, RefToTypeKey = "TrainingClass", CollectName = "Browse", OrderNumber = order, Condition = condition, OrderBy = "Name" };
             QueryView view = new QueryView { QueryViewId = name + "View" };
-            view.Columns.Add(new QueryViewColumn { QueryViewColumnId = name + "Name", FieldName = "Name", Caption = "Note" });
+            view.Columns.Add(new QueryViewColumn { QueryViewColumnId = name + "Name", FieldName = "Name", Caption = "Course" });
             view.Columns.Add(new QueryViewColumn { QueryViewColumnId = name + "Owner", FieldName = "OwnerId", Caption = "Owner" });
             project.Views.Add(view);
             return project;
@@ -55,40 +49,26 @@ namespace Peltelor.Tests
         [Fact]
         public void ProjectListsTheStoredRowsInOrderAndAParameterListNarrowsThem()
         {
-            Assert.Equal(new[] { "ByIds", "All" }, _browse.GetQueryProjects("SecuredNote", "Browse").Select(p => p.Name));
+            Assert.Equal(new[] { "ByIds", "All" }, _browse.GetQueryProjects("TrainingClass", "Browse").Select(p => p.Name));
 
-            ClientQueryProject all = _browse.ReadDataTable("SecuredNote", "All", null, null, null);
+            ClientQueryProject all = _browse.ReadDataTable("TrainingClass", "All", null, null, null);
             Assert.Equal("Alpha Bravo Charlie", Names(all.DataTable));
-            Assert.Equal("SecuredNoteId", all.DataTable.Columns[0].ColumnName);
-            Assert.Equal("Note", all.DataTable.Columns["Name"].Caption);
+            Assert.Equal("TrainingClassId", all.DataTable.Columns[0].ColumnName);
+            Assert.Equal("Course", all.DataTable.Columns["Name"].Caption);
 
             Parameter ids = new Parameter("Ids", new List<string> { "n1", "n2" });
-            Assert.Equal("Alpha Charlie", Names(_browse.ReadDataTable("SecuredNote", "ByIds", new[] { ids }, null, null).DataTable));
-        }
-
-        [Fact]
-        public void OwnerLevelLeavesTheEmployeesOwnRows()
-        {
-            Role clerk = new Role { RoleId = "Clerk" };
-            clerk.Accredits.Add(new RoleAccredit { RoleAccreditId = "a1", BusinessObject = "SecuredNote", Action = "Read", Level = (int)AccreditLevels.Owner });
-            OrmEntry.CreateManager<DataEntity>(_db, "Role").Save(new[] { clerk });
-            OrmEntry.CreateManager<DataEntity>(_db, "RoleEmployee").Save(new[] { new RoleEmployee { RoleEmployeeId = "r1", RoleId = "Clerk", EmployeeId = "alice" } });
-            SignIn("alice");
-
-            ClientQueryProject result = new PeltelorBusinessServiceEx<SecuredNote>().ReadClientQueryProject("All", "SecuredNote", null, null);
-
-            Assert.Equal("Bravo Charlie", Names(result.DataTable));
+            Assert.Equal("Alpha Charlie", Names(_browse.ReadDataTable("TrainingClass", "ByIds", new[] { ids }, null, null).DataTable));
         }
 
         [Fact]
         public void TopAndRowRangeCutTheResultAndTheSchemaHasNoRows()
         {
-            ClientQueryProject all = _browse.ReadDataTable("SecuredNote", "All", null, null, null);
+            ClientQueryProject all = _browse.ReadDataTable("TrainingClass", "All", null, null, null);
 
             Assert.Equal("Alpha Bravo", Names(_browse.ExecuteAccreditQueryProject(2, all.QueryProject, all.QueryView, null, null, null)));
             Assert.Equal("Bravo Charlie", Names(_browse.ExecuteAccreditQueryProject(2, 3, all.QueryProject, all.QueryView, null, null, null)));
             DataTable schema = _browse.GetDataTableSchema(all.QueryProject, all.QueryView);
-            Assert.Equal(new[] { "SecuredNoteId", "Name", "OwnerId" }, schema.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new[] { "TrainingClassId", "Name", "OwnerId" }, schema.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(0, schema.Rows.Count);
         }
     }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Peltelor.Common;
 using Peltelor.Common.Core.Security;
+using Peltelor.Common.Torridity;
 using Peltelor.Common.UI;
 using Xunit;
 
@@ -23,6 +24,19 @@ namespace Peltelor.Tests
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "peltelor-tests.db"));
             _loader.Load("Peltelor.HR");
             Factory.CurrentServiceProvider = this;
+        }
+
+        /// <summary>
+        /// The ORM's own store of a TypeKey, with no business rules.
+        /// </summary>
+        protected static IDocumentService<T> Manager<T>(string typeKey) where T : IDataEntityBase
+        {
+            return OrmEntry.CreateManager<T>(Factory.GetService<Peltelor.Common.Core.IDataSourceEntry>().GetCurrentDbSource(), typeKey);
+        }
+
+        protected static void Store(string typeKey, params DataEntity[] entities)
+        {
+            Manager<DataEntity>(typeKey).Save(entities);
         }
 
         protected void SignIn(string employeeId)

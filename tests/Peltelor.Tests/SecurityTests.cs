@@ -1,5 +1,4 @@
-using System;
-using System.IO;
+using System.Data;
 using System.Linq;
 using System.Security;
 using System.Text;
@@ -8,60 +7,36 @@ using Peltelor.Common.Business;
 using Peltelor.Common.DataEntities;
 using Peltelor.Common.Services;
 using Peltelor.Common.Torridity;
-using Peltelor.Common.Torridity.DataSource;
-using Peltelor.Common.Torridity.Metadata;
-using Peltelor.Common.Torridity.Query;
+using Peltelor.Common.UI;
+using Peltelor.HR;
+using Peltelor.HR.DataEntities;
+using Peltelor.HR.Services;
 using Xunit;
 using Employee = Peltelor.HR.DataEntities.Employee;
 
 namespace Peltelor.Tests
 {
-    [Serializable]
-    public class SecuredNote : DataEntity, IOwnerObject
-    {
-        [SimpleProperty] public string SecuredNoteId { get; set; }
-        [SimpleProperty] public string Name { get; set; }
-        [SimpleProperty] public string OwnerId { get; set; }
-        [SimpleProperty] public string AssignReason { get; set; }
-    }
-
     /// <summary>
-    /// Business units 01 > 0101 and 02; the administrator "admin" (unit 01), "user" (unit 01, the role
-    /// "Clerk" with unit 01 checked), "alice" (01), "bob" (0101) and "carol" (02); one note owned by each.
+    /// Courses (TrainingClass, with the add-ins the program attaches) over the seed data: the
+    /// units HeadOffice (01) > 0101 and 02; the administrator "admin", "user" (01, the role "Clerk"
+    /// with HeadOffice checked), "alice" (01), "bob" (0101) and "carol" (02); one course owned by each.
     /// </summary>
     public class SecurityTests : DatabaseTest
     {
-        private readonly IDbSource _db;
+        private readonly ITrainingClassService _courses;
 
         public SecurityTests()
         {
-            _db = Factory.GetService<Peltelor.Common.Core.IDataSourceEntry>().GetCurrentDbSource();
-            foreach (string typeKey in new[] { "Role", "RoleEmployee", "Employee", "BusinessUnit", "SecuredNote" })
-            {
-                Manager<DataEntity>(typeKey).RepairMetadata();
-            }
-            Store("BusinessUnit", new BusinessUnit { BusinessUnitId = "bu01", Name = "Head office", TreeCode = "01" },
-                new BusinessUnit { BusinessUnitId = "bu0101", Name = "Sales", TreeCode = "0101", ParentId = "bu01" },
+            HRDatabase.Prepare();
+            Store("BusinessUnit", new BusinessUnit { BusinessUnitId = "bu0101", Name = "Sales", TreeCode = "0101", ParentId = "HeadOffice" },
                 new BusinessUnit { BusinessUnitId = "bu02", Name = "Plant", TreeCode = "02" });
-            Store("Employee", new Employee { EmployeeId = "admin", BusinessUnitId = "bu01" },
-                new Employee { EmployeeId = "user", BusinessUnitId = "bu01" },
-                new Employee { EmployeeId = "alice", BusinessUnitId = "bu01" },
+            Store("Employee", new Employee { EmployeeId = "user", BusinessUnitId = "HeadOffice" },
+                new Employee { EmployeeId = "alice", BusinessUnitId = "HeadOffice" },
                 new Employee { EmployeeId = "bob", BusinessUnitId = "bu0101" },
                 new Employee { EmployeeId = "carol", BusinessUnitId = "bu02" });
-            Store("Role", new Role { RoleId = Role.Administrator.RoleId });
-            Store("RoleEmployee", new RoleEmployee { RoleEmployeeId = "re1", RoleId = Role.Administrator.RoleId, EmployeeId = "admin" },
-                new RoleEmployee { RoleEmployeeId = "re2", RoleId = "Clerk", EmployeeId = "user" });
-            Store("SecuredNote", new[] { "user", "alice", "bob", "carol" }.Select(owner => new SecuredNote { SecuredNoteId = "n-" + owner, OwnerId = owner }).ToArray());
-        }
-
-        private IDocumentService<T> Manager<T>(string typeKey) where T : IDataEntityBase
-        {
-            return OrmEntry.CreateManager<T>(_db, typeKey);
-        }
-
-        private void Store(string typeKey, params DataEntity[] entities)
-        {
-            Manager<DataEntity>(typeKey).Save(entities);
+            Store("RoleEmployee", new RoleEmployee { RoleEmployeeId = "re2", RoleId = "Clerk", EmployeeId = "user" });
+            Store("TrainingClass", new[] { "user", "alice", "bob", "carol" }.Select(owner => new TrainingClass { TrainingClassId = "c-" + owner, Name = owner, OwnerId = owner }).ToArray());
+            _courses = Factory.GetService<ITrainingClassService>();
         }
 
         private void GrantClerk(AccreditLevels level, params string[] actions)
@@ -69,9 +44,9 @@ namespace Peltelor.Tests
             Role clerk = new Role { RoleId = "Clerk" };
             foreach (string action in actions)
             {
-                clerk.Accredits.Add(new RoleAccredit { RoleAccreditId = action, BusinessObject = "SecuredNote", Action = action, Level = (int)level });
+                clerk.Accredits.Add(new RoleAccredit { RoleAccreditId = action, BusinessObject = "TrainingClass", Action = action, Level = (int)level });
             }
-            clerk.BusinessUnits.Add(new RoleBusinessUnit { RoleBusinessUnitId = "rb1", BusinessUnitId = "bu01", Checked = true });
+            clerk.BusinessUnits.Add(new RoleBusinessUnit { RoleBusinessUnitId = "rb1", BusinessUnitId = "HeadOffice", Checked = true });
             clerk.BusinessUnits.Add(new RoleBusinessUnit { RoleBusinessUnitId = "rb2", BusinessUnitId = "bu02", Checked = false });
             Store("Role", clerk);
         }
@@ -79,46 +54,81 @@ namespace Peltelor.Tests
         [Fact]
         public void EmployeeWithoutTheRightIsRefusedAndTheAdministratorIsNot()
         {
-            PeltelorBusinessServiceEx<SecuredNote> notes = new PeltelorBusinessServiceEx<SecuredNote>();
             SignIn("user");
-            Assert.Throws<SecurityException>(() => notes.Read("n-user"));
-            SecuredNote own = Manager<SecuredNote>("SecuredNote").Read("n-user");
+            Assert.Equal("You do not have permission to Read user in TrainingClass.", Assert.Throws<SecurityException>(() => _courses.Read("c-user")).Message);
+            TrainingClass own = Manager<TrainingClass>("TrainingClass").Read("c-user");
             own.Name = "changed";
-            Assert.Throws<SecurityException>(() => notes.Save(own));
-            Assert.Throws<SecurityException>(() => notes.Delete("n-user"));
-            Assert.Throws<SecurityException>(() => notes.Create());
+            Assert.Throws<SecurityException>(() => _courses.Save(own));
+            Assert.Throws<SecurityException>(() => _courses.Delete("c-user"));
+            Assert.Throws<SecurityException>(() => _courses.Create());
 
             SignIn("admin");
-            notes = new PeltelorBusinessServiceEx<SecuredNote>();
-            SecuredNote read = notes.Read("n-carol");
+            TrainingClass read = _courses.Read("c-carol");
             read.Name = "changed";
-            notes.Save(read);
-            notes.Delete("n-bob");
-            Assert.Equal("changed", Manager<SecuredNote>("SecuredNote").Read("n-carol").Name);
-            Assert.False(notes.Contains("n-bob"));
+            _courses.Save(read);
+            _courses.Delete("c-bob");
+            Assert.Equal("changed", Manager<TrainingClass>("TrainingClass").Read("c-carol").Name);
+            Assert.False(_courses.Contains("c-bob"));
+            Assert.Equal("admin", _courses.Create().OwnerId);
         }
 
         [Theory]
-        [InlineData(AccreditLevels.Owner, "n-user")]
-        [InlineData(AccreditLevels.My_BU, "n-alice n-user")]
-        [InlineData(AccreditLevels.My_BU_And_UnderBU, "n-alice n-bob n-user")]
-        [InlineData(AccreditLevels.Global, "n-alice n-bob n-carol n-user")]
+        [InlineData(AccreditLevels.Owner, "c-user")]
+        [InlineData(AccreditLevels.My_BU, "c-alice c-user")]
+        [InlineData(AccreditLevels.My_BU_And_UnderBU, "c-alice c-bob c-user")]
+        [InlineData(AccreditLevels.Global, "c-alice c-bob c-carol c-user")]
         public void FilterIdsKeepsTheRowsOfTheLevel(AccreditLevels level, string expected)
         {
             GrantClerk(level, "Read");
             SignIn("user");
-            PeltelorBusinessServiceEx<SecuredNote> notes = new PeltelorBusinessServiceEx<SecuredNote>();
+            IOwnerService courses = (IOwnerService)_courses;
 
-            object[] allowed = notes.FilterIds(new object[] { "n-user", "n-alice", "n-bob", "n-carol" }, "Read", null);
+            object[] allowed = courses.FilterIds(new object[] { "c-user", "c-alice", "c-bob", "c-carol" }, "Read", null);
 
             Assert.Equal(expected, string.Join(" ", allowed.Select(id => (string)id).OrderBy(id => id)));
-            Assert.Equal(level == AccreditLevels.Global, notes.ActionEnabled(new object[] { "n-carol" }, "Read", null));
+            Assert.Equal(level == AccreditLevels.Global, courses.ActionEnabled(new object[] { "c-carol" }, "Read", null));
+        }
+
+        [Fact]
+        public void CourseListShowsTheCoursesTheReaderMayRead()
+        {
+            SignIn("user");
+            Assert.Equal("", ListedCourses());
+
+            GrantClerk(AccreditLevels.My_BU, "Read");
+            Assert.Equal("c-alice c-user", ListedCourses());
+        }
+
+        /// <summary>
+        /// The keys in the course list, loaded as the course window's tab control loads it.
+        /// </summary>
+        private static string ListedCourses()
+        {
+            using (PeltelorTabControl list = new PeltelorTabControl { TypeKey = "TrainingClass", CollectName = "Browse" })
+            {
+                list.DataBind();
+                DataTable table = (DataTable)((PeltelorTabPage)list.TabPages[0]).BrowseGridView.DataGridControl.DataSource;
+                return string.Join(" ", table.Rows.Cast<DataRow>().Select(row => (string)row[0]).OrderBy(id => id));
+            }
+        }
+
+        [Fact]
+        public void ShareToEmployeeViewIsRebuiltFromTheUsersAndTheirRoles()
+        {
+            Store("User", new User { UserId = "user" }, new User { UserId = "alice" });
+            Store("RoleUser", new RoleUser { RoleUserId = "ru1", RoleId = "Clerk", UserId = "user" });
+
+            AccreditHelper.ReBuildShareToEmployeeView();
+            AccreditHelper.ReBuildShareToEmployeeView();
+
+            DataTable view = OrmEntry.CreateQuery(Factory.GetService<Peltelor.Common.Core.IDataSourceEntry>().GetCurrentDbSource()).ExecuteSelect("ShareToEmployeeView", new[] { "ShareToTypeKey", "ShareToId", "EmployeeId" }, new[] { "ShareToTypeKey", "ShareToId" }, null);
+            Assert.Equal("Role/Clerk/user User/alice/alice User/user/user", string.Join(" ", view.Rows.Cast<DataRow>().Select(row => string.Join("/", row.ItemArray))));
         }
 
         [Fact]
         public void ReportHoldsTheRowsTheUserMaySee()
         {
-            Manager<DataEntity>("Employee").Save(new[] { new Employee { EmployeeId = "dave", Name = "Dave Smith", BusinessUnitId = "bu02" } });
+            Store("Employee", new Employee { EmployeeId = "dave", Name = "Dave Smith", BusinessUnitId = "bu02" });
             SignIn("admin");
 
             byte[] report = (byte[])new PeltelorBusinessServiceEx<Employee>().GetReport("Employee", "PDF", null);

@@ -235,7 +235,7 @@ namespace Peltelor.Common
 
     /// <summary>
     /// 服务提供者：框架和所加载程序集中的 Peltelor 接口，由实现它的具体类（非实体）提供
-    /// （该类自己声明的接口）。接口本身可释放的服务每次请求都新建，其余的只建一次。
+    /// （该类自己声明的接口）。接口本身可释放的服务每次请求都新建，其余的只保留一个实例。
     /// 这些程序集中名为 ...Service 的具体类（如 TreeNavigationWindowService）按类本身提供。
     /// </summary>
     public class AssemblyLoader : IServiceProvider
@@ -278,6 +278,8 @@ namespace Peltelor.Common
         public object GetService(Type serviceType)
         {
             Type type;
+            object instance;
+            bool perRequest = typeof(IDisposable).IsAssignableFrom(serviceType);
             lock (_types)
             {
                 if (!_types.TryGetValue(serviceType, out type))
@@ -289,16 +291,25 @@ namespace Peltelor.Common
                     }
                     type = serviceType;
                 }
-                if (typeof(IDisposable).IsAssignableFrom(serviceType))
+                if (!perRequest && _instances.TryGetValue(type, out instance))
                 {
-                    return Activator.CreateInstance(type);
+                    return instance;
                 }
-                object instance;
-                if (!_instances.TryGetValue(type, out instance))
+            }
+            // 在锁外创建：构造函数可能等待数据库（如开始事务），而持有数据库锁的线程可能正在请求服务。
+            instance = Activator.CreateInstance(type);
+            if (perRequest)
+            {
+                return instance;
+            }
+            lock (_types)
+            {
+                object stored;
+                if (_instances.TryGetValue(type, out stored))
                 {
-                    instance = Activator.CreateInstance(type);
-                    _instances[type] = instance;
+                    return stored;
                 }
+                _instances[type] = instance;
                 return instance;
             }
         }

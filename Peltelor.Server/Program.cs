@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Runtime.Remoting.Channels;
 using System.Threading;
+using Peltelor.Common;
 using Peltelor.Common.Business;
 
 namespace Peltelor.Server
@@ -15,6 +16,11 @@ namespace Peltelor.Server
         {
             PeltelorServerApplication application = new PeltelorServerApplication();
             application.ServerAssembly = ConfigurationManager.AppSettings["ServerAssembly"];
+            // The database is made ready with the services before Start opens the channel (Start loads them anew).
+            AssemblyLoader loader = new AssemblyLoader();
+            Factory.CurrentServiceProvider = loader;
+            loader.Load(application.ServerAssembly);
+            Peltelor.HR.HRDatabase.Prepare();
             application.Started += delegate
             {
                 IChannelReceiver channel = (IChannelReceiver)ChannelServices.GetChannel("CompressChannel");
@@ -22,7 +28,6 @@ namespace Peltelor.Server
                 Console.WriteLine("Peltelor server listening on {0} (Ctrl+C to stop)", string.Join(", ", urls));
             };
             application.Start();
-            Peltelor.HR.HRDatabase.Prepare();
 
             // The channel's own threads serve the calls.
             Thread.Sleep(Timeout.Infinite);

@@ -3,15 +3,20 @@ using System.Collections;
 using System.Configuration;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Remoting.Messaging;
 using System.Text;
+using System.Threading.Tasks;
 using Peltelor.Common;
 using Peltelor.Common.Business;
 using Peltelor.Common.DataEntities;
 using Peltelor.Common.Services;
+using Peltelor.HR;
+using Peltelor.HR.DataEntities;
+using Peltelor.HR.Services;
 using Xunit;
 
 namespace Peltelor.Tests
@@ -85,6 +90,32 @@ namespace Peltelor.Tests
                 Assert.Equal(values[i], read[i].ObjectValue);
             }
             Assert.True(_service.Contains(ids[0]));
+        }
+
+        [Fact]
+        public void ClientsSaveCoursesAtOnceThroughTheServiceAsTheServersConfigPublishesIt()
+        {
+            HRDatabase.Prepare();
+            SignIn("admin");
+            Factory.CurrentServiceProvider = this;
+            // As Peltelor.Server's App.config: <wellknown mode="Singleton" type="...TrainingClassService" objectUri="TrainingClassService" />
+            RemotingConfiguration.RegisterWellKnownServiceType(typeof(TrainingClassService), "TrainingClassService", WellKnownObjectMode.Singleton);
+            string url = _url.Replace("ServerTests/Config", "TrainingClassService");
+
+            // Each save holds the database's write lock while its add-ins ask for services; another
+            // client's request begins a transaction meanwhile.
+            Task<TrainingClass>[] clients = Enumerable.Range(0, 4).Select(i => Task.Run(() =>
+            {
+                ITrainingClassService courses = (ITrainingClassService)Activator.GetObject(typeof(ITrainingClassService), url);
+                TrainingClass course = courses.Create();
+                course.Name = "Course " + i;
+                courses.Save(course);
+                return courses.Read(course.TrainingClassId);
+            })).ToArray();
+
+            Assert.True(Task.WaitAll(clients, TimeSpan.FromSeconds(20)));
+            Assert.Equal(new[] { "Course 0", "Course 1", "Course 2", "Course 3" }, clients.Select(c => c.Result.Name));
+            Assert.Equal(4, clients.Select(c => c.Result.Code).Distinct().Count());
         }
 
         [Fact]

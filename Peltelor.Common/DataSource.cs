@@ -140,6 +140,11 @@ namespace Peltelor.Common.Torridity.DataSource
         private int _depth;
         private bool _doomed;
 
+        /// <summary>
+        /// 最外层范围提交之后引发；回滚时不引发。
+        /// </summary>
+        public event EventHandler Committed;
+
         private DbScope(DbDriver driver)
         {
             _connection = driver.OpenConnection();
@@ -183,6 +188,10 @@ namespace Peltelor.Common.Torridity.DataSource
             finally
             {
                 _connection.Close();
+            }
+            if (!_doomed && Committed != null)
+            {
+                Committed(this, EventArgs.Empty);
             }
         }
 

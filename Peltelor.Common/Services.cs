@@ -219,13 +219,26 @@ namespace Peltelor.Common
     }
 
     /// <summary>
-    /// 数据修改日志，逐行追加到 DataLog.txt。
+    /// 数据修改日志，逐行追加到 DataLog.txt。在事务中写的行等最外层范围提交后才追加，回滚则丢弃。
     /// </summary>
     public class DataLogService : IDataLogService
     {
         public void Write(string message, Type source, LogOperation operation, string typeKey, string parentId, string action, string remark)
         {
             string line = string.Join("\t", new string[] { DateTime.Now.ToString("s"), operation.ToString(), typeKey, parentId, action, remark, message, source.Name });
+            if (DbScope.Current != null)
+            {
+                // 提交之后写不成日志也不让保存报错，如同 DataLogAddin 吞掉写日志的异常。
+                DbScope.Current.Committed += delegate { try { Append(line); } catch { } };
+            }
+            else
+            {
+                Append(line);
+            }
+        }
+
+        private static void Append(string line)
+        {
             lock (typeof(DataLogService))
             {
                 File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataLog.txt"), line + Environment.NewLine);

@@ -5,6 +5,7 @@ using System.Text;
 using Peltelor.Common;
 using Peltelor.Common.Core;
 using Peltelor.Common.Services;
+using Peltelor.Common.Torridity.DataSource;
 using Peltelor.HR.DataEntities;
 
 namespace Peltelor.HR.Services
@@ -36,87 +37,67 @@ namespace Peltelor.HR.Services
         public DataTable GetEmpTrainInfo(string trainingClassId, string classTypeId)
         {
             bool anyType = string.IsNullOrEmpty(classTypeId);
-            StringBuilder sql = new StringBuilder("SELECT ");
-            if (anyType)
+            using (DbCommandScope scope = CreateCommand())
             {
-                sql.Append("[ClassType].[ScName] AS [ScName], ");
+                StringBuilder sql = new StringBuilder("SELECT ");
+                if (anyType)
+                {
+                    sql.Append("[ClassType].[ScName] AS [ScName], ");
+                }
+                sql.Append("[Employee].[Code] AS [Code], [Employee].[CnName] AS [CnName], [Corporation].[Name] AS [Name], ")
+                    .Append("[Department].[Name] AS [Name1], [Job].[Name] AS [Name2], ")
+                    .Append(anyType ? "[Gender].[ScName] AS [ScName1], [Education].[ScName] AS [ScName2], " : "[Gender].[ScName] AS [ScName], [Education].[ScName] AS [ScName1], ")
+                    .Append("[Employee].[Date] AS [Date], [Assigned].[IsLearn] AS [IsLearn]")
+                    .Append(" FROM [Employee_TrainingEmpClass] AS [Assigned]")
+                    .Append(" INNER JOIN [Employee] ON [Employee].[EmployeeId] = [Assigned].[EmployeeId]")
+                    .Append(" LEFT JOIN [Corporation] ON [Corporation].[CorporationId] = [Employee].[CorporationId]")
+                    .Append(" LEFT JOIN [Department] ON [Department].[DepartmentId] = [Employee].[DepartmentId]")
+                    .Append(" LEFT JOIN [Job] ON [Job].[JobId] = [Employee].[JobId]")
+                    .Append(" LEFT JOIN [CodeInfo] AS [Gender] ON [Gender].[CodeInfoId] = [Employee].[GenderId]")
+                    .Append(" LEFT JOIN [CodeInfo] AS [Education] ON [Education].[CodeInfoId] = [Employee].[EducationId]")
+                    .Append(" LEFT JOIN [CodeInfo] AS [ClassType] ON [ClassType].[CodeInfoId] = [Assigned].[ClassTypeId]")
+                    .Append(" WHERE [Assigned].[TrainingClassId] = ").Append(scope.AddParameter(trainingClassId));
+                if (!anyType)
+                {
+                    sql.Append(" AND [Assigned].[ClassTypeId] = ").Append(scope.AddParameter(classTypeId));
+                }
+                sql.Append(" ORDER BY [Employee].[Code], [Assigned].[ClassTypeId]");
+                return scope.Select(sql.ToString());
             }
-            sql.Append("[Employee].[Code] AS [Code], [Employee].[CnName] AS [CnName], [Corporation].[Name] AS [Name], ")
-                .Append("[Department].[Name] AS [Name1], [Job].[Name] AS [Name2], ")
-                .Append(anyType ? "[Gender].[ScName] AS [ScName1], [Education].[ScName] AS [ScName2], " : "[Gender].[ScName] AS [ScName], [Education].[ScName] AS [ScName1], ")
-                .Append("[Employee].[Date] AS [Date], [Assigned].[IsLearn] AS [IsLearn]")
-                .Append(" FROM [Employee_TrainingEmpClass] AS [Assigned]")
-                .Append(" INNER JOIN [Employee] ON [Employee].[EmployeeId] = [Assigned].[EmployeeId]")
-                .Append(" LEFT JOIN [Corporation] ON [Corporation].[CorporationId] = [Employee].[CorporationId]")
-                .Append(" LEFT JOIN [Department] ON [Department].[DepartmentId] = [Employee].[DepartmentId]")
-                .Append(" LEFT JOIN [Job] ON [Job].[JobId] = [Employee].[JobId]")
-                .Append(" LEFT JOIN [CodeInfo] AS [Gender] ON [Gender].[CodeInfoId] = [Employee].[GenderId]")
-                .Append(" LEFT JOIN [CodeInfo] AS [Education] ON [Education].[CodeInfoId] = [Employee].[EducationId]")
-                .Append(" LEFT JOIN [CodeInfo] AS [ClassType] ON [ClassType].[CodeInfoId] = [Assigned].[ClassTypeId]")
-                .Append(" WHERE [Assigned].[TrainingClassId] = @TrainingClassId");
-            if (!anyType)
-            {
-                sql.Append(" AND [Assigned].[ClassTypeId] = @ClassTypeId");
-            }
-            sql.Append(" ORDER BY [Employee].[Code], [Assigned].[ClassTypeId]");
-            return Select(sql.ToString(), "@TrainingClassId", trainingClassId, "@ClassTypeId", classTypeId);
         }
 
         public DataTable GetTrainingEmpClass(string employeeId, string classTypeId)
         {
             bool anyType = string.IsNullOrEmpty(classTypeId);
-            StringBuilder sql = new StringBuilder("SELECT [Job].[Name] AS [Name], ");
-            if (anyType)
+            using (DbCommandScope scope = CreateCommand())
             {
-                sql.Append("[ClassType].[ScName] AS [ScName], ");
+                StringBuilder sql = new StringBuilder("SELECT [Job].[Name] AS [Name], ");
+                if (anyType)
+                {
+                    sql.Append("[ClassType].[ScName] AS [ScName], ");
+                }
+                sql.Append("[Kind].[Name] AS [Name1], [TrainingClass].[Code] AS [Code], [TrainingClass].[Name] AS [Name2], ")
+                    .Append("[TrainingClass].[ShortName] AS [ShortName], [TrainingClass].[Hour] AS [Hour], [TrainingClass].[Days] AS [Days], ")
+                    .Append("[TrainingClass].[Remark] AS [Remark], [Assigned].[IsLearn] AS [IsLearn]")
+                    .Append(" FROM [Employee_TrainingEmpClass] AS [Assigned]")
+                    .Append(" INNER JOIN [TrainingClass] ON [TrainingClass].[TrainingClassId] = [Assigned].[TrainingClassId]")
+                    .Append(" LEFT JOIN [TrainingClassKind] AS [Kind] ON [Kind].[TrainingClassKindId] = [TrainingClass].[TrainingClassKindId]")
+                    .Append(" INNER JOIN [Employee] ON [Employee].[EmployeeId] = [Assigned].[EmployeeId]")
+                    .Append(" LEFT JOIN [Job] ON [Job].[JobId] = [Employee].[JobId]")
+                    .Append(" LEFT JOIN [CodeInfo] AS [ClassType] ON [ClassType].[CodeInfoId] = [Assigned].[ClassTypeId]")
+                    .Append(" WHERE [Assigned].[EmployeeId] = ").Append(scope.AddParameter(employeeId));
+                if (!anyType)
+                {
+                    sql.Append(" AND [Assigned].[ClassTypeId] = ").Append(scope.AddParameter(classTypeId));
+                }
+                sql.Append(" ORDER BY [TrainingClass].[Code], [Assigned].[ClassTypeId]");
+                return scope.Select(sql.ToString());
             }
-            sql.Append("[Kind].[Name] AS [Name1], [TrainingClass].[Code] AS [Code], [TrainingClass].[Name] AS [Name2], ")
-                .Append("[TrainingClass].[ShortName] AS [ShortName], [TrainingClass].[Hour] AS [Hour], [TrainingClass].[Days] AS [Days], ")
-                .Append("[TrainingClass].[Remark] AS [Remark], [Assigned].[IsLearn] AS [IsLearn]")
-                .Append(" FROM [Employee_TrainingEmpClass] AS [Assigned]")
-                .Append(" INNER JOIN [TrainingClass] ON [TrainingClass].[TrainingClassId] = [Assigned].[TrainingClassId]")
-                .Append(" LEFT JOIN [TrainingClassKind] AS [Kind] ON [Kind].[TrainingClassKindId] = [TrainingClass].[TrainingClassKindId]")
-                .Append(" INNER JOIN [Employee] ON [Employee].[EmployeeId] = [Assigned].[EmployeeId]")
-                .Append(" LEFT JOIN [Job] ON [Job].[JobId] = [Employee].[JobId]")
-                .Append(" LEFT JOIN [CodeInfo] AS [ClassType] ON [ClassType].[CodeInfoId] = [Assigned].[ClassTypeId]")
-                .Append(" WHERE [Assigned].[EmployeeId] = @EmployeeId");
-            if (!anyType)
-            {
-                sql.Append(" AND [Assigned].[ClassTypeId] = @ClassTypeId");
-            }
-            sql.Append(" ORDER BY [TrainingClass].[Code], [Assigned].[ClassTypeId]");
-            return Select(sql.ToString(), "@EmployeeId", employeeId, "@ClassTypeId", classTypeId);
         }
 
-        /// <summary>
-        /// Runs the query with the given parameters (name, value, name, value, ...); a parameter
-        /// the text does not use is left out.
-        /// </summary>
-        private DataTable Select(string sql, params object[] parameters)
+        private DbCommandScope CreateCommand()
         {
-            using (IConnectionService connections = GetService<IConnectionService>())
-            {
-                IDbCommand command = connections.CreateDbCommand();
-                command.CommandText = sql;
-                for (int i = 0; i < parameters.Length; i += 2)
-                {
-                    string name = (string)parameters[i];
-                    if (sql.IndexOf(name, StringComparison.OrdinalIgnoreCase) < 0)
-                    {
-                        continue;
-                    }
-                    IDbDataParameter parameter = command.CreateParameter();
-                    parameter.ParameterName = name;
-                    parameter.Value = parameters[i + 1] ?? DBNull.Value;
-                    command.Parameters.Add(parameter);
-                }
-                DataTable table = new DataTable(TypeKey);
-                using (IDataReader reader = command.ExecuteReader())
-                {
-                    table.Load(reader);
-                }
-                return table;
-            }
+            return DbScope.CreateCommand(GetService<IDataSourceEntry>().GetCurrentDbSource().DbDriver);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
@@ -150,36 +151,17 @@ namespace Peltelor.HR.Services
         }
 
         /// <summary>
-        /// Adds the measure's values of one survey (one value per staffing or pay row).
+        /// Adds the measure's values of one survey (one value per staffing or pay row), read from
+        /// the property that the column names.
         /// </summary>
         private static void AddMeasure(Survey survey, string column, ref decimal sum, ref int count)
         {
-            if (column == SurveyColumn)
+            IEnumerable rows = column == SurveyColumn ? new object[] { survey }
+                : Array.IndexOf(PersonColumns, column) >= 0 ? (IEnumerable)survey.SurveyPersons : survey.SurveySalarys;
+            foreach (object row in rows)
             {
-                sum += survey.UnitAmt;
+                sum += (decimal)row.GetType().GetProperty(column).GetValue(row, null);
                 count++;
-                return;
-            }
-            foreach (SurveyPerson person in survey.SurveyPersons)
-            {
-                switch (column)
-                {
-                    case "AveScale": sum += person.AveScale; count++; break;
-                    case "ManagerRate": sum += person.ManagerRate; count++; break;
-                    case "ProduceRate": sum += person.ProduceRate; count++; break;
-                    case "AveAge": sum += person.AveAge; count++; break;
-                    case "GenderRate": sum += person.GenderRate; count++; break;
-                }
-            }
-            foreach (SurveySalary salary in survey.SurveySalarys)
-            {
-                switch (column)
-                {
-                    case "AveRewardAmount": sum += salary.AveRewardAmount; count++; break;
-                    case "AveReward": sum += salary.AveReward; count++; break;
-                    case "RewardExtend": sum += salary.RewardExtend; count++; break;
-                    case "ManpowerCostRate": sum += salary.ManpowerCostRate; count++; break;
-                }
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using Peltelor.Common;
 using Peltelor.Common.DataEntities;
 using Peltelor.Common.Services;
@@ -62,6 +63,21 @@ namespace Peltelor.Tests
 
             Assert.Throws<InvalidOperationException>(() => _service.Save(config));
             Assert.False(_service.Contains(config.ConfigId));
+        }
+
+        [Fact]
+        public void DataLogKeepsOnlyCommittedSaves()
+        {
+            Factory.GetService<Peltelor.Common.Core.IApplicationStateService>()["CanWriteLog"] = "Y";
+            Config committed = NewConfig("<a/>");
+            _service.Save(committed);
+            _service.SaveAfter += (s, e) => { throw new InvalidOperationException("after"); };
+            Config rolledBack = NewConfig("<b/>");
+
+            Assert.Throws<InvalidOperationException>(() => _service.Save(rolledBack));
+            string log = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataLog.txt"));
+            Assert.Contains(committed.ConfigId, log);
+            Assert.DoesNotContain(rolledBack.ConfigId, log);
         }
 
         [Fact]

@@ -119,6 +119,7 @@ namespace Peltelor.Tests
             ours2008.SurveyPersons.Add(new SurveyPerson { AveScale = 100 });
             Survey ours2009 = NewSurvey(surveys, "2009", "HRAnalyseObject_001", 20);
             ours2009.SurveyPersons.Add(new SurveyPerson { AveScale = 110 });
+            ours2009.SurveySalarys.Add(new SurveySalary { AveReward = 7 });
             Survey ours2009b = NewSurvey(surveys, "2009", "HRAnalyseObject_001", 30);
             Survey industry2009 = NewSurvey(surveys, "2009", "HRAnalyseObject_002", 40);
             industry2009.SurveyPersons.Add(new SurveyPerson { AveScale = 90 });
@@ -131,6 +132,8 @@ namespace Peltelor.Tests
 
             DataTable oneYear = surveys.GetAnyalseData("HRAnalyseType_002", "HRAnalyseObject_001", "AveScale", "2009", "2010");
             Assert.Equal("Industry average/2009/90; Our company/2009/110", Rows(oneYear, "Type", "year", "Analyse"));
+
+            Assert.Equal("Our company/2009/7", Rows(surveys.GetAnyalseData("HRAnalyseType_001", "HRAnalyseObject_001", "AveReward", "2008", "2010"), "Type", "year", "Analyse"));
 
             DataTable trend = surveys.GetAnyalseData("HRAnalyseType_003", null, "UnitAmt", "2009", "2010");
             Assert.Equal("Industry average/2009/40; Our company/2009/25; Industry average/2010/50", Rows(trend, "Type", "year", "Analyse"));

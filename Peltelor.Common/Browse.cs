@@ -87,6 +87,8 @@ namespace Peltelor.Common.DataEntities
         private string _fieldName;
         private string _caption;
         private bool _visible = true;
+        private string _refTo;
+        private string _refToTypeKey;
 
         [SimpleProperty]
         public string QueryViewColumnId { get { return _queryViewColumnId; } set { _queryViewColumnId = value; OnPropertyChanged("QueryViewColumnId"); } }
@@ -102,6 +104,15 @@ namespace Peltelor.Common.DataEntities
 
         [SimpleProperty]
         public bool Visible { get { return _visible; } set { _visible = value; OnPropertyChanged("Visible"); } }
+
+        /// <summary>
+        /// 有 RefToTypeKey 时，列中的主键显示为该类型记录的 RefTo 列（如 CodeInfo 的 ScName）。
+        /// </summary>
+        [SimpleProperty]
+        public string RefTo { get { return _refTo; } set { _refTo = value; OnPropertyChanged("RefTo"); } }
+
+        [SimpleProperty]
+        public string RefToTypeKey { get { return _refToTypeKey; } set { _refToTypeKey = value; OnPropertyChanged("RefToTypeKey"); } }
     }
 }
 
@@ -246,6 +257,16 @@ namespace Peltelor.Common.Services
             foreach (QueryViewColumn column in view.Columns)
             {
                 table.Columns[column.FieldName].Caption = column.Caption ?? column.FieldName;
+                if (!string.IsNullOrEmpty(column.RefToTypeKey))
+                {
+                    DataTable names = OrmEntry.CreateQuery(db.Source).ExecuteSelect(column.RefToTypeKey, new string[] { db.Source.DataEntityTypes[column.RefToTypeKey].PrimaryKey.Name, column.RefTo }, null, null);
+                    names.PrimaryKey = new DataColumn[] { names.Columns[0] };
+                    foreach (DataRow row in table.Rows)
+                    {
+                        DataRow name = row.IsNull(column.FieldName) ? null : names.Rows.Find(row[column.FieldName]);
+                        if (name != null) row[column.FieldName] = name[1];
+                    }
+                }
             }
             for (int i = table.Rows.Count - 1; i >= 0; i--)
             {

@@ -335,13 +335,14 @@ namespace Peltelor.HR.UI
                     }
                     else//趋势分析
                     {              
+                        newChart.SeriesDataMember = "Type";
+                        newChart.SeriesTemplate.ArgumentDataMember = "year";
                         if (string.Equals(_analyseType,"HRAnalyseType_002"))//员工层次趋势分析
                         {
-                            newChart.SeriesDataMember = "Type";
-                            // For the staff-level trend (HRAnalyseType_002), this second
-                            // assignment replaces "Type". Series are then split per year and the
-                            // argument axis is "Analyse". For other trend analyses, the mapping
-                            // left by the last analysis or style change stays in place.
+                            // For the staff-level trend (HRAnalyseType_002), these assignments
+                            // replace the Type/year mapping above. Series are then split per year
+                            // and the argument axis is "Analyse". Other trend analyses keep the
+                            // Type/year mapping, as a style change gives them.
                             newChart.SeriesDataMember = "year";
                             newChart.SeriesTemplate.ArgumentDataMember = "Analyse";
                             

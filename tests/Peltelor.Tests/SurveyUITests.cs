@@ -124,6 +124,7 @@ namespace Peltelor.Tests
                 DataGridView rows = (DataGridView)((PeltelorTabPage)window.TabControl.SelectedTab).BrowseGridView.DataGridControl.Controls[0];
                 rows.ClearSelection();
                 rows.Rows[0].Selected = true;
+                Assert.Equal("Our company", rows.Rows[0].Cells["SurveyTypeId"].Value);
 
                 DataGridView persons = (DataGridView)Find<PeltelorEditGrid>(window, "surveyPersonsPeltelorEditGrid").Controls[0];
                 DataGridView salaries = (DataGridView)Find<PeltelorEditGrid>(window, "surveySalarysPeltelorEditGrid").Controls[0];
@@ -246,8 +247,12 @@ namespace Peltelor.Tests
                 Assert.IsType<SideBySideBarSeriesView>(chart.SeriesTemplate.View);
 
                 Find<HRPickList>(window, "pikShowType").Value = "GraphType_002";
+                Find<HRPickList>(window, "pikAnalyseType").Value = "HRAnalyseType_002";
+                analyse.PerformClick();
+                Find<HRPickList>(window, "pikAnalyseType").Value = "HRAnalyseType_001";
                 analyse.PerformClick();
                 Assert.IsNotType<SideBySideBarSeriesView>(chart.SeriesTemplate.View);
+                Assert.Equal(new[] { "Type", "year" }, new[] { chart.SeriesDataMember, chart.SeriesTemplate.ArgumentDataMember });
             }
         }
     }

@@ -28,7 +28,7 @@ namespace Peltelor.Common.DataEntities
 
         public QueryProject()
         {
-            _views = new DataEntityList<QueryView>(this);
+            _views = new DataEntityList<QueryView>();
         }
 
         [SimpleProperty]
@@ -70,7 +70,7 @@ namespace Peltelor.Common.DataEntities
 
         public QueryView()
         {
-            _columns = new DataEntityList<QueryViewColumn>(this);
+            _columns = new DataEntityList<QueryViewColumn>();
         }
 
         [SimpleProperty]

@@ -111,11 +111,6 @@ namespace Peltelor.Common.Torridity.DataSource
             set { _buildDatabaseRelation = value; }
         }
 
-        public string ConnectionString
-        {
-            get { return _connectionString; }
-        }
-
         public DbConnection OpenConnection()
         {
             DbConnection connection = _providerFactory.CreateConnection();

@@ -112,16 +112,6 @@ namespace Peltelor.Common.Torridity
     [Serializable]
     public class DataEntityList<T> : BindingList<T>
     {
-        private readonly object _owner;
-
-        public DataEntityList()
-        {
-        }
-
-        public DataEntityList(object owner)
-        {
-            _owner = owner;
-        }
     }
 
     /// <summary>

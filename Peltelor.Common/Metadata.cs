@@ -55,7 +55,6 @@ namespace Peltelor.Common.Torridity.Metadata
     {
         string Alias { get; }
         GeneralDbType DbType { get; }
-        Type PropertyType { get; }
         object GetValue(object dataEntity);
         void SetValue(object dataEntity, object value);
     }

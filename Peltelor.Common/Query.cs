@@ -92,12 +92,6 @@ namespace Peltelor.Common.Torridity.Query
         {
         }
 
-        public Parameter(string name, object value)
-        {
-            _name = name;
-            _value = value;
-        }
-
         public string Name
         {
             get { return _name; }

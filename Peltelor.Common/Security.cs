@@ -54,8 +54,8 @@ namespace Peltelor.Common.DataEntities
 
         public Role()
         {
-            _accredits = new DataEntityList<RoleAccredit>(this);
-            _businessUnits = new DataEntityList<RoleBusinessUnit>(this);
+            _accredits = new DataEntityList<RoleAccredit>();
+            _businessUnits = new DataEntityList<RoleBusinessUnit>();
         }
 
         [SimpleProperty]

@@ -8,7 +8,6 @@ namespace Peltelor.Common.UI
     public interface ICommand
     {
         string Name { get; }
-        void Execute(object sender, EventArgs e);
     }
 
     /// <summary>
@@ -171,11 +170,6 @@ namespace Peltelor.Common.UI
         {
             _strip = strip;
             _items = new CommandItemCollection(strip);
-        }
-
-        public ToolStrip Strip
-        {
-            get { return _strip; }
         }
 
         public CommandItemCollection CommandItems

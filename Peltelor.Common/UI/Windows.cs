@@ -59,11 +59,6 @@ namespace Peltelor.Common.UI
             get { return null; }
         }
 
-        public EditController Controller
-        {
-            get { return _controller; }
-        }
-
         public PeltelorEditerView EditerView
         {
             get { return _editerView; }

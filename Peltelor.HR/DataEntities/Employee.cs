@@ -36,9 +36,9 @@ namespace Peltelor.HR.DataEntities
 
         public Employee()
         {
-            _educations = new DataEntityList<EmployeeEducation>(this);
-            _trains = new DataEntityList<EmployeeTrain>(this);
-            _trainingEmpClass = new DataEntityList<TrainingEmpClass>(this);
+            _educations = new DataEntityList<EmployeeEducation>();
+            _trains = new DataEntityList<EmployeeTrain>();
+            _trainingEmpClass = new DataEntityList<TrainingEmpClass>();
         }
 
         [SimpleProperty]

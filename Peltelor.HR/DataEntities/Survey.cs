@@ -26,9 +26,9 @@ namespace Peltelor.HR.DataEntities
 
         public Survey()
         {
-            _surveyPersons = new DataEntityList<SurveyPerson>(this);
-            _surveySalarys = new DataEntityList<SurveySalary>(this);
-            _surveyEducations = new SurveyEducationCollection(this);
+            _surveyPersons = new DataEntityList<SurveyPerson>();
+            _surveySalarys = new DataEntityList<SurveySalary>();
+            _surveyEducations = new SurveyEducationCollection();
         }
 
         [SimpleProperty]
@@ -241,13 +241,5 @@ namespace Peltelor.HR.DataEntities
     [Serializable]
     public class SurveyEducationCollection : DataEntityList<SurveyEducation>
     {
-        public SurveyEducationCollection()
-        {
-        }
-
-        public SurveyEducationCollection(object owner)
-            : base(owner)
-        {
-        }
     }
 }

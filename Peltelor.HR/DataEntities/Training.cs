@@ -25,7 +25,7 @@ namespace Peltelor.HR.DataEntities
 
         public TrainingClass()
         {
-            _exams = new DataEntityList<TrainingClassExam>(this);
+            _exams = new DataEntityList<TrainingClassExam>();
         }
 
         [SimpleProperty]
@@ -253,7 +253,7 @@ namespace Peltelor.HR.DataEntities
 
         public TrainingTeacher()
         {
-            _classes = new DataEntityList<TrainingTeacherClass>(this);
+            _classes = new DataEntityList<TrainingTeacherClass>();
         }
 
         [SimpleProperty]

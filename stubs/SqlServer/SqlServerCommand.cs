@@ -21,9 +21,6 @@ namespace SqlServer
         private SqlServerConnection _connection;
         private SqlServerTransaction _transaction;
 
-        /// <summary>The SQLite command that does the work.</summary>
-        public SqliteCommand Inner { get { return _inner; } }
-
         public override string CommandText { get; set; }
         public override int CommandTimeout { get { return _inner.CommandTimeout; } set { _inner.CommandTimeout = value; } }
         public override CommandType CommandType { get { return _inner.CommandType; } set { _inner.CommandType = value; } }

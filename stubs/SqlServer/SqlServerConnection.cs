@@ -15,7 +15,6 @@ namespace SqlServer
         private string _connectionString = string.Empty;
 
         public SqlServerConnection() { }
-        public SqlServerConnection(string connectionString) { ConnectionString = connectionString; }
 
         /// <summary>The SQLite connection that does the work.</summary>
         public SqliteConnection Inner { get { return _inner; } }

@@ -728,7 +728,7 @@ namespace Peltelor.Common.Services
                     {
                         if (_subReports == null)
                         {
-                            _subReports = new DataEntityList<CrystalReportConfig>(this);
+                            _subReports = new DataEntityList<CrystalReportConfig>();
                         }
                     }
                 }
@@ -829,7 +829,7 @@ namespace Peltelor.Common.Services
                         {
                             if (this._portion == null)
                             {
-                                this._portion = new DataEntityList<RptPortion>(this);
+                                this._portion = new DataEntityList<RptPortion>();
                             }
                         }
                     }
@@ -851,7 +851,7 @@ namespace Peltelor.Common.Services
                         {
                             if (this._parameters == null)
                             {
-                                this._parameters = new DataEntityList<Parameter>(this);
+                                this._parameters = new DataEntityList<Parameter>();
                             }
                         }
                     }

@@ -56,7 +56,7 @@ namespace Peltelor.Tests
             Assert.Equal("TrainingClassId", all.DataTable.Columns[0].ColumnName);
             Assert.Equal("Course", all.DataTable.Columns["Name"].Caption);
 
-            Parameter ids = new Parameter("Ids", new List<string> { "n1", "n2" });
+            Parameter ids = new Parameter { Name = "Ids", Value = new List<string> { "n1", "n2" } };
             Assert.Equal("Alpha Charlie", Names(_browse.ReadDataTable("TrainingClass", "ByIds", new[] { ids }, null, null).DataTable));
         }
 

@@ -3,6 +3,7 @@ using System.IO;
 using Peltelor.Common;
 using Peltelor.Common.Core.Security;
 using Peltelor.Common.Torridity;
+using Peltelor.Common.Torridity.DataSource;
 using Peltelor.Common.UI;
 using Xunit;
 
@@ -26,12 +27,17 @@ namespace Peltelor.Tests
             Factory.CurrentServiceProvider = this;
         }
 
+        protected static IDbSource Db
+        {
+            get { return Factory.GetService<Peltelor.Common.Core.IDataSourceEntry>().GetCurrentDbSource(); }
+        }
+
         /// <summary>
         /// The ORM's own store of a TypeKey, with no business rules.
         /// </summary>
         protected static IDocumentService<T> Manager<T>(string typeKey) where T : IDataEntityBase
         {
-            return OrmEntry.CreateManager<T>(Factory.GetService<Peltelor.Common.Core.IDataSourceEntry>().GetCurrentDbSource(), typeKey);
+            return OrmEntry.CreateManager<T>(Db, typeKey);
         }
 
         protected static void Store(string typeKey, params DataEntity[] entities)

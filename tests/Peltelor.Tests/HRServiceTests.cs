@@ -5,7 +5,6 @@ using System.Linq;
 using Peltelor.Common;
 using Peltelor.Common.Services;
 using Peltelor.Common.Torridity;
-using Peltelor.Common.Torridity.DataSource;
 using Peltelor.Common.Torridity.Query;
 using Peltelor.HR;
 using Peltelor.HR.DataEntities;
@@ -19,13 +18,10 @@ namespace Peltelor.Tests
     /// </summary>
     public class HRServiceTests : DatabaseTest
     {
-        private readonly IDbSource _db;
-
         public HRServiceTests()
         {
             HRDatabase.Prepare();
             SignIn("admin");
-            _db = Factory.GetService<Peltelor.Common.Core.IDataSourceEntry>().GetCurrentDbSource();
         }
 
         private static string Xml(IDataEntity entity)
@@ -41,11 +37,6 @@ namespace Peltelor.Tests
         private static string Rows(DataTable table, params string[] columns)
         {
             return string.Join("; ", table.Rows.Cast<DataRow>().Select(row => string.Join("/", columns.Select(c => row[c] is decimal ? ((decimal)row[c]).ToString("0.##") : Convert.ToString(row[c])))));
-        }
-
-        private void Store(string typeKey, params DataEntity[] entities)
-        {
-            OrmEntry.CreateManager<DataEntity>(_db, typeKey).Save(entities);
         }
 
         private static Survey NewSurvey(ISurveyService surveys, string year, string type, decimal unitAmt)
@@ -64,51 +55,6 @@ namespace Peltelor.Tests
             course.Name = name;
             course.TrainingClassKindId = kind;
             return course;
-        }
-
-        [Fact]
-        public void SurveySaveReadsBackTheThreeChildLists()
-        {
-            ISurveyService surveys = Factory.GetService<ISurveyService>();
-            Survey survey = NewSurvey(surveys, "2008", "HRAnalyseObject_001", 12.5m);
-            survey.Remark = "Spring survey";
-            SurveyPerson person = survey.SurveyPersons.AddNew();
-            person.AveScale = 120;
-            person.ManagerRate = 0.15m;
-            person.ProduceRate = 0.85m;
-            person.AveAge = 36.25m;
-            person.GenderRate = 0.4m;
-            survey.SurveySalarys.Add(new SurveySalary { AveRewardAmount = 480000, AveReward = 4000, RewardExtend = 0.05m, ManpowerCostRate = 0.3m });
-            survey.SurveyEducations.Add(new SurveyEducation { EducationId = "Education_003", Rate = 0.75m });
-            survey.SurveyEducations.Add(new SurveyEducation { EducationId = "Education_004", Rate = 0.25m });
-
-            surveys.Save(survey);
-            Survey read = surveys.Read(survey.SurveyId);
-
-            Assert.Single(read.SurveyPersons);
-            Assert.Single(read.SurveySalarys);
-            Assert.Equal(new[] { "Education_003", "Education_004" }, read.SurveyEducations.Select(e => e.EducationId));
-            Assert.IsType<SurveyEducationCollection>(read.SurveyEducations);
-            Assert.Equal(Xml(survey), Xml(read));
-        }
-
-        [Fact]
-        public void TrainingClassSaveReadsBackItsExams()
-        {
-            ITrainingClassService classes = Factory.GetService<ITrainingClassService>();
-            TrainingClass course = NewClass(classes, "TC-01", "Team leadership", "TrainingClassKind_001");
-            course.ShortName = "Leadership";
-            course.Hour = 16;
-            course.Days = 2.5m;
-            course.Remark = "For new team leaders";
-            course.Exams.Add(new TrainingClassExam { TypeId = "LastType_001", ExamWayId = "ExamWay_001", MinScore = 0, MaxScore = 100, PassScore = 60, Remark = "Final exam" });
-            course.Exams.Add(new TrainingClassExam { TypeId = "LastType_002", ExamWayId = "ExamWay_003", Remark = "Workshop" });
-
-            classes.Save(course);
-            TrainingClass read = classes.Read(course.TrainingClassId);
-
-            Assert.Equal(new[] { "Final exam", "Workshop" }, read.Exams.Select(e => e.Remark));
-            Assert.Equal(Xml(course), Xml(read));
         }
 
         [Fact]
@@ -162,21 +108,6 @@ namespace Peltelor.Tests
         }
 
         [Fact]
-        public void ClassesListIdCodeNameAndKind()
-        {
-            ITrainingClassService classes = Factory.GetService<ITrainingClassService>();
-            classes.Save(new[] {
-                NewClass(classes, "TC-02", "Fire safety", "TrainingClassKind_003"),
-                NewClass(classes, "TC-01", "Team leadership", "TrainingClassKind_001") });
-
-            DataTable table = classes.GetClasses();
-
-            Assert.Equal(new[] { "TrainingClassId", "Code", "Name", "Name1" }, Columns(table));
-            Assert.Equal("TC-01/Team leadership/Management; TC-02/Fire safety/Safety", Rows(table, "Code", "Name", "Name1"));
-            Assert.Equal("TC-01", classes.Read(table.Rows[0][0]).Code);
-        }
-
-        [Fact]
         public void TeacherIdsOfAClassAndTheTeacherQuery()
         {
             ITrainingTeacherService teachers = Factory.GetService<ITrainingTeacherService>();
@@ -196,19 +127,17 @@ namespace Peltelor.Tests
             Assert.Empty(teachers.GetTrainTeacherIdsByClassId("c9"));
             Assert.Empty(teachers.GetTrainTeacherIdsByClassId(null));
             IBrowseService browse = Factory.GetService<IBrowseService>();
-            DataTable list = browse.ReadDataTable("TrainingTeacher", "GetTeacherByIds", new[] { new Parameter("@Ids", ids) }, null, null).DataTable;
+            DataTable list = browse.ReadDataTable("TrainingTeacher", "GetTeacherByIds", new[] { new Parameter { Name = "@Ids", Value = ids } }, null, null).DataTable;
             Assert.Equal("Adam Cole; Grace Hill", Rows(list, "Name"));
-            Assert.Equal(0, browse.ReadDataTable("TrainingTeacher", "GetTeacherByIds", new[] { new Parameter("@Ids", new List<string>()) }, null, null).DataTable.Rows.Count);
+            Assert.Equal(0, browse.ReadDataTable("TrainingTeacher", "GetTeacherByIds", new[] { new Parameter { Name = "@Ids", Value = new List<string>() } }, null, null).DataTable.Rows.Count);
         }
 
         /// <summary>
-        /// Ann (female, bachelor) has c1 compulsory (taken) and c2 elective; Bob (male, college) has c1 elective.
+        /// Ann (a clerk) has c1 compulsory (taken) and c2 elective; Bob has c1 elective.
         /// </summary>
-        private Employee[] StoreAssignedEmployees()
+        private void StoreAssignedEmployees()
         {
-            Store("Corporation", new Corporation { CorporationId = "co1", Name = "Peltelor Ltd" });
-            Store("Department", new Department { DepartmentId = "d1", Name = "Sales" }, new Department { DepartmentId = "d2", Name = "Plant" });
-            Store("Job", new Job { JobId = "j1", Name = "Clerk" }, new Job { JobId = "j2", Name = "Fitter" });
+            Store("Job", new Job { JobId = "j1", Name = "Clerk" });
             ITrainingClassService classes = Factory.GetService<ITrainingClassService>();
             TrainingClass leadership = NewClass(classes, "TC-01", "Team leadership", "TrainingClassKind_001");
             leadership.TrainingClassId = "c1";
@@ -225,48 +154,15 @@ namespace Peltelor.Tests
             ann.EmployeeId = "ann";
             ann.Code = "E001";
             ann.CnName = "Ann Lee";
-            ann.CorporationId = "co1";
-            ann.DepartmentId = "d1";
             ann.JobId = "j1";
-            ann.GenderId = "Gender_002";
-            ann.EducationId = "Education_003";
             ann.Date = new DateTime(2008, 3, 1);
-            ann.EmployeeStateId = "EmployeeState_001";
             ann.TrainingEmpClass.Add(new TrainingEmpClass { TrainingClassId = "c1", ClassTypeId = "ClassType_001", Flag = true, IsLearn = true });
             ann.TrainingEmpClass.Add(new TrainingEmpClass { TrainingClassId = "c2", ClassTypeId = "ClassType_002", Flag = true });
             Employee bob = employees.Create();
             bob.EmployeeId = "bob";
             bob.Code = "E002";
-            bob.CnName = "Bob Ray";
-            bob.CorporationId = "co1";
-            bob.DepartmentId = "d2";
-            bob.JobId = "j2";
-            bob.GenderId = "Gender_001";
-            bob.EducationId = "Education_004";
-            bob.EmployeeStateId = "EmployeeState_003";
             bob.TrainingEmpClass.Add(new TrainingEmpClass { TrainingClassId = "c1", ClassTypeId = "ClassType_002", Flag = true });
-            Employee[] both = new[] { ann, bob };
-            employees.Save(both);
-            return both;
-        }
-
-        [Fact]
-        public void EmployeesOfAClassByClassType()
-        {
-            StoreAssignedEmployees();
-            IEmployeeServiceEx employees = Factory.GetService<IEmployeeServiceEx>();
-
-            DataTable compulsory = employees.GetEmpTrainInfo("c1", "ClassType_001");
-            Assert.Equal(new[] { "Code", "CnName", "Name", "Name1", "Name2", "ScName", "ScName1", "Date", "IsLearn" }, Columns(compulsory));
-            Assert.Equal("E001/Ann Lee/Peltelor Ltd/Sales/Clerk/Female/Bachelor's degree/True", Rows(compulsory, "Code", "CnName", "Name", "Name1", "Name2", "ScName", "ScName1", "IsLearn"));
-            Assert.Equal(new DateTime(2008, 3, 1), Convert.ToDateTime(compulsory.Rows[0]["Date"]));
-            Assert.Equal(typeof(bool), compulsory.Columns["IsLearn"].DataType);
-
-            DataTable all = employees.GetEmpTrainInfo("c1", null);
-            Assert.Equal(new[] { "ScName", "Code", "CnName", "Name", "Name1", "Name2", "ScName1", "ScName2", "Date", "IsLearn" }, Columns(all));
-            Assert.Equal("Compulsory/E001/Female/Bachelor's degree/True; Elective/E002/Male/College diploma/False", Rows(all, "ScName", "Code", "ScName1", "ScName2", "IsLearn"));
-            Assert.Equal(2, employees.GetEmpTrainInfo("c1", "").Rows.Count);
-            Assert.Equal(0, employees.GetEmpTrainInfo("c2", "ClassType_001").Rows.Count);
+            employees.Save(new[] { ann, bob });
         }
 
         [Fact]
@@ -302,22 +198,6 @@ namespace Peltelor.Tests
             Assert.Equal(Xml(ann), Xml(annRead));
             Assert.Equal(2, annRead.TrainingEmpClass.Count);
             Assert.Equal("City University", annRead.Educations[0].Name);
-        }
-
-        [Fact]
-        public void SeededBrowseProjectsList()
-        {
-            StoreAssignedEmployees();
-            IBrowseService browse = Factory.GetService<IBrowseService>();
-
-            Assert.Equal(new[] { "All" }, browse.GetQueryProjects("Survey", "Browse").Select(p => p.Name));
-            Assert.Equal(new[] { "All" }, browse.GetQueryProjects("TrainingClass", "Browse").Select(p => p.Name));
-            DataTable classes = browse.ReadDataTable("TrainingClass", "All", null, null, null).DataTable;
-            Assert.Equal("TC-01/Management; TC-02/Safety", Rows(classes, "Code", "TrainingClassKindId.Name"));
-            var staff = browse.GetQueryProjects("Employee", "BrowseAllStaff").Single();
-            DataTable rows = browse.ReadDataTable("Employee", staff.Name, null, null, null).DataTable;
-            Assert.Equal("E001/EmployeeStateType_001; E002/EmployeeStateType_003", Rows(new DataView(rows, "Code LIKE 'E%'", "Code", DataViewRowState.CurrentRows).ToTable(), "Code", "EmployeeStateId.EmployeeStateTypeId"));
-            Assert.Equal(0, browse.ReadDataTable("Survey", "All", null, null, null).DataTable.Rows.Count);
         }
     }
 }

@@ -121,7 +121,7 @@ namespace Peltelor.Tests
             AccreditHelper.ReBuildShareToEmployeeView();
             AccreditHelper.ReBuildShareToEmployeeView();
 
-            DataTable view = OrmEntry.CreateQuery(Factory.GetService<Peltelor.Common.Core.IDataSourceEntry>().GetCurrentDbSource()).ExecuteSelect("ShareToEmployeeView", new[] { "ShareToTypeKey", "ShareToId", "EmployeeId" }, new[] { "ShareToTypeKey", "ShareToId" }, null);
+            DataTable view = OrmEntry.CreateQuery(Db).ExecuteSelect("ShareToEmployeeView", new[] { "ShareToTypeKey", "ShareToId", "EmployeeId" }, new[] { "ShareToTypeKey", "ShareToId" }, null);
             Assert.Equal("Role/Clerk/user User/alice/alice User/user/user", string.Join(" ", view.Rows.Cast<DataRow>().Select(row => string.Join("/", row.ItemArray))));
         }
 

@@ -26,29 +26,11 @@ namespace Peltelor.Tests
         {
             HRDatabase.Prepare();
             SignIn("admin");
-            Factory.CurrentServiceProvider = new ShowingProvider(Factory.CurrentServiceProvider, this);
         }
 
         void IShowExceptionService.ShowException(Exception ex)
         {
             Shown.Add(ex.Message);
-        }
-
-        private class ShowingProvider : IServiceProvider
-        {
-            private readonly IServiceProvider _inner;
-            private readonly IShowExceptionService _show;
-
-            public ShowingProvider(IServiceProvider inner, IShowExceptionService show)
-            {
-                _inner = inner;
-                _show = show;
-            }
-
-            public object GetService(Type serviceType)
-            {
-                return serviceType == typeof(IShowExceptionService) ? _show : _inner.GetService(serviceType);
-            }
         }
 
         private static ISurveyService Service
@@ -103,7 +85,7 @@ namespace Peltelor.Tests
                 Find<HRPickList>(document, "surveyTypeIdHRPickList").Value = "HRAnalyseObject_001";
                 Find<SelectControl>(document, "slcFiscalYear").Value = "FiscalYear_2007";
                 Find<PeltelorCalcEdit>(document, "clcUnitAmount").Value = 1200;
-                document.Controller.Save(document.BusinessService);
+                ((ToolStrip)document.Controls["toolStrip"]).Items["Save"].PerformClick();
             }
 
             Survey read = Service.Read(survey.SurveyId);
@@ -140,6 +122,7 @@ namespace Peltelor.Tests
             Survey survey = NewSurvey("HRAnalyseObject_001", "FiscalYear_2007", 1200);
             BindingSource source = new BindingSource();
             source.DataSource = survey;
+            SurveyPerson person = survey.SurveyPersons[0];
             using (SurveyPersonEditerForm form = new SurveyPersonEditerForm())
             {
                 form.SurveyBindingSource = source;
@@ -149,7 +132,11 @@ namespace Peltelor.Tests
                 Find<Button>(form, "btnOK").PerformClick();
                 Assert.Contains("Manager ratio must be between 0 and 1.", Shown[0]);
                 Assert.NotEqual(DialogResult.OK, form.DialogResult);
-                Assert.Equal(0, survey.SurveyPersons[0].ManagerRate);
+                Type(form, "clcAveScale", 120);
+                Find<Button>(form, "btnCanael").PerformClick();
+                Assert.Equal(DialogResult.Cancel, form.DialogResult);
+                Assert.Same(person, survey.SurveyPersons[0]);
+                Assert.Equal(0, person.AveScale);
 
                 Type(form, "clcManagerRate", 0.2m);
                 Type(form, "clcProduceRate", 0.8m);

@@ -93,7 +93,7 @@ namespace Peltelor.Tests
         }
 
         [Fact]
-        public void ClientsSaveCoursesAtOnceThroughTheServiceAsTheServersConfigPublishesIt()
+        public async Task ClientsSaveCoursesAtOnceThroughTheServiceAsTheServersConfigPublishesIt()
         {
             HRDatabase.Prepare();
             SignIn("admin");
@@ -113,7 +113,8 @@ namespace Peltelor.Tests
                 return courses.Read(course.TrainingClassId);
             })).ToArray();
 
-            Assert.True(Task.WaitAll(clients, TimeSpan.FromSeconds(20)));
+            Task all = Task.WhenAll(clients);
+            Assert.Same(all, await Task.WhenAny(all, Task.Delay(TimeSpan.FromSeconds(20))));
             Assert.Equal(new[] { "Course 0", "Course 1", "Course 2", "Course 3" }, clients.Select(c => c.Result.Name));
             Assert.Equal(4, clients.Select(c => c.Result.Code).Distinct().Count());
         }

@@ -88,6 +88,7 @@ namespace Peltelor.Common.UI
         private CultureInfo _cultureInfo;
         private ResourceManager _resourceManager;
         private string _selectedKey = "";
+        private IQueryProjectAccreditService _businessService;
 
         public event CustomContextMenuEventHandler CustomContextMenu;
 
@@ -125,7 +126,7 @@ namespace Peltelor.Common.UI
         public string TypeKey
         {
             get { return _typeKey; }
-            set { _typeKey = value; }
+            set { _typeKey = value; _businessService = null; }
         }
 
         /// <summary>
@@ -234,20 +235,23 @@ namespace Peltelor.Common.UI
 
         /// <summary>
         /// The business service of TypeKey (its document provider's, or one made for the type),
-        /// whose add-ins add the reader's rights to the list's query.
+        /// whose add-ins add the reader's rights to the list's query. Found once for the TypeKey.
         /// </summary>
         private IQueryProjectAccreditService BusinessService
         {
             get
             {
-                IDocumentServiceProvider provider = Factory.GetService<IWorkbenchService>().GetProvider(_typeKey);
-                IQueryProjectAccreditService service = provider == null ? null : provider.GetBusinessService(null) as IQueryProjectAccreditService;
-                if (service == null)
+                if (_businessService == null)
                 {
-                    Type type = Factory.GetService<IDataEntityTypeService>().DataEntityTypes[_typeKey].ClrType;
-                    service = (IQueryProjectAccreditService)Activator.CreateInstance(typeof(PeltelorBusinessServiceEx<>).MakeGenericType(type));
+                    IDocumentServiceProvider provider = Factory.GetService<IWorkbenchService>().GetProvider(_typeKey);
+                    _businessService = provider == null ? null : provider.GetBusinessService(null) as IQueryProjectAccreditService;
+                    if (_businessService == null)
+                    {
+                        Type type = Factory.GetService<IDataEntityTypeService>().DataEntityTypes[_typeKey].ClrType;
+                        _businessService = (IQueryProjectAccreditService)Activator.CreateInstance(typeof(PeltelorBusinessServiceEx<>).MakeGenericType(type));
+                    }
                 }
-                return service;
+                return _businessService;
             }
         }
 

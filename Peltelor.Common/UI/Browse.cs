@@ -284,6 +284,7 @@ namespace Peltelor.Common.UI
             {
                 return;
             }
+            _dataGridControl.DataSource = null;
             _gridView.Columns.Clear();
             List<GridColumn> columns = new List<GridColumn>();
             foreach (QueryViewColumn viewColumn in view.Columns)

@@ -146,7 +146,14 @@ namespace Peltelor.Common.UI
                 {
                     if (binding.IsBinding)
                     {
-                        binding.WriteValue();
+                        try
+                        {
+                            binding.WriteValue();
+                        }
+                        catch (ArgumentException)
+                        {
+                            // A text that does not parse is not written: the record keeps its last good value.
+                        }
                     }
                 }
                 WriteValues(control);

@@ -71,6 +71,10 @@ namespace Peltelor.Common.UI
             {
                 _windowTabControl.TabPages.Remove(page);
                 page.Dispose();
+                // Mono does not show the page that moves into the selected place: it is selected anew.
+                TabPage selected = _windowTabControl.SelectedTab;
+                _windowTabControl.SelectedIndex = -1;
+                _windowTabControl.SelectedTab = selected;
             };
             window.FormClosed += delegate { window.Dispose(); };
             window.Show();

@@ -40,12 +40,13 @@ namespace Peltelor.Tests
                 course.Exams.Add(new TrainingClassExam { ExamWayId = "ExamWay_001", TypeId = "LastType_001", MaxScore = 100, PassScore = 60 });
                 Assert.EndsWith("*", document.Text);
 
-                // The kind is cleared in its list, the hours are cleared and typed again.
+                // The kind is cleared in its list, the hours are cleared, typed again and cleared on Save.
                 ((ComboBox)document.Controls.Find("trainingClassKindIdSelectControl", true)[0].Controls[0]).SelectedIndex = 0;
                 TextBox hours = (TextBox)document.Controls.Find("hourPeltelorTextEdit", true)[0];
                 hours.Text = "";
                 hours.Text = "2";
                 hours.Text = "24";
+                hours.Text = "";
                 ((ToolStrip)document.Controls["toolStrip"]).Items["Save"].PerformClick();
                 Assert.True(document.IsDisposed);
             }

@@ -122,6 +122,7 @@ namespace Peltelor.Tests
         public void CourseListShowsTheSelectedCourseAndABlankOneWithNoSelection()
         {
             TrainingClass course = NewCourse("Team leadership");
+            TrainingClass safety = NewCourse("Safety basics");
             NewEmployee("E001", Assigned(course, "ClassType_001"));
             NewEmployee("E002", Assigned(course, "ClassType_002"));
             Factory.GetService<IWorkbenchService>().Connect(new TrainingClassDocumentProvider());
@@ -141,6 +142,24 @@ namespace Peltelor.Tests
                 Assert.Null(((TrainingClass)window.EditerView.DataSource).TrainingClassId);
                 Assert.False(window.Controller.Enabled);
                 Assert.Equal("", Table(window, "peltelorEditGridCompulsory", "Code") + Table(window, "peltelorEditGridAll", "Code"));
+
+                // The list's own Delete, answered Yes: the other course stays, with every column.
+                int columns = rows.Columns.Count;
+                rows.Rows[0].Selected = true;
+                Timer answer = new Timer { Interval = 100 };
+                answer.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (box != null)
+                    {
+                        answer.Stop();
+                        box.DialogResult = DialogResult.Yes;
+                    }
+                };
+                answer.Start();
+                ((ToolStrip)window.Controls.Find("toolStrip", true)[0]).Items["DeleteRecord"].PerformClick();
+                Assert.Equal(safety.Code, rows.Rows.Cast<DataGridViewRow>().Single().Cells["Code"].Value);
+                Assert.Equal(columns, rows.Columns.Count);
             }
         }
     }

@@ -58,17 +58,9 @@ namespace Peltelor.Common.Torridity
             get { return _type.PrimaryKey.Alias; }
         }
 
-        /// <summary>
-        /// 新记录；有属主的记录属于当前登录的职员。
-        /// </summary>
         public T Create()
         {
-            T entity = (T)_type.CreateInstance();
-            if (entity is Peltelor.Common.DataEntities.IOwnerObject)
-            {
-                _type.SimpleProperties["OwnerId"].SetValue(entity, Factory.GetService<Peltelor.Common.Core.Security.ILoginService>().CurrentUser.UserId);
-            }
-            return entity;
+            return (T)_type.CreateInstance();
         }
 
         public T Read(object oid)

@@ -251,46 +251,4 @@ namespace Peltelor.Common.DataEntities
             set { _employeeId = value; OnPropertyChanged("EmployeeId"); }
         }
     }
-
-    [Serializable]
-    public class User : DataEntity
-    {
-        private string _userId;
-
-        [SimpleProperty]
-        public string UserId
-        {
-            get { return _userId; }
-            set { _userId = value; OnPropertyChanged("UserId"); }
-        }
-    }
-
-    [Serializable]
-    public class RoleUser : DataEntity
-    {
-        private string _roleUserId;
-        private string _roleId;
-        private string _userId;
-
-        [SimpleProperty]
-        public string RoleUserId
-        {
-            get { return _roleUserId; }
-            set { _roleUserId = value; OnPropertyChanged("RoleUserId"); }
-        }
-
-        [SimpleProperty]
-        public string RoleId
-        {
-            get { return _roleId; }
-            set { _roleId = value; OnPropertyChanged("RoleId"); }
-        }
-
-        [SimpleProperty]
-        public string UserId
-        {
-            get { return _userId; }
-            set { _userId = value; OnPropertyChanged("UserId"); }
-        }
-    }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Xml;
@@ -12,7 +13,7 @@ using Peltelor.Common.Torridity.Metadata;
 namespace Peltelor.HR
 {
     /// <summary>
-    /// 新数据库：由实体元数据建表（有主键的实体，和无主键的 ShareToEmployeeView），再装入种子数据（Seed.xml，每个元素是一个实体，形状同 IXmlSerializer）。
+    /// 新数据库：由实体元数据建表（有主键的实体，和无主键的 ShareToEmployeeView），建视图 User 和 RoleUser，再装入种子数据（Seed.xml，每个元素是一个实体，形状同 IXmlSerializer）。
     /// </summary>
     public static class HRDatabase
     {
@@ -32,6 +33,19 @@ namespace Peltelor.HR
                     if (entityType != null && entityType.ClrType == type && (entityType.PrimaryKey != null || type == typeof(ShareToEmployeeView)))
                     {
                         OrmEntry.CreateManager<DataEntity>(db, type.Name).RepairMetadata();
+                    }
+                }
+            }
+            // The users are the employees, their roles the RoleEmployee rows (AccreditHelper reads User and RoleUser).
+            using (IConnectionService connection = Peltelor.Common.Factory.GetService<IConnectionService>())
+            {
+                foreach (string view in new string[] { "CREATE VIEW [User] AS SELECT EmployeeId AS UserId FROM Employee",
+                    "CREATE VIEW RoleUser AS SELECT RoleId, EmployeeId AS UserId FROM RoleEmployee" })
+                {
+                    using (IDbCommand command = connection.CreateDbCommand())
+                    {
+                        command.CommandText = view;
+                        command.ExecuteNonQuery();
                     }
                 }
             }

@@ -69,6 +69,7 @@ namespace Peltelor.Tests
             _courses.Delete("c-bob");
             Assert.Equal("changed", Manager<TrainingClass>("TrainingClass").Read("c-carol").Name);
             Assert.False(_courses.Contains("c-bob"));
+            Assert.Equal("The data does not exist.", Assert.Throws<BusinessRuleException>(() => _courses.Delete("c-bob")).Message);
             Assert.Equal("admin", _courses.Create().OwnerId);
         }
 
@@ -87,6 +88,19 @@ namespace Peltelor.Tests
 
             Assert.Equal(expected, string.Join(" ", allowed.Select(id => (string)id).OrderBy(id => id)));
             Assert.Equal(level == AccreditLevels.Global, courses.ActionEnabled(new object[] { "c-carol" }, "Read", null));
+        }
+
+        [Fact]
+        public void CourseConvertedByTheClerkIsHis()
+        {
+            GrantClerk(AccreditLevels.Owner, "Create", "Read");
+            SignIn("user");
+
+            TrainingClass copy = ((TrainingClassService)_courses).ConvertFrom(Manager<TrainingClass>("TrainingClass").Read("c-alice"));
+            _courses.Save(copy);
+
+            Assert.Equal("user", copy.OwnerId);
+            Assert.Equal("alice", _courses.Read(copy.TrainingClassId).Name);
         }
 
         [Fact]
@@ -113,16 +127,18 @@ namespace Peltelor.Tests
         }
 
         [Fact]
-        public void ShareToEmployeeViewIsRebuiltFromTheUsersAndTheirRoles()
+        public void ShareToEmployeeViewIsRebuiltFromTheEmployeesAndTheirRoles()
         {
-            Store("User", new User { UserId = "user" }, new User { UserId = "alice" });
-            Store("RoleUser", new RoleUser { RoleUserId = "ru1", RoleId = "Clerk", UserId = "user" });
+            Store("RoleEmployee", new RoleEmployee { RoleEmployeeId = "re3", RoleId = "Trainer", EmployeeId = "alice" });
 
             AccreditHelper.ReBuildShareToEmployeeView();
             AccreditHelper.ReBuildShareToEmployeeView();
 
             DataTable view = OrmEntry.CreateQuery(Db).ExecuteSelect("ShareToEmployeeView", new[] { "ShareToTypeKey", "ShareToId", "EmployeeId" }, new[] { "ShareToTypeKey", "ShareToId" }, null);
-            Assert.Equal("Role/Clerk/user User/alice/alice User/user/user", string.Join(" ", view.Rows.Cast<DataRow>().Select(row => string.Join("/", row.ItemArray))));
+            string[] rows = view.Rows.Cast<DataRow>().Select(row => string.Join("/", row.ItemArray)).ToArray();
+            Assert.Equal("Role/Administrator/admin Role/Clerk/user Role/Trainer/alice", string.Join(" ", rows.Where(row => row.StartsWith("Role/"))));
+            DataTable employees = OrmEntry.CreateQuery(Db).ExecuteSelect("Employee", new[] { "EmployeeId" }, new[] { "EmployeeId" }, null);
+            Assert.Equal(employees.Rows.Cast<DataRow>().Select(row => "User/" + row[0] + "/" + row[0]), rows.Where(row => row.StartsWith("User/")));
         }
 
         [Fact]

@@ -166,7 +166,7 @@ namespace Peltelor.Common.Services
 
 
         void Owner_DeleteBefore(object sender, BusinessServiceBase<DT>.DeleteBeforeArgs e) {
-            Assert(new object[] { e.DataEntity.Oid }, "Delete", false);
+            Assert(new object[] { e.Oid ?? e.DataEntity.Oid }, "Delete", false);
         }
 
         void Owner_SaveBefore(object sender, BusinessServiceBase<DT>.SaveBeforeArgs e) {

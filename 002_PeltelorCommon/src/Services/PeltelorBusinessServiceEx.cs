@@ -880,6 +880,11 @@ namespace Peltelor.Common.Services
 
         protected override void OnCreateAfter(BusinessServiceBase<DT>.CreateAfterArgs e)
         {
+            // A new record with an owner, made or converted, belongs to the signed-in employee.
+            if (e.DataEntity is IOwnerObject)
+            {
+                DataEntityType.SimpleProperties["OwnerId"].SetValue(e.DataEntity, Factory.GetService<Peltelor.Common.Core.Security.ILoginService>().CurrentUser.UserId);
+            }
             base.OnCreateAfter(e);
         }
         #endregion

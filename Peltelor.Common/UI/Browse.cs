@@ -284,6 +284,7 @@ namespace Peltelor.Common.UI
             {
                 return;
             }
+            _gridView.SelectionChanged -= new EventHandler(GridView_SelectionChanged);
             _dataGridControl.DataSource = null;
             _gridView.Columns.Clear();
             List<GridColumn> columns = new List<GridColumn>();
@@ -299,6 +300,7 @@ namespace Peltelor.Common.UI
             }
             _gridView.Columns.AddRange(columns.ToArray());
             _dataGridControl.DataSource = table;
+            _gridView.SelectionChanged += new EventHandler(GridView_SelectionChanged);
             _caption.Text = string.Format("{0} ({1} records)", caption, table.Rows.Count);
             GridView_SelectionChanged(this, EventArgs.Empty);
         }

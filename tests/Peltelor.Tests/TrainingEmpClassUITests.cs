@@ -123,6 +123,7 @@ namespace Peltelor.Tests
         {
             TrainingClass course = NewCourse("Team leadership");
             TrainingClass safety = NewCourse("Safety basics");
+            NewCourse("Fire drill");
             NewEmployee("E001", Assigned(course, "ClassType_001"));
             NewEmployee("E002", Assigned(course, "ClassType_002"));
             Factory.GetService<IWorkbenchService>().Connect(new TrainingClassDocumentProvider());
@@ -143,9 +144,10 @@ namespace Peltelor.Tests
                 Assert.False(window.Controller.Enabled);
                 Assert.Equal("", Table(window, "peltelorEditGridCompulsory", "Code") + Table(window, "peltelorEditGridAll", "Code"));
 
-                // The list's own Delete, answered Yes: the other course stays, with every column.
+                // The list's own Delete of the first and the third, answered Yes: the middle course stays, with every column.
                 int columns = rows.Columns.Count;
                 rows.Rows[0].Selected = true;
+                rows.Rows[2].Selected = true;
                 Timer answer = new Timer { Interval = 100 };
                 answer.Tick += delegate
                 {

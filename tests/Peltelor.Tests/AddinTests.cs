@@ -1,4 +1,5 @@
 using System;
+using Peltelor.Common;
 using Peltelor.Common.Business;
 using Peltelor.Common.DataEntities;
 using Peltelor.Common.Services;
@@ -112,6 +113,14 @@ namespace Peltelor.Tests
             PageOption read = new PageOptionService().Read();
             Assert.Equal("Saved", read.Title);
             Assert.Equal(50, read.PageSize);
+
+            // A refusal that names no settings record still reaches the caller, for both users.
+            PageOptionService refusing = new PageOptionService();
+            refusing.SaveBefore += (s, e) => { throw new BusinessVerifyException(null, e.Exceptions); };
+            option.Title = "Refused";
+            Assert.Throws<BusinessVerifyException>(() => refusing.Save(option));
+            Assert.Throws<BusinessVerifyException>(() => refusing.Save(option, new Employee()));
+            Assert.Equal("Saved", new PageOptionService().Read().Title);
         }
     }
 }

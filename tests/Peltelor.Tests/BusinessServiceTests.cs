@@ -4,10 +4,49 @@ using System.IO;
 using Peltelor.Common;
 using Peltelor.Common.DataEntities;
 using Peltelor.Common.Services;
+using Peltelor.Common.Torridity;
+using Peltelor.Common.Torridity.Metadata;
 using Xunit;
 
 namespace Peltelor.Tests
 {
+    /// <summary>
+    /// A note whose part, and the part's own detail, are single children.
+    /// </summary>
+    [Serializable]
+    public class Note : DataEntity
+    {
+        private string _noteId;
+        private NotePart _part;
+
+        [SimpleProperty]
+        public string NoteId
+        {
+            get { return _noteId; }
+            set { _noteId = value; OnPropertyChanged("NoteId"); }
+        }
+
+        [ComplexProperty]
+        public NotePart Part
+        {
+            get { return _part; }
+            set { _part = value; OnPropertyChanged("Part"); }
+        }
+    }
+
+    [Serializable]
+    public class NotePart : DataEntity
+    {
+        private DataEntity _detail;
+
+        [ComplexProperty]
+        public DataEntity Detail
+        {
+            get { return _detail; }
+            set { _detail = value; OnPropertyChanged("Detail"); }
+        }
+    }
+
     public class BusinessServiceTests : DatabaseTest
     {
         private readonly BusinessServiceEx<Config> _service;
@@ -75,9 +114,14 @@ namespace Peltelor.Tests
             Config rolledBack = NewConfig("<b/>");
 
             Assert.Throws<InvalidOperationException>(() => _service.Save(rolledBack));
+            BusinessServiceEx<Note> notes = new BusinessServiceEx<Note>();
+            notes.RepairMetadata();
+            Note note = notes.Create();
+            notes.Save(note);
             string log = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataLog.txt"));
             Assert.Contains(committed.ConfigId, log);
             Assert.DoesNotContain(rolledBack.ConfigId, log);
+            Assert.Contains("Insert\tNote\t" + note.NoteId, log);
         }
 
         [Fact]
@@ -95,6 +139,14 @@ namespace Peltelor.Tests
             DataTable list = objects.GetList(null, new[] { "Name" }, new object[] { first.BusinessObjectId, second.BusinessObjectId });
             Assert.Equal(new object[] { first.BusinessObjectId, "Survey" }, list.Rows.Find(first.BusinessObjectId).ItemArray);
             Assert.Equal(2, list.Rows.Count);
+
+            object[] manyIds = new object[10001];
+            for (int i = 0; i < manyIds.Length; i++) manyIds[i] = "id" + i;
+            Assert.Equal(2, new InConditionValueHelper(manyIds).GetValuePackages().Count);
+
+            DataTable training = objects.GetList(null, new[] { "Name" }, "[BusinessObject].[Name] = 'Training'");
+            Assert.Equal(new object[] { second.BusinessObjectId, "Training" }, training.Rows[0].ItemArray);
+            Assert.Equal(1, training.Rows.Count);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Peltelor.Common;
 using Peltelor.Common.DataEntities;
 using Peltelor.Common.Services;
@@ -15,6 +16,19 @@ namespace Peltelor.Tests
             public BusinessUnitService()
             {
                 CheckFieldList.Add("Name");
+            }
+
+            public IContainer Addins
+            {
+                get { return Components; }
+            }
+        }
+
+        private class SingleRootTreeNodeAddin : TreeNodeAddin<BusinessUnit, BusinessServiceEx<BusinessUnit>>
+        {
+            protected override bool IsMulitRoots
+            {
+                get { return false; }
             }
         }
 
@@ -58,6 +72,22 @@ namespace Peltelor.Tests
             BusinessVerifyException delete = Assert.Throws<BusinessVerifyException>(() => _units.Delete(child.BusinessUnitId));
             Assert.Equal(string.Format("Node {0} has child nodes and cannot be deleted.", child.BusinessUnitId), delete.Message);
             Assert.True(_units.Contains(child.BusinessUnitId));
+
+            // A disposed add-in no longer guards its service.
+            _units.Addins.Components[TreeNodeAddin<BusinessUnit, BusinessServiceEx<BusinessUnit>>.NAME].Dispose();
+            _units.Delete(child.BusinessUnitId);
+            Assert.False(_units.Contains(child.BusinessUnitId));
+        }
+
+        [Fact]
+        public void SingleRootTreeRefusesASecondRoot()
+        {
+            _units.Addins.Add(new SingleRootTreeNodeAddin());
+            BusinessUnit root = Save("Head office", null);
+            _units.Save(root);
+
+            BusinessVerifyException ex = Assert.Throws<BusinessVerifyException>(() => Save("Branch", null));
+            Assert.Equal("Only one root node is allowed.", ex.Message);
         }
     }
 }

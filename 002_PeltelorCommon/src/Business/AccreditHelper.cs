@@ -199,7 +199,7 @@ namespace Peltelor.Common.Business
                     }
                     else
                     {
-                        vCommand.CommandText = @"TABLE [ShareToEmployeeView] UNION ALL 
+                        vCommand.CommandText = @"INSERT INTO [ShareToEmployeeView](ShareToTypeKey,ShareToId,EmployeeId)
                                                         SELECT     'User' AS ShareToTypeKey, UserId AS ShareToId, UserId
                                                         FROM         dbo.[User]
                                                         UNION ALL

@@ -155,6 +155,7 @@ namespace Peltelor.Common.Business
 
                         throw ex;
                     }
+                    throw;
                 }
             }
             else
@@ -175,6 +176,7 @@ namespace Peltelor.Common.Business
 
                         throw ex;
                     }
+                    throw;
                 }
             }
         }
@@ -274,7 +276,7 @@ namespace Peltelor.Common.Business
             {
                 //先查询有没有内建类
                 IQueryBuilder qb = this.CreateQueryBuilder();
-                IQueryItem queryItem = new Expression("TypeKey", ConditionType.Equal, BusinessObject.Name);
+                IQueryItem queryItem = new Expression("TypeKey", ConditionType.Equal, BusinessObject.TypeKey);
                 DataTable dTable = qb.ExecuteSelect("BusinessObject",
                     new string[2] { "BusinessObjectId", "Name" }, null,
                     queryItem);

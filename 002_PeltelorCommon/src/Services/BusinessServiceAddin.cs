@@ -49,7 +49,11 @@ namespace Peltelor.Common.Services
                 else
                 {
                     //完成组件的终止化
-                    CeasingComponent();
+                    // A disposed add-in, or one that never had an owner, has no handlers to detach.
+                    if (_owner != null)
+                    {
+                        CeasingComponent();
+                    }
 
                     // The site is cleared only after CeasingComponent, so the handlers still have
                     // the site while they detach.
@@ -89,8 +93,9 @@ namespace Peltelor.Common.Services
         /// <param name="disposing">如果通过直接调用释放组件为true</param>
         protected override void Dispose(bool disposing) {
             // Handlers are detached here as well, so the owner no longer calls into a disposed
-            // add-in.
-            if (disposing) {
+            // add-in. The owner is cleared first, so the removal from the container in the base
+            // dispose does not detach them again.
+            if (disposing && _owner != null) {
                 //对与自己创建和管理的组件进行释放
                 CeasingComponent();
                 _owner = null;

@@ -433,7 +433,7 @@ namespace Peltelor.Common.Services
 			string[] columns = ReCreateColumnNames(childDataEntityType, pColumnNames);
 
 			return queryBuilder.ExecuteSelect(childTypeKey,
-				columns, null, null);
+				columns, null, string.IsNullOrEmpty(pWhere) ? null : new Peltelor.Common.Business.AccreditExpression(pWhere));
 		}
 
 		#region 增删改查

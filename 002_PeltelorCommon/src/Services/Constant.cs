@@ -438,7 +438,7 @@ namespace Peltelor.Common.Services
 		/// Two of these reply markers are named POP_ rather than POP3_; the names are used as they
 		/// stand.
 		/// </summary>
-		public const string POP3_FLAG_ERROR = "-ERROR";
+		public const string POP3_FLAG_ERROR = "-ERR";
 		public const string POP_FLAG_OK = "+OK";
 		public const string POP_FLAG_SPACE = " ";
 

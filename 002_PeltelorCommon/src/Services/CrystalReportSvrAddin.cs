@@ -112,6 +112,7 @@ namespace Peltelor.Common.Services
             }
             catch (Exception ex)
             {
+                reportDocument.Dispose();
                 throw new DesignException(
                     string.Format(Resources.GetReportDocument_ReportError, strRptFile, ex.Message), ex);
             }
@@ -617,6 +618,7 @@ namespace Peltelor.Common.Services
                         tempFile = this.ConvertTempPath(pdfFile, exportType);
                         break;
                     default:
+                        File.Delete(pdfFile);
                         throw new NotSupportedException(exportType);
                 }
                 using (System.IO.FileStream fs = new System.IO.FileStream(tempFile, FileMode.Open, FileAccess.Read))

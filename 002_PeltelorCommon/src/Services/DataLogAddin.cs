@@ -112,9 +112,11 @@ namespace Peltelor.Common.Services
 
                 foreach (IComplexProperty cp in pDataEntityType.ComplexProperties)
                 {
-                    // pDataEntity is passed to GetValue without a null check here, unlike the
-                    // Delete and Update branches.
-                    IDataEntityBase childDataEntity = cp.GetValue(pDataEntity);
+                    IDataEntityBase childDataEntity = null;
+                    if (pDataEntity != null)
+                    {
+                        childDataEntity = cp.GetValue(pDataEntity);
+                    }
                     result.Append(GetMessage(childDataEntity, null, cp.DataEntityType, pOperation));
                 }
             }
@@ -390,10 +392,10 @@ namespace Peltelor.Common.Services
                         reamrk = reamrk == null ? "" : reamrk;
 
                         IDataEntityType dataEntityType = _dataEntityTypes[e.DataEntity.TypeKey];
-                        IDataEntityBase shadowDataEntity = e.DataEntity.ExtendedProperties["ShadowCopy"] as IDataEntityBase;
+                        IDataEntityBase shadowDataEntity = e.DataEntity.ExtendedProperties["ShadowCopy"] as IDataEntityBase ?? e.DataEntity;
 
-                        // Deletes log the shadow copy as the old values; without one, every field
-                        // is written as "unknown".
+                        // Deletes log the shadow copy as the old values; without one, the deleted
+                        // entity's own values.
                         WriteLog(sender.GetType(), null, shadowDataEntity, dataEntityType, operation, "", action.ToString(), reamrk.ToString());
                     }
                 }

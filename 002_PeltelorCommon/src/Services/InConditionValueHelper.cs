@@ -87,7 +87,7 @@ namespace Peltelor.Common.Services
             }
             else
             {
-                packages.Add(_values);
+                packages.Add(new ArrayList(validValues).ToArray());
             }
 
             _valuePackages = packages;
@@ -177,6 +177,10 @@ namespace Peltelor.Common.Services
                             int i = int.Parse(maxLen);
 
                             _maxLen = i > 0 ? i : MAX_LEN_DEFALUT;
+                        }
+                        else
+                        {
+                            _maxLen = MAX_LEN_DEFALUT;
                         }
 
                         appStateService[MAX_LEN_KEY] = _maxLen;

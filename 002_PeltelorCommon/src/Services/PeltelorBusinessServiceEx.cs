@@ -832,8 +832,7 @@ namespace Peltelor.Common.Services
             if (this.BusinessObject != null && !string.IsNullOrEmpty(this.BusinessObject.Name))
             {
                 IQueryBuilder builder = CreateQueryBuilder();
-                // The lookup matches on the TypeKey column using BusinessObject.Name as the value.
-                IQueryItem item = new Expression("TypeKey", ConditionType.Equal, this.BusinessObject.Name);
+                IQueryItem item = new Expression("TypeKey", ConditionType.Equal, this.BusinessObject.TypeKey);
                 DataTable tab = builder.ExecuteSelect("BusinessObject", new string[] { "BusinessObjectId", "Name" },
                     null, item);
                 // More than one row with the same TypeKey cannot be repaired automatically, so the

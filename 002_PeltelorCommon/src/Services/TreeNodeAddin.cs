@@ -82,16 +82,18 @@ namespace Peltelor.Common.Services
         {
           if (e.DataEntity.ParentId.ToString() == childIds[i].ToString())
           {
-            helper.Exceptions.Add(new BusinessRuleException(string.Format(Resources.Error_NodeCycRef,e.DataEntity.Oid.ToString(),childIds[i].ToString())));
-            e.DataEntity.SetPropertyError("ParentId", e.DataEntity.ParentId.ToString());
+            string message = string.Format(Resources.Error_NodeCycRef,e.DataEntity.Oid.ToString(),childIds[i].ToString());
+            helper.Exceptions.Add(new BusinessRuleException(message));
+            e.DataEntity.SetPropertyError("ParentId", message);
           }
         }
       }
       else if (!IsMulitRoots)
       {
-        // The count is read before the save, so the entity being saved is not included in it.
+        // The count is read before the save, so a new entity is not included in it; a stored
+        // root being saved again is.
         int rootTotal = GetRootNodeTotal();
-        if (rootTotal > 1)
+        if (rootTotal > (e.IsNewEntity ? 0 : 1))
         {
           helper.Exceptions.Add(new BusinessRuleException(Resources.Error_NotAcceptMulitRoots));
         }

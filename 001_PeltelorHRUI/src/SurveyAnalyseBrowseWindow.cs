@@ -272,8 +272,8 @@ namespace Peltelor.HR.UI
         }
 
         /// <summary>
-        /// Unhooks the handlers wired in InitializeComponent before the base class disposes the
-        /// controls.
+        /// Unhooks the handlers wired in InitializeComponent and disposes the components (the
+        /// error provider) before the base class disposes the controls.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -286,8 +286,12 @@ namespace Peltelor.HR.UI
                 this.pikAnalyseProject.ValueChanged -= new System.EventHandler(this.pikAnalyseProject_ValueChanged);
                 this.pikShowType.ValueChanged -= new System.EventHandler(this.pikShowType_ValueChanged);
                 this.btnAnalyse.Click -= new System.EventHandler(this.btnAnalyse_Click);
-                base.Dispose(disposing);
+                if (components != null)
+                {
+                    components.Dispose();
+                }
             }
+            base.Dispose(disposing);
         }
         private void btnAnalyse_Click(object sender, EventArgs e)
         {

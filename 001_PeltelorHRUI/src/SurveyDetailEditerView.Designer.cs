@@ -46,7 +46,8 @@ namespace Peltelor.HR.UI
         private void Edit_Click(object sender, EventArgs e)
         {
             //如果没有选中记录
-            if (this.gridViewPerson.FocusedRowHandle < 0)
+            if ((this.DetailTabControl.SelectedTab == this.tpgSurveySalary ? this.gridViewSalary
+                : this.DetailTabControl.SelectedTab == this.tpgSurveyEducation ? this.gridViewEducation : this.gridViewPerson).FocusedRowHandle < 0)
             {
                 return;
             }
@@ -62,6 +63,7 @@ namespace Peltelor.HR.UI
                     {
                         gridViewPerson.RefreshData();
                     }
+                    personForm.Dispose();
                     break;
                 case "tpgSurveySalary":
                     Peltelor.HR.UI.SurveySalaryEditerForm salaryForm = new SurveySalaryEditerForm();
@@ -72,6 +74,7 @@ namespace Peltelor.HR.UI
                     {
                         gridViewSalary.RefreshData();
                     }
+                    salaryForm.Dispose();
                     break;
                 case "tpgSurveyEducation":
                     Peltelor.HR.UI.SurveyEducationEditerForm educationForm = new SurveyEducationEditerForm();
@@ -82,13 +85,15 @@ namespace Peltelor.HR.UI
                     {
                         gridViewEducation.RefreshData();
                     }
+                    educationForm.Dispose();
                     break;
             }
         }
         private void Read_Click(object sender, EventArgs e)
         {
             //如果没有选中记录
-            if (this.gridViewPerson.FocusedRowHandle < 0)
+            if ((this.DetailTabControl.SelectedTab == this.tpgSurveySalary ? this.gridViewSalary
+                : this.DetailTabControl.SelectedTab == this.tpgSurveyEducation ? this.gridViewEducation : this.gridViewPerson).FocusedRowHandle < 0)
             {
                 return;
             }
@@ -100,18 +105,21 @@ namespace Peltelor.HR.UI
                     personForm.SurveyBindingSource = this.surveyBindingSource;
                     personForm.ReadOnly = false;
                     personForm.ShowDialog();
+                    personForm.Dispose();
                     break;
                 case "tpgSurveySalary":
                     Peltelor.HR.UI.SurveySalaryEditerForm salaryForm = new SurveySalaryEditerForm();
                     salaryForm.SurveyBindingSource = this.surveyBindingSource;
                     salaryForm.ReadOnly = false;
                     salaryForm.ShowDialog();
+                    salaryForm.Dispose();
                     break;
                 case "tpgSurveyEducation":
                     Peltelor.HR.UI.SurveyEducationEditerForm educationForm = new SurveyEducationEditerForm();
                     educationForm.SurveyBindingSource = this.surveyBindingSource;
                     educationForm.ReadOnly = false; 
                     educationForm.ShowDialog();
+                    educationForm.Dispose();
                     break;
             }
         }

@@ -83,8 +83,8 @@ namespace Peltelor.HR.UI
             {
                 // 先启用基类
                 bool ret = base.Execute(pAddress, pAction, pQueryCollection);
-                // Only actions the base provider did not handle are tried here; ret is set to true
-                // up front, so an unknown action is also reported as handled.
+                // Only actions the base provider did not handle are tried here; an action this
+                // provider does not know either is reported as not handled.
                 if (!ret)
                 {
                     ret = true;
@@ -98,6 +98,9 @@ namespace Peltelor.HR.UI
                                 SafeShowBrowseWindow(typeof(SurveyAnalyseBrowseWindow));
                                 break;
                             }
+                        default:
+                            ret = false;
+                            break;
                     }
                 }
 

@@ -128,6 +128,7 @@ namespace Peltelor.HR.UI
                     {
                         gridViewPerson.RefreshData();
                     }
+                    surveyPersonEditerForm.Dispose();
                     break;
                 case "tpgSurveySalary":
                     SurveySalaryEditerForm surveySalaryEditerForm = new SurveySalaryEditerForm();
@@ -138,6 +139,7 @@ namespace Peltelor.HR.UI
                     {
                         gridViewSalary.RefreshData();
                     }
+                    surveySalaryEditerForm.Dispose();
                     break;
                 case "tpgSurveyEducation":
                     SurveyEducationEditerForm surveyEducationEditerForm = new SurveyEducationEditerForm();
@@ -148,6 +150,7 @@ namespace Peltelor.HR.UI
                     {
                         gridViewEducation.RefreshData();
                     }
+                    surveyEducationEditerForm.Dispose();
                     break;
             }
         }
@@ -166,18 +169,21 @@ namespace Peltelor.HR.UI
                     surveyPersonEditerForm.SurveyBindingSource = surveyBindingSource;
                     surveyPersonEditerForm.ReadOnly = false;
                     surveyPersonEditerForm.ShowDialog();
+                    surveyPersonEditerForm.Dispose();
                     break;
                 case "tpgSurveySalary":
                     SurveySalaryEditerForm surveySalaryEditerForm = new SurveySalaryEditerForm();
                     surveySalaryEditerForm.SurveyBindingSource = surveyBindingSource;
                     surveySalaryEditerForm.ReadOnly = false;
                     surveySalaryEditerForm.ShowDialog();
+                    surveySalaryEditerForm.Dispose();
                     break;
                 case "tpgSurveyEducation":
                     SurveyEducationEditerForm surveyEducationEditerForm = new SurveyEducationEditerForm();
                     surveyEducationEditerForm.SurveyBindingSource = surveyBindingSource;
                     surveyEducationEditerForm.ReadOnly = false;
                     surveyEducationEditerForm.ShowDialog();
+                    surveyEducationEditerForm.Dispose();
                     break;
             }
         }

@@ -115,6 +115,7 @@ namespace Peltelor.HR.UI
             if (clcGenderRate.Value > 1 || clcGenderRate.Value < 0)
             {
                 msg = string.Format(Resources.Error_ValueBetween1, Resources.SurveyGenderRate, "0", "1");
+                errorProvider.SetError(clcGenderRate, msg);
                 allErrMsg += msg + "\n";
             }
             if (allErrMsg != string.Empty)

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraCharts;
 using Peltelor.Common;
@@ -117,6 +119,41 @@ namespace Peltelor.Tests
         }
 
         [Fact]
+        public void ListOpensThePayDialogOfASurveyWithoutStaffRows()
+        {
+            Factory.GetService<IWorkbenchService>().Connect(new SurveyDocumentProvider());
+            Survey survey = Service.Create();
+            survey.SurveyTypeId = "HRAnalyseObject_001";
+            survey.FiscalYearId = "FiscalYear_2007";
+            survey.SurveySalarys.AddNew();
+            Service.Save(survey);
+            using (SurveyBrowseWindow window = new SurveyBrowseWindow())
+            {
+                window.Show();
+                DataGridView rows = (DataGridView)((PeltelorTabPage)window.TabControl.SelectedTab).BrowseGridView.DataGridControl.Controls[0];
+                rows.ClearSelection();
+                rows.Rows[0].Selected = true;
+                PeltelorEditGrid salaries = Find<PeltelorEditGrid>(window, "surveySalarysPeltelorEditGrid");
+                ((TabControl)salaries.Parent.Parent).SelectedTab = (TabPage)salaries.Parent;
+                Form opened = null;
+                Timer close = new Timer { Interval = 100 };
+                close.Tick += delegate
+                {
+                    opened = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (opened != null)
+                    {
+                        close.Stop();
+                        opened.Close();
+                    }
+                };
+                close.Start();
+                salaries.ContextMenuStrip.Items[1].PerformClick();
+                close.Stop();
+                Assert.IsType<SurveySalaryEditerForm>(opened);
+            }
+        }
+
+        [Fact]
         public void StaffingDialogRefusesRatesOutOfRangeAndCancelKeepsTheSurvey()
         {
             Survey survey = NewSurvey("HRAnalyseObject_001", "FiscalYear_2007", 1200);
@@ -129,8 +166,11 @@ namespace Peltelor.Tests
                 form.ReadOnly = true;
                 form.Show();
                 Type(form, "clcManagerRate", 1.5m);
+                Type(form, "clcGenderRate", 1.5m);
                 Find<Button>(form, "btnOK").PerformClick();
                 Assert.Contains("Manager ratio must be between 0 and 1.", Shown[0]);
+                ErrorProvider marks = (ErrorProvider)typeof(SurveyPersonEditerForm).GetField("errorProvider", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Assert.Equal("Gender ratio must be between 0 and 1.", marks.GetError(Find<PeltelorCalcEdit>(form, "clcGenderRate")));
                 Assert.NotEqual(DialogResult.OK, form.DialogResult);
                 Type(form, "clcAveScale", 120);
                 Find<Button>(form, "btnCanael").PerformClick();
@@ -140,6 +180,7 @@ namespace Peltelor.Tests
 
                 Type(form, "clcManagerRate", 0.2m);
                 Type(form, "clcProduceRate", 0.8m);
+                Type(form, "clcGenderRate", 0.5m);
                 Type(form, "clcAveScale", 120);
                 Find<Button>(form, "btnOK").PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);

@@ -57,7 +57,7 @@ namespace Peltelor.HR.UI
                 case "tpgSurveyPerson":
                     Peltelor.HR.UI.SurveyPersonEditerForm personForm = new SurveyPersonEditerForm();
                     personForm.SurveyBindingSource = this.surveyBindingSource;
-                    personForm.ReadOnly = true;
+                    personForm.ReadOnly = false;
                     personForm.ShowDialog();
                     if (personForm.DialogResult == DialogResult.OK)
                     {
@@ -68,7 +68,7 @@ namespace Peltelor.HR.UI
                 case "tpgSurveySalary":
                     Peltelor.HR.UI.SurveySalaryEditerForm salaryForm = new SurveySalaryEditerForm();
                     salaryForm.SurveyBindingSource = this.surveyBindingSource;
-                    salaryForm.ReadOnly = true;
+                    salaryForm.ReadOnly = false;
                     salaryForm.ShowDialog();
                     if (salaryForm.DialogResult == DialogResult.OK)
                     {
@@ -79,7 +79,7 @@ namespace Peltelor.HR.UI
                 case "tpgSurveyEducation":
                     Peltelor.HR.UI.SurveyEducationEditerForm educationForm = new SurveyEducationEditerForm();
                     educationForm.SurveyBindingSource = this.surveyBindingSource;
-                    educationForm.ReadOnly = true; 
+                    educationForm.ReadOnly = false; 
                     educationForm.ShowDialog();
                     if (educationForm.DialogResult == DialogResult.OK)
                     {
@@ -103,21 +103,21 @@ namespace Peltelor.HR.UI
                 case "tpgSurveyPerson":
                     Peltelor.HR.UI.SurveyPersonEditerForm personForm = new SurveyPersonEditerForm();
                     personForm.SurveyBindingSource = this.surveyBindingSource;
-                    personForm.ReadOnly = false;
+                    personForm.ReadOnly = true;
                     personForm.ShowDialog();
                     personForm.Dispose();
                     break;
                 case "tpgSurveySalary":
                     Peltelor.HR.UI.SurveySalaryEditerForm salaryForm = new SurveySalaryEditerForm();
                     salaryForm.SurveyBindingSource = this.surveyBindingSource;
-                    salaryForm.ReadOnly = false;
+                    salaryForm.ReadOnly = true;
                     salaryForm.ShowDialog();
                     salaryForm.Dispose();
                     break;
                 case "tpgSurveyEducation":
                     Peltelor.HR.UI.SurveyEducationEditerForm educationForm = new SurveyEducationEditerForm();
                     educationForm.SurveyBindingSource = this.surveyBindingSource;
-                    educationForm.ReadOnly = false; 
+                    educationForm.ReadOnly = true; 
                     educationForm.ShowDialog();
                     educationForm.Dispose();
                     break;

@@ -120,7 +120,7 @@ namespace Peltelor.HR.UI
                     // The dialog gets the parent binding source, so its changes land on the same
                     // Survey that this view saves.
                     surveyPersonEditerForm.SurveyBindingSource = surveyBindingSource;
-                    surveyPersonEditerForm.ReadOnly = true;
+                    surveyPersonEditerForm.ReadOnly = false;
                     surveyPersonEditerForm.ShowDialog();
                     // The grid is refreshed only when the dialog returns OK; any other result
                     // leaves the displayed rows as they were.
@@ -133,7 +133,7 @@ namespace Peltelor.HR.UI
                 case "tpgSurveySalary":
                     SurveySalaryEditerForm surveySalaryEditerForm = new SurveySalaryEditerForm();
                     surveySalaryEditerForm.SurveyBindingSource = surveyBindingSource;
-                    surveySalaryEditerForm.ReadOnly = true;
+                    surveySalaryEditerForm.ReadOnly = false;
                     surveySalaryEditerForm.ShowDialog();
                     if (surveySalaryEditerForm.DialogResult == DialogResult.OK)
                     {
@@ -144,7 +144,7 @@ namespace Peltelor.HR.UI
                 case "tpgSurveyEducation":
                     SurveyEducationEditerForm surveyEducationEditerForm = new SurveyEducationEditerForm();
                     surveyEducationEditerForm.SurveyBindingSource = surveyBindingSource;
-                    surveyEducationEditerForm.ReadOnly = true;
+                    surveyEducationEditerForm.ReadOnly = false;
                     surveyEducationEditerForm.ShowDialog();
                     if (surveyEducationEditerForm.DialogResult == DialogResult.OK)
                     {
@@ -167,21 +167,21 @@ namespace Peltelor.HR.UI
                 case "tpgSurveyPerson":
                     SurveyPersonEditerForm surveyPersonEditerForm = new SurveyPersonEditerForm();
                     surveyPersonEditerForm.SurveyBindingSource = surveyBindingSource;
-                    surveyPersonEditerForm.ReadOnly = false;
+                    surveyPersonEditerForm.ReadOnly = true;
                     surveyPersonEditerForm.ShowDialog();
                     surveyPersonEditerForm.Dispose();
                     break;
                 case "tpgSurveySalary":
                     SurveySalaryEditerForm surveySalaryEditerForm = new SurveySalaryEditerForm();
                     surveySalaryEditerForm.SurveyBindingSource = surveyBindingSource;
-                    surveySalaryEditerForm.ReadOnly = false;
+                    surveySalaryEditerForm.ReadOnly = true;
                     surveySalaryEditerForm.ShowDialog();
                     surveySalaryEditerForm.Dispose();
                     break;
                 case "tpgSurveyEducation":
                     SurveyEducationEditerForm surveyEducationEditerForm = new SurveyEducationEditerForm();
                     surveyEducationEditerForm.SurveyBindingSource = surveyBindingSource;
-                    surveyEducationEditerForm.ReadOnly = false;
+                    surveyEducationEditerForm.ReadOnly = true;
                     surveyEducationEditerForm.ShowDialog();
                     surveyEducationEditerForm.Dispose();
                     break;

@@ -81,10 +81,9 @@ namespace Peltelor.HR.UI
         {
             set
             {
-                // Despite the name, passing true enables OK and rate editing, and false locks
-                // them.
-                btnOK.Enabled = value;
-                this.colRate.OptionsColumn.AllowEdit = value;
+                // True locks OK and rate editing, and false enables them.
+                btnOK.Enabled = !value;
+                this.colRate.OptionsColumn.AllowEdit = !value;
             }
         }
 

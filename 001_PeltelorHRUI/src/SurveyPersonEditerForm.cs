@@ -34,9 +34,9 @@ namespace Peltelor.HR.UI
         {
             set
             {
-                // One flag turns the five profile editors and OK on or off together. Fiscal year,
+                // One flag locks or unlocks the five profile editors and OK together. Fiscal year,
                 // survey type and unit amount are not affected.
-                clcGenderRate.Enabled = clcAveAge.Enabled = clcAveScale.Enabled = clcManagerRate.Enabled = clcProduceRate.Enabled = btnOK.Enabled = value;
+                clcGenderRate.Enabled = clcAveAge.Enabled = clcAveScale.Enabled = clcManagerRate.Enabled = clcProduceRate.Enabled = btnOK.Enabled = !value;
             }
         }
 

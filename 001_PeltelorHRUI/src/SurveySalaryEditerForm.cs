@@ -43,8 +43,8 @@ namespace Peltelor.HR.UI
             set
             {
                this.clcAveRewardAmout.Enabled = this.clcAveReward.Enabled = 
-                    this.clcManpowerCostRate.Enabled = this.clcRewardExtend.Enabled = value;
-               this.btnOK.Enabled = value;
+                    this.clcManpowerCostRate.Enabled = this.clcRewardExtend.Enabled = !value;
+               this.btnOK.Enabled = !value;
             }
         }
 

@@ -163,7 +163,7 @@ namespace Peltelor.Tests
             using (SurveyPersonEditerForm form = new SurveyPersonEditerForm())
             {
                 form.SurveyBindingSource = source;
-                form.ReadOnly = true;
+                form.ReadOnly = false;
                 form.Show();
                 Type(form, "clcManagerRate", 1.5m);
                 Type(form, "clcGenderRate", 1.5m);
@@ -199,6 +199,8 @@ namespace Peltelor.Tests
             {
                 form.SurveyBindingSource = source;
                 form.ReadOnly = true;
+                Assert.False(Find<Button>(form, "btnOK").Enabled);
+                form.ReadOnly = false;
                 form.Show();
                 Type(form, "clcAveReward", -100);
                 Find<Button>(form, "btnOK").PerformClick();
@@ -223,7 +225,7 @@ namespace Peltelor.Tests
             using (SurveyEducationEditerForm form = new SurveyEducationEditerForm())
             {
                 form.SurveyBindingSource = source;
-                form.ReadOnly = true;
+                form.ReadOnly = false;
                 form.Show();
                 DataGridView rates = (DataGridView)Find<PeltelorEditGrid>(form, "surveyEducationsPeltelorEditGrid").Controls[0];
                 Assert.Equal("Doctorate", rates.Rows[0].Cells["colEducation"].FormattedValue);

@@ -46,49 +46,8 @@ namespace Peltelor.HR.UI
         private void Edit_Click(object sender, EventArgs e)
         {
             //如果没有选中记录
-            if (this.gridViewPerson.FocusedRowHandle < 0)
-            {
-                return;
-            }
-
-            switch (this.DetailTabControl.SelectedTab.Name)
-            {
-                case "tpgSurveyPerson":
-                    Peltelor.HR.UI.SurveyPersonEditerForm personForm = new SurveyPersonEditerForm();
-                    personForm.SurveyBindingSource = this.surveyBindingSource;
-                    personForm.ReadOnly = true;
-                    personForm.ShowDialog();
-                    if (personForm.DialogResult == DialogResult.OK)
-                    {
-                        gridViewPerson.RefreshData();
-                    }
-                    break;
-                case "tpgSurveySalary":
-                    Peltelor.HR.UI.SurveySalaryEditerForm salaryForm = new SurveySalaryEditerForm();
-                    salaryForm.SurveyBindingSource = this.surveyBindingSource;
-                    salaryForm.ReadOnly = true;
-                    salaryForm.ShowDialog();
-                    if (salaryForm.DialogResult == DialogResult.OK)
-                    {
-                        gridViewSalary.RefreshData();
-                    }
-                    break;
-                case "tpgSurveyEducation":
-                    Peltelor.HR.UI.SurveyEducationEditerForm educationForm = new SurveyEducationEditerForm();
-                    educationForm.SurveyBindingSource = this.surveyBindingSource;
-                    educationForm.ReadOnly = true; 
-                    educationForm.ShowDialog();
-                    if (educationForm.DialogResult == DialogResult.OK)
-                    {
-                        gridViewEducation.RefreshData();
-                    }
-                    break;
-            }
-        }
-        private void Read_Click(object sender, EventArgs e)
-        {
-            //如果没有选中记录
-            if (this.gridViewPerson.FocusedRowHandle < 0)
+            if ((this.DetailTabControl.SelectedTab == this.tpgSurveySalary ? this.gridViewSalary
+                : this.DetailTabControl.SelectedTab == this.tpgSurveyEducation ? this.gridViewEducation : this.gridViewPerson).FocusedRowHandle < 0)
             {
                 return;
             }
@@ -100,18 +59,67 @@ namespace Peltelor.HR.UI
                     personForm.SurveyBindingSource = this.surveyBindingSource;
                     personForm.ReadOnly = false;
                     personForm.ShowDialog();
+                    if (personForm.DialogResult == DialogResult.OK)
+                    {
+                        gridViewPerson.RefreshData();
+                    }
+                    personForm.Dispose();
                     break;
                 case "tpgSurveySalary":
                     Peltelor.HR.UI.SurveySalaryEditerForm salaryForm = new SurveySalaryEditerForm();
                     salaryForm.SurveyBindingSource = this.surveyBindingSource;
                     salaryForm.ReadOnly = false;
                     salaryForm.ShowDialog();
+                    if (salaryForm.DialogResult == DialogResult.OK)
+                    {
+                        gridViewSalary.RefreshData();
+                    }
+                    salaryForm.Dispose();
                     break;
                 case "tpgSurveyEducation":
                     Peltelor.HR.UI.SurveyEducationEditerForm educationForm = new SurveyEducationEditerForm();
                     educationForm.SurveyBindingSource = this.surveyBindingSource;
                     educationForm.ReadOnly = false; 
                     educationForm.ShowDialog();
+                    if (educationForm.DialogResult == DialogResult.OK)
+                    {
+                        gridViewEducation.RefreshData();
+                    }
+                    educationForm.Dispose();
+                    break;
+            }
+        }
+        private void Read_Click(object sender, EventArgs e)
+        {
+            //如果没有选中记录
+            if ((this.DetailTabControl.SelectedTab == this.tpgSurveySalary ? this.gridViewSalary
+                : this.DetailTabControl.SelectedTab == this.tpgSurveyEducation ? this.gridViewEducation : this.gridViewPerson).FocusedRowHandle < 0)
+            {
+                return;
+            }
+
+            switch (this.DetailTabControl.SelectedTab.Name)
+            {
+                case "tpgSurveyPerson":
+                    Peltelor.HR.UI.SurveyPersonEditerForm personForm = new SurveyPersonEditerForm();
+                    personForm.SurveyBindingSource = this.surveyBindingSource;
+                    personForm.ReadOnly = true;
+                    personForm.ShowDialog();
+                    personForm.Dispose();
+                    break;
+                case "tpgSurveySalary":
+                    Peltelor.HR.UI.SurveySalaryEditerForm salaryForm = new SurveySalaryEditerForm();
+                    salaryForm.SurveyBindingSource = this.surveyBindingSource;
+                    salaryForm.ReadOnly = true;
+                    salaryForm.ShowDialog();
+                    salaryForm.Dispose();
+                    break;
+                case "tpgSurveyEducation":
+                    Peltelor.HR.UI.SurveyEducationEditerForm educationForm = new SurveyEducationEditerForm();
+                    educationForm.SurveyBindingSource = this.surveyBindingSource;
+                    educationForm.ReadOnly = true; 
+                    educationForm.ShowDialog();
+                    educationForm.Dispose();
                     break;
             }
         }

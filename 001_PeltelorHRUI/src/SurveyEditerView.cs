@@ -120,7 +120,7 @@ namespace Peltelor.HR.UI
                     // The dialog gets the parent binding source, so its changes land on the same
                     // Survey that this view saves.
                     surveyPersonEditerForm.SurveyBindingSource = surveyBindingSource;
-                    surveyPersonEditerForm.ReadOnly = true;
+                    surveyPersonEditerForm.ReadOnly = false;
                     surveyPersonEditerForm.ShowDialog();
                     // The grid is refreshed only when the dialog returns OK; any other result
                     // leaves the displayed rows as they were.
@@ -128,26 +128,29 @@ namespace Peltelor.HR.UI
                     {
                         gridViewPerson.RefreshData();
                     }
+                    surveyPersonEditerForm.Dispose();
                     break;
                 case "tpgSurveySalary":
                     SurveySalaryEditerForm surveySalaryEditerForm = new SurveySalaryEditerForm();
                     surveySalaryEditerForm.SurveyBindingSource = surveyBindingSource;
-                    surveySalaryEditerForm.ReadOnly = true;
+                    surveySalaryEditerForm.ReadOnly = false;
                     surveySalaryEditerForm.ShowDialog();
                     if (surveySalaryEditerForm.DialogResult == DialogResult.OK)
                     {
                         gridViewSalary.RefreshData();
                     }
+                    surveySalaryEditerForm.Dispose();
                     break;
                 case "tpgSurveyEducation":
                     SurveyEducationEditerForm surveyEducationEditerForm = new SurveyEducationEditerForm();
                     surveyEducationEditerForm.SurveyBindingSource = surveyBindingSource;
-                    surveyEducationEditerForm.ReadOnly = true;
+                    surveyEducationEditerForm.ReadOnly = false;
                     surveyEducationEditerForm.ShowDialog();
                     if (surveyEducationEditerForm.DialogResult == DialogResult.OK)
                     {
                         gridViewEducation.RefreshData();
                     }
+                    surveyEducationEditerForm.Dispose();
                     break;
             }
         }
@@ -164,20 +167,23 @@ namespace Peltelor.HR.UI
                 case "tpgSurveyPerson":
                     SurveyPersonEditerForm surveyPersonEditerForm = new SurveyPersonEditerForm();
                     surveyPersonEditerForm.SurveyBindingSource = surveyBindingSource;
-                    surveyPersonEditerForm.ReadOnly = false;
+                    surveyPersonEditerForm.ReadOnly = true;
                     surveyPersonEditerForm.ShowDialog();
+                    surveyPersonEditerForm.Dispose();
                     break;
                 case "tpgSurveySalary":
                     SurveySalaryEditerForm surveySalaryEditerForm = new SurveySalaryEditerForm();
                     surveySalaryEditerForm.SurveyBindingSource = surveyBindingSource;
-                    surveySalaryEditerForm.ReadOnly = false;
+                    surveySalaryEditerForm.ReadOnly = true;
                     surveySalaryEditerForm.ShowDialog();
+                    surveySalaryEditerForm.Dispose();
                     break;
                 case "tpgSurveyEducation":
                     SurveyEducationEditerForm surveyEducationEditerForm = new SurveyEducationEditerForm();
                     surveyEducationEditerForm.SurveyBindingSource = surveyBindingSource;
-                    surveyEducationEditerForm.ReadOnly = false;
+                    surveyEducationEditerForm.ReadOnly = true;
                     surveyEducationEditerForm.ShowDialog();
+                    surveyEducationEditerForm.Dispose();
                     break;
             }
         }

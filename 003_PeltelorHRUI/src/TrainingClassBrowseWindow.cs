@@ -115,9 +115,15 @@ namespace Peltelor.HR.UI
                 }
                 else
                 {
-                    // With nothing selected only the class binding is cleared; the teacher grid
-                    // keeps the rows from the previous selection.
+                    // With nothing selected the class binding and the exam list are cleared, and the
+                    // teacher grid reloads with an empty "@Ids" list.
                     this.trainingClassBindingSource.Clear();
+                    this.devTrainingClassExam.DataSource = null;
+                    Parameter param = new Parameter();
+                    param.Name = "@Ids";
+                    param.Value = new List<string>();
+                    this.brvTeacher.Parameters = new Parameter[] { param };
+                    this.brvTeacher.Reload();
                 }
             }
             catch (Exception ex)
@@ -605,6 +611,10 @@ namespace Peltelor.HR.UI
                 // Detaches the handler so the shared tab control does not keep this window alive
                 // or call into it after disposal.
                 this.TabControl.ActiveGridSelectionChanged -= new EventHandler(TabControl_ActiveGridSelectionChanged);
+            }
+            if (disposing && (components != null))
+            {
+                components.Dispose();
             }
 
             base.Dispose(disposing);

@@ -55,7 +55,8 @@ namespace Peltelor.HR.UI
             // exam grid follows it.
             this._trainingClassBindingSource.DataSource = this.DataSource;
             base.OnDataSourceChanged(e);
-            TrainingClass pClass = this.DataSource as TrainingClass;
+            // No class (null or another object) is shown as a blank one.
+            TrainingClass pClass = this.DataSource as TrainingClass ?? new TrainingClass();
             // The editor view gets its own Clone of the class rather than the instance this view
             // displays.
             this._EditView._trainingClassBindingSource.DataSource = pClass.Clone();

@@ -94,16 +94,16 @@ namespace Peltelor.HR.UI
                 sb.AppendLine(txt);
             }
             // Runs even when the empty-type check above has failed, so Value may be null here.
-            // The text boxes are parsed as decimals; a non-numeric text makes Convert throw
-            // instead of adding a message.
+            // The text boxes are parsed as decimals; an empty or non-numeric text breaks the
+            // score rule below.
             if ("LastType_001".Equals(this.hrpicType.Value))
             {
-                decimal minValue = Convert.ToDecimal(this.txtMinScore.Text);
-                decimal maxValue = Convert.ToDecimal(this.txtMaxScore.Text);
-                decimal passValue = Convert.ToDecimal(this.txtPassScore.Text);
+                decimal minValue, maxValue, passValue;
+                bool parsed = decimal.TryParse(this.txtMinScore.Text, out minValue) & decimal.TryParse(this.txtMaxScore.Text, out maxValue)
+                    & decimal.TryParse(this.txtPassScore.Text, out passValue);
                 // Scores must satisfy 0 <= min <= pass <= max. For example min 0, pass 60, max 100
                 // is accepted, while pass 50 with min 60 is rejected.
-                if (minValue < 0 || passValue < minValue || maxValue < passValue)
+                if (!parsed || minValue < 0 || passValue < minValue || maxValue < passValue)
                 {
                     sb.AppendLine(Peltelor.HR.UI.Properties.Resources.Error_Score);     
                 } 

@@ -245,28 +245,30 @@ namespace Peltelor.HR.UI
                     return;
 
                 string menuName = ((ToolStripItem)sender).Name;
-                TrainingEmpClassEdit editWin = new TrainingEmpClassEdit();
-                // The dialog works on the first selected employee only, while Config passes every
-                // selected id.
-                editWin.EmpId = ids[0].ToString();
-                // Saving in the dialog reruns the selection handler, so the grids reload for the
-                // current employee.
-                editWin.Saved += new EventHandler(TabControl_ActiveGridSelectionChanged);
-                // An item name outside the three cases opens no dialog.
-                switch (menuName)
+                using (TrainingEmpClassEdit editWin = new TrainingEmpClassEdit())
                 {
-                    case "mnuConfigMust":
-                        editWin.ClassTypeId = "ClassType_001";
-                        editWin.ShowDialog();
-                        break;
-                    case "mnuConfigOption":
-                        editWin.ClassTypeId = "ClassType_002";
-                        editWin.ShowDialog();
-                        break;
-                    case "mnuConfigOwn":
-                        editWin.ClassTypeId = "ClassType_003";
-                        editWin.ShowDialog();
-                        break;
+                    // The dialog works on the first selected employee only, while Config passes every
+                    // selected id.
+                    editWin.EmpId = ids[0].ToString();
+                    // Saving in the dialog reruns the selection handler, so the grids reload for the
+                    // current employee.
+                    editWin.Saved += new EventHandler(TabControl_ActiveGridSelectionChanged);
+                    // An item name outside the three cases opens no dialog.
+                    switch (menuName)
+                    {
+                        case "mnuConfigMust":
+                            editWin.ClassTypeId = "ClassType_001";
+                            editWin.ShowDialog();
+                            break;
+                        case "mnuConfigOption":
+                            editWin.ClassTypeId = "ClassType_002";
+                            editWin.ShowDialog();
+                            break;
+                        case "mnuConfigOwn":
+                            editWin.ClassTypeId = "ClassType_003";
+                            editWin.ShowDialog();
+                            break;
+                    }
                 }
             }
             catch (Exception ex)
@@ -300,12 +302,14 @@ namespace Peltelor.HR.UI
             PeltelorTabPage page = (PeltelorTabPage)base.TabControl.SelectedTab;
             if (((object[])page.BrowseGridView.SelectIds.Ids).Length > 0)
             {
-                TrainingEmpClassConfig configWin = new TrainingEmpClassConfig();
-                // Subscribed before ShowDialog so the edit reloads the detail grids when the modal
-                // dialog raises Edited.
-                configWin.Edited += new EventHandler(TabControl_ActiveGridSelectionChanged);
-                configWin.Ids = page.BrowseGridView.SelectIds.Ids;
-                configWin.ShowDialog();
+                using (TrainingEmpClassConfig configWin = new TrainingEmpClassConfig())
+                {
+                    // Subscribed before ShowDialog so the edit reloads the detail grids when the modal
+                    // dialog raises Edited.
+                    configWin.Edited += new EventHandler(TabControl_ActiveGridSelectionChanged);
+                    configWin.Ids = page.BrowseGridView.SelectIds.Ids;
+                    configWin.ShowDialog();
+                }
                 return;
             }
             MessageBox.Show(Resources.NullRecordToOperate, Resources.MsgBox_Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -317,6 +321,15 @@ namespace Peltelor.HR.UI
             degOption.DataSource = null;
             degOwn.DataSource = null;
             degAll.DataSource = null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

@@ -59,7 +59,7 @@ namespace Peltelor.Tests
         }
 
         [Fact]
-        public void ExamEditorRefusesAnEmptyWayAndTypeAndAPassScoreBelowTheMinimum()
+        public void ExamEditorRefusesAnEmptyWayAndTypeAPassScoreBelowTheMinimumAndAnEmptyScore()
         {
             TrainingClassExamEditerView editor = new TrainingClassExamEditerView();
             using (Form form = new Form())
@@ -78,6 +78,10 @@ namespace Peltelor.Tests
                 ((PeltelorCalcEdit)editor.Controls.Find("txtPassScore", true)[0]).Value = 70;
                 editor.EndEdit();
                 Assert.Equal(70, exam.PassScore);
+
+                // An emptied score box is refused by the score rule.
+                ((PeltelorCalcEdit)editor.Controls.Find("txtMinScore", true)[0]).Text = "";
+                Assert.Throws<BusinessRuleException>(() => editor.EndEdit());
             }
         }
     }

@@ -245,31 +245,30 @@ namespace Peltelor.HR.UI
                     return;
 
                 string menuName = ((ToolStripItem)sender).Name;
-                using (TrainingEmpClassEdit editWin = new TrainingEmpClassEdit())
+                TrainingEmpClassEdit editWin = new TrainingEmpClassEdit();
+                // The dialog works on the first selected employee only, while Config passes every
+                // selected id.
+                editWin.EmpId = ids[0].ToString();
+                // Saving in the dialog reruns the selection handler, so the grids reload for the
+                // current employee.
+                editWin.Saved += new EventHandler(TabControl_ActiveGridSelectionChanged);
+                // An item name outside the three cases opens no dialog.
+                switch (menuName)
                 {
-                    // The dialog works on the first selected employee only, while Config passes every
-                    // selected id.
-                    editWin.EmpId = ids[0].ToString();
-                    // Saving in the dialog reruns the selection handler, so the grids reload for the
-                    // current employee.
-                    editWin.Saved += new EventHandler(TabControl_ActiveGridSelectionChanged);
-                    // An item name outside the three cases opens no dialog.
-                    switch (menuName)
-                    {
-                        case "mnuConfigMust":
-                            editWin.ClassTypeId = "ClassType_001";
-                            editWin.ShowDialog();
-                            break;
-                        case "mnuConfigOption":
-                            editWin.ClassTypeId = "ClassType_002";
-                            editWin.ShowDialog();
-                            break;
-                        case "mnuConfigOwn":
-                            editWin.ClassTypeId = "ClassType_003";
-                            editWin.ShowDialog();
-                            break;
-                    }
+                    case "mnuConfigMust":
+                        editWin.ClassTypeId = "ClassType_001";
+                        editWin.ShowDialog();
+                        break;
+                    case "mnuConfigOption":
+                        editWin.ClassTypeId = "ClassType_002";
+                        editWin.ShowDialog();
+                        break;
+                    case "mnuConfigOwn":
+                        editWin.ClassTypeId = "ClassType_003";
+                        editWin.ShowDialog();
+                        break;
                 }
+                editWin.Dispose();
             }
             catch (Exception ex)
             {
@@ -302,14 +301,13 @@ namespace Peltelor.HR.UI
             PeltelorTabPage page = (PeltelorTabPage)base.TabControl.SelectedTab;
             if (((object[])page.BrowseGridView.SelectIds.Ids).Length > 0)
             {
-                using (TrainingEmpClassConfig configWin = new TrainingEmpClassConfig())
-                {
-                    // Subscribed before ShowDialog so the edit reloads the detail grids when the modal
-                    // dialog raises Edited.
-                    configWin.Edited += new EventHandler(TabControl_ActiveGridSelectionChanged);
-                    configWin.Ids = page.BrowseGridView.SelectIds.Ids;
-                    configWin.ShowDialog();
-                }
+                TrainingEmpClassConfig configWin = new TrainingEmpClassConfig();
+                // Subscribed before ShowDialog so the edit reloads the detail grids when the modal
+                // dialog raises Edited.
+                configWin.Edited += new EventHandler(TabControl_ActiveGridSelectionChanged);
+                configWin.Ids = page.BrowseGridView.SelectIds.Ids;
+                configWin.ShowDialog();
+                configWin.Dispose();
                 return;
             }
             MessageBox.Show(Resources.NullRecordToOperate, Resources.MsgBox_Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

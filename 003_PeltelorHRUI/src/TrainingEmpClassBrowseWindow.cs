@@ -268,6 +268,7 @@ namespace Peltelor.HR.UI
                         editWin.ShowDialog();
                         break;
                 }
+                editWin.Dispose();
             }
             catch (Exception ex)
             {
@@ -306,6 +307,7 @@ namespace Peltelor.HR.UI
                 configWin.Edited += new EventHandler(TabControl_ActiveGridSelectionChanged);
                 configWin.Ids = page.BrowseGridView.SelectIds.Ids;
                 configWin.ShowDialog();
+                configWin.Dispose();
                 return;
             }
             MessageBox.Show(Resources.NullRecordToOperate, Resources.MsgBox_Caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -317,6 +319,15 @@ namespace Peltelor.HR.UI
             degOption.DataSource = null;
             degOwn.DataSource = null;
             degAll.DataSource = null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

@@ -9,6 +9,7 @@ using Peltelor.Common.Torridity.DataSource;
 using Peltelor.Common.Torridity;
 using Peltelor.Common.Torridity.Metadata;
 using Peltelor.Common.Torridity.DataSource.OleDb;
+using Peltelor.Common.Services;
 
 
 namespace Peltelor.Common.Business
@@ -262,7 +263,7 @@ namespace Peltelor.Common.Business
                      FROM [{0}] INNER JOIN
                           Employee AS [{3}] ON [{0}].OwnerId = [{3}].EmployeeId
                      WHERE [{0}].OwnerId = '{2}'",
-            pTypeKey, pPrimaryKey, EscapeSqlLiteral(pEmployeeId), "DTEmployeeAlias");
+            pTypeKey, pPrimaryKey, EscapeSqlLiteral(pEmployeeId), Constant.ACCREDIT_EMPLOYEE_ALIAS);
         }
 
         private static string GetWhereSqlForMyBU(string pBusinessUnitCode, string pTypeKey, string pPrimaryKey, string pEmployeeId)
@@ -281,7 +282,7 @@ namespace Peltelor.Common.Business
                                 INNER JOIN BusinessUnit AS [{4}] ON Role_BusinessUnits.BusinessUnitId = [{4}].BusinessUnitId
                                 WHERE [{3}].EmployeeId = '{6}'  
                                 AND Role_BusinessUnits.Checked = 1 )",
-            pTypeKey, pPrimaryKey, pBusinessUnitCode, "DTEmployeeAlias", "DTBusinessUnitAlias", "DTRoleAlias", EscapeSqlLiteral(pEmployeeId));
+            pTypeKey, pPrimaryKey, pBusinessUnitCode, Constant.ACCREDIT_EMPLOYEE_ALIAS, Constant.ACCREDIT_BUSINESSUNIT_ALIAS, Constant.ACCREDIT_ROLE_ALIAS, EscapeSqlLiteral(pEmployeeId));
 
             string vAssignToSQL = GetAssignToSQL(pEmployeeId, pTypeKey, pPrimaryKey);
             // UNION adds the employee's own records and also removes duplicate keys found by both
@@ -306,9 +307,9 @@ namespace Peltelor.Common.Business
                                 INNER JOIN BusinessUnit AS [{1}] ON Role_BusinessUnits.BusinessUnitId = [{1}].BusinessUnitId
                                 WHERE [{0}].EmployeeId = @EmployeeId  
                                 AND Role_BusinessUnits.Checked = 1",
-                                               "DTEmployeeAlias",
-                                               "DTBusinessUnitAlias",
-                                               "DTRoleAlias"
+                                               Constant.ACCREDIT_EMPLOYEE_ALIAS,
+                                               Constant.ACCREDIT_BUSINESSUNIT_ALIAS,
+                                               Constant.ACCREDIT_ROLE_ALIAS
                                                );
                 IDbCommand vCommand = vService.CreateDbCommand();
                 vCommand.CommandText = vSelectSQL;
@@ -325,8 +326,8 @@ namespace Peltelor.Common.Business
             }
             StringBuilder vGetUnderBUWhereSqlBuild = new StringBuilder(512);
             vGetUnderBUWhereSqlBuild.AppendFormat(@"SELECT [{0}].[{1}]  FROM  [{0}] ", pTypeKey, pPrimaryKey)
-                .AppendFormat(@"INNER JOIN Employee AS [{0}] ON [{1}].OwnerId = [{0}].EmployeeId ", "DTEmployeeAlias", pTypeKey)
-                .AppendFormat(@"INNER JOIN BusinessUnit AS [{1}] ON [{0}].BusinessUnitId = [{1}].BusinessUnitId WHERE ", "DTEmployeeAlias", "DTBusinessUnitAlias");
+                .AppendFormat(@"INNER JOIN Employee AS [{0}] ON [{1}].OwnerId = [{0}].EmployeeId ", Constant.ACCREDIT_EMPLOYEE_ALIAS, pTypeKey)
+                .AppendFormat(@"INNER JOIN BusinessUnit AS [{1}] ON [{0}].BusinessUnitId = [{1}].BusinessUnitId WHERE ", Constant.ACCREDIT_EMPLOYEE_ALIAS, Constant.ACCREDIT_BUSINESSUNIT_ALIAS);
             // With no checked units, the WHERE still needs a condition to stay valid. 0=1 leaves
             // only the owned-records part of the union.
             if (vBUList.Count == 0)
@@ -339,7 +340,7 @@ namespace Peltelor.Common.Business
                 // This is a prefix match on the code's length. Code 0102 gives
                 // LEFT(TreeCode,4)='0102', which matches the unit itself and units below it such
                 // as 010203.
-                vGetUnderBUWhereSqlBuild.AppendFormat(@" LEFT([{0}].TreeCode,{1})='{2}'", "DTBusinessUnitAlias", vTreeCode.Length, EscapeSqlLiteral(vTreeCode));
+                vGetUnderBUWhereSqlBuild.AppendFormat(@" LEFT([{0}].TreeCode,{1})='{2}'", Constant.ACCREDIT_BUSINESSUNIT_ALIAS, vTreeCode.Length, EscapeSqlLiteral(vTreeCode));
                 if (i < vBUList.Count - 1)
                 {
                     vGetUnderBUWhereSqlBuild.Append(" OR ");
@@ -357,7 +358,7 @@ namespace Peltelor.Common.Business
             string vAssignTOSQL = string.Format(@"SELECT [{0}].[{1}]
                                          FROM [{0}] INNER JOIN
                                          Employee AS [{2}] ON ([{0}].OwnerId = [{2}].EmployeeId
-                                         AND [{0}].OwnerId = '{3}')", pMasterTable, pPrimaryKey, "DTEmployeeAlias", EscapeSqlLiteral(pOwnerId));
+                                         AND [{0}].OwnerId = '{3}')", pMasterTable, pPrimaryKey, Constant.ACCREDIT_EMPLOYEE_ALIAS, EscapeSqlLiteral(pOwnerId));
             return vAssignTOSQL;
         }
     }

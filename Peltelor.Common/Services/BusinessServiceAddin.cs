@@ -146,7 +146,7 @@ namespace Peltelor.Common.Services
             {
                 _fullNameTypeKey = e.Project.RefToTypeKey;
                 //从方法参数中获取
-                Peltelor.Common.Torridity.Query.IQueryItem accreditQueryItem = new Business.AccreditExpression(this.GetWhereSql("Read"));
+                Peltelor.Common.Torridity.Query.IQueryItem accreditQueryItem = new Business.AccreditExpression(this.GetWhereSql(Constant.ROLE_ACTION_READ));
                 e.AccreditQueryItem = accreditQueryItem;
             }
 
@@ -163,7 +163,7 @@ namespace Peltelor.Common.Services
             if (e.AccreditQueryItem == null)
             {
                 _fullNameTypeKey = e.TypeKeyFullName;
-                Peltelor.Common.Torridity.Query.IQueryItem accreditQueryItem = new Business.AccreditExpression(this.GetWhereSql("Read"));
+                Peltelor.Common.Torridity.Query.IQueryItem accreditQueryItem = new Business.AccreditExpression(this.GetWhereSql(Constant.ROLE_ACTION_READ));
                 e.AccreditQueryItem = accreditQueryItem;
             }
         }
@@ -171,17 +171,17 @@ namespace Peltelor.Common.Services
 
 
         void Owner_DeleteBefore(object sender, BusinessServiceBase<DT>.DeleteBeforeArgs e) {
-            Assert(new object[] { e.Oid ?? e.DataEntity.Oid }, "Delete", false);
+            Assert(new object[] { e.Oid ?? e.DataEntity.Oid }, Constant.ROLE_ACTION_DELETE, false);
         }
 
         void Owner_SaveBefore(object sender, BusinessServiceBase<DT>.SaveBeforeArgs e) {
             string action = null;
             // A new entity is checked as Create, and an existing one as Write.
             if (e.IsNewEntity) {
-                action = "Create";
+                action = Constant.ROLE_ACTION_CREATE;
             }
             else {
-                action = "Write";
+                action = Constant.ROLE_ACTION_WRITE;
             }
             Assert(new object[] { e.DataEntity.Oid }, action, false);
 
@@ -193,17 +193,17 @@ namespace Peltelor.Common.Services
                 if(oldOwnerObject!=null)
                     if (ownerObject.OwnerId != oldOwnerObject.OwnerId ||
                     ownerObject.AssignReason != oldOwnerObject.AssignReason) {
-                    Assert(new object[] { e.DataEntity.Oid }, "Assign_To", false);
+                    Assert(new object[] { e.DataEntity.Oid }, Constant.ROLE_ACTION_ASSIGN_TO, false);
                 }
             }
         }
 
         void Owner_ReadBefore(object sender, BusinessServiceBase<DT>.ReadBeforeArgs e) {
-            Assert(new object[] { e.Oid }, "Read", false);
+            Assert(new object[] { e.Oid }, Constant.ROLE_ACTION_READ, false);
         }
 
         void Owner_CreateBefore(object sender, EventArgs e) {
-            Assert(null, "Create", false);
+            Assert(null, Constant.ROLE_ACTION_CREATE, false);
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace Peltelor.Common.Services
         /// A non-string ID fails at the cast before any query runs.
         /// </summary>
         protected void Assert(object[] pIds, string pAction, bool pIgnoreException) {
-            if (pAction == "Create") {
+            if (pAction == Constant.ROLE_ACTION_CREATE) {
                 AccreditLevels level = this.GetAccreditLevel(pAction);
                 //拒绝
                 if (level == AccreditLevels.Reject) {
@@ -257,7 +257,7 @@ namespace Peltelor.Common.Services
                 if (enabledIds.Length != pIds.Length) {
                     //如果Read 或者Deleted 判断OID是否存在，无法区分主表（Peltelor.Member.Data.dll中的组织数据）
                     //根据单据的TypeKey来判断是否在系统中存在
-                    if (pAction == "Read" || pAction == "Delete") {
+                    if (pAction == Constant.ROLE_ACTION_READ || pAction == Constant.ROLE_ACTION_DELETE) {
                         bool isExist = IsExist(pIds, Owner.TypeKey);
                         if(!Owner.TypeKey.Contains(".") && !isExist && !pIgnoreException)
                             throw new Peltelor.Common.BusinessRuleException(Peltelor.Common.Business.Properties.Resources.Data_Not_Exist);
@@ -378,7 +378,7 @@ namespace Peltelor.Common.Services
                 Peltelor.Common.Core.IDataSourceEntry entry = this.GetService<Peltelor.Common.Core.IDataSourceEntry>();
                 Peltelor.Common.Torridity.DataSource.IDbSource dbSource = entry.GetCurrentDbSource();
                 Peltelor.Common.Torridity.Metadata.IDataEntityType type = GetRefToDataEntityType(dbSource, _fullNameTypeKey);
-                Peltelor.Common.Torridity.DataSource.IDbTableMetadata detailEntityType = (Peltelor.Common.Torridity.DataSource.IDbTableMetadata)type.ExtendedProperties["DbTable"];
+                Peltelor.Common.Torridity.DataSource.IDbTableMetadata detailEntityType = (Peltelor.Common.Torridity.DataSource.IDbTableMetadata)type.ExtendedProperties[Constant.DB_TABLE_KEY];
                 typeKeyDetail = type.Name;
             }
 
@@ -509,7 +509,7 @@ namespace Peltelor.Common.Services
         public bool ActionEnabled(object[] pIds, string pActionName) {
             // Create and Print are judged by access level only, without IDs. Every other action
             // needs every given ID to pass the filter.
-            if (pActionName == "Create" || pActionName == "Print") {
+            if (pActionName == Constant.ROLE_ACTION_CREATE || pActionName == Constant.ROLE_ACTION_PRINT) {
                 AccreditLevels level = this.GetAccreditLevel(pActionName);
                 //拒绝
                 if (level == AccreditLevels.Reject) {

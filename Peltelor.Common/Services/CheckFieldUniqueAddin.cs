@@ -108,7 +108,7 @@ namespace Peltelor.Common.Services
             IDataEntityType vType;
             DT vDataEntity = e.DataEntity;
             // Entities carrying this extended property skip every uniqueness check.
-            if (vDataEntity.ExtendedProperties.Contains("SkipUniqueVerifyFlag")) return;
+            if (vDataEntity.ExtendedProperties.Contains(Constant.SKIP_UNIQUE_FLAG)) return;
             try
             {
                 vType = e.DataEntity.GetDataEntityType();

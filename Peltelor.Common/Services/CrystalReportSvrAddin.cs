@@ -288,7 +288,7 @@ namespace Peltelor.Common.Services
                 if (string.IsNullOrEmpty(pConfig.DataSource.ServiceName))
                 {
                     var owner = Owner as BW;
-                    strSql = owner.ReplaceWhereSql(pConfig.DataSource.CommandText, "PrintPreView");
+                    strSql = owner.ReplaceWhereSql(pConfig.DataSource.CommandText, Constant.ROLE_ACTION_PRINTPREVIEW);
                 }
                 else
                 {
@@ -311,7 +311,7 @@ namespace Peltelor.Common.Services
                             Resources.SetReportDataSource_ServiceError2, 
                             pConfig.Name, pConfig.DataSource.ServiceName), e);
                     }
-                    strSql = service.ReplaceWhereSql(pConfig.DataSource.CommandText, "PrintPreView");
+                    strSql = service.ReplaceWhereSql(pConfig.DataSource.CommandText, Constant.ROLE_ACTION_PRINTPREVIEW);
                 }
             }
 
@@ -347,7 +347,7 @@ namespace Peltelor.Common.Services
                                 Resources.SetReportDataSource_ServiceError2,
                                 pConfig.Name, prmPortion.ServiceName), e);
                         }
-                        strTmpSql = service.ReplaceWhereSql(prmPortion.PortionText, "PrintPreView");
+                        strTmpSql = service.ReplaceWhereSql(prmPortion.PortionText, Constant.ROLE_ACTION_PRINTPREVIEW);
                         builder.Append(strTmpSql);
                     }
                 }

@@ -106,9 +106,9 @@ namespace Peltelor.Common.Services
     /// </summary>
     private bool IsSkipCheckReference(DT entity)
     {
-      if (entity.ExtendedProperties.ContainsKey("SkipCheckChildNode"))
+      if (entity.ExtendedProperties.ContainsKey(Constant.SKIP_CHECK_CHILD_NODE))
       {
-        if ((bool)entity.ExtendedProperties["SkipCheckChildNode"])
+        if ((bool)entity.ExtendedProperties[Constant.SKIP_CHECK_CHILD_NODE])
         {
           return true;
         }

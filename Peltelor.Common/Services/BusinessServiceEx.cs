@@ -638,7 +638,7 @@ namespace Peltelor.Common.Services
 			IDataEntity inputEntity = (IDataEntity)pSource;
 			IXmlSerializer xs = OrmEntry.CreateXmlSerializer();
 			string xml = xs.Serialize(inputEntity.GetDataEntityType(),
-						(IDataEntityBase)inputEntity);
+						inputEntity);
 			// Serializes with the source's own type and deserializes with this service's type, so
 			// only members that match by XML shape carry over.
 			return (DT)xs.Deserialize(DataEntityType, xml);

@@ -33,12 +33,12 @@ namespace Peltelor.Common.Services
 
         protected override void InitializeComponent()
         {
-            ((BusinessServiceBase<DT>)Owner).SaveBefore += _saveBefore;
+            Owner.SaveBefore += _saveBefore;
         }
 
         protected override void CeasingComponent()
         {
-            ((BusinessServiceBase<DT>)Owner).SaveBefore -= _saveBefore;
+            Owner.SaveBefore -= _saveBefore;
         }
 
         /// <summary>

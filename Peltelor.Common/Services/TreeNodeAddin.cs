@@ -208,7 +208,7 @@ namespace Peltelor.Common.Services
       }
       IQueryItem item = new Expression(Owner.DataEntityType.PrimaryKey.Name, ConditionType.Equal, pId);
       IQueryBuilder query = (IQueryBuilder)GetService(typeof(IQueryBuilder));
-      DataTable dt = query.ExecuteSelect(((BusinessServiceBase<DT>)Owner).TypeKey,
+      DataTable dt = query.ExecuteSelect(Owner.TypeKey,
         new string[] { "ParentId" }, null, item);
 
       object parentId = dt.Rows[0][0];
@@ -240,7 +240,7 @@ namespace Peltelor.Common.Services
         item = new Expression("ParentId", ConditionType.In, pChildIds);
       }
 
-      DataTable dt = pQuery.ExecuteSelect(((BusinessServiceBase<DT>)Owner).TypeKey, new string[] { Owner.DataEntityType.PrimaryKey.Name }, null, item);
+      DataTable dt = pQuery.ExecuteSelect(Owner.TypeKey, new string[] { Owner.DataEntityType.PrimaryKey.Name }, null, item);
       List<object> childIDsTemp = new List<object>(dt.Rows.Count);
 
       foreach (DataRow row in dt.Rows)
@@ -267,7 +267,7 @@ namespace Peltelor.Common.Services
     {
       IQueryBuilder query = (IQueryBuilder)GetService(typeof(IQueryBuilder));
       IQueryItem item = new Expression("ParentId", ConditionType.IsNull, new string[] { });
-      DataTable dt = query.ExecuteSelect(((BusinessServiceBase<DT>)Owner).TypeKey,
+      DataTable dt = query.ExecuteSelect(Owner.TypeKey,
         new string[] { "ParentId" }, new string[] { }, item);
       return dt.Rows.Count;
     }

@@ -355,11 +355,10 @@ namespace Peltelor.Common.Business
         /// </summary>
         private static string GetAssignToSQL(string pOwnerId, string pMasterTable, string pPrimaryKey)
         {
-            string vAssignTOSQL = string.Format(@"SELECT [{0}].[{1}]
+            return string.Format(@"SELECT [{0}].[{1}]
                                          FROM [{0}] INNER JOIN
                                          Employee AS [{2}] ON ([{0}].OwnerId = [{2}].EmployeeId
                                          AND [{0}].OwnerId = '{3}')", pMasterTable, pPrimaryKey, Constant.ACCREDIT_EMPLOYEE_ALIAS, EscapeSqlLiteral(pOwnerId));
-            return vAssignTOSQL;
         }
     }
 }

@@ -326,9 +326,7 @@ namespace Peltelor.Common.Business
             {
                 Type type = this.StringToObjectType(pConfigEntity.ObjectType);
 
-                object obj = this.DeSerialize(pConfigEntity.ObjectValue, type);
-
-                return (DT)obj;
+                return (DT)this.DeSerialize(pConfigEntity.ObjectValue, type);
             }
 
             return default(DT);

@@ -287,8 +287,7 @@ namespace Peltelor.Common.Services
             {
                 if (string.IsNullOrEmpty(pConfig.DataSource.ServiceName))
                 {
-                    var owner = Owner as BW;
-                    strSql = owner.ReplaceWhereSql(pConfig.DataSource.CommandText, Constant.ROLE_ACTION_PRINTPREVIEW);
+                    strSql = Owner.ReplaceWhereSql(pConfig.DataSource.CommandText, Constant.ROLE_ACTION_PRINTPREVIEW);
                 }
                 else
                 {

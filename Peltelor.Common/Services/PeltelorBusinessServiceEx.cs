@@ -125,8 +125,7 @@ namespace Peltelor.Common.Services
         public DataTable ExecuteQueryProject(string projectId, Parameter[] parameters, IClientQueryObject[] pClientQueryObjects)
         {
             IBrowseService browseService = Factory.GetService<IBrowseService>();
-            DataTable dt = browseService.ExecuteQueryProject(projectId, parameters, pClientQueryObjects);
-            return dt;
+            return browseService.ExecuteQueryProject(projectId, parameters, pClientQueryObjects);
         }
 
         public DataTable ExecuteQueryProject(QueryProject project, QueryView view, Parameter[] parameters, IClientQueryObject[] pClientQueryObjects)
@@ -1028,8 +1027,7 @@ namespace Peltelor.Common.Services
         {
             // Virtual, so a subclass can supply a different reference service for reference
             // checks.
-            IDataEntityReferenceService myRefService = Factory.GetService<IDataEntityReferenceService>();
-            return myRefService;
+            return Factory.GetService<IDataEntityReferenceService>();
         }
         #endregion
 

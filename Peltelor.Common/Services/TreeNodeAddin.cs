@@ -160,10 +160,9 @@ namespace Peltelor.Common.Services
     /// </summary>
     public DT[] GetChildNodes(object pId, bool pRecursion)
     {
-      OW owner = Owner;
       // The ids come from GetChildNodeIds, so a cycle in the data throws BusinessRuleException
       // before any read.
-      return owner.Read(GetChildNodeIds(pId, pRecursion), true);
+      return Owner.Read(GetChildNodeIds(pId, pRecursion), true);
     }
 
     /// <summary>
@@ -171,8 +170,7 @@ namespace Peltelor.Common.Services
     /// </summary>
     public DT[] GetChildNodes(object pId, bool pRecursion,string extendCode)
     {
-      OW owner = Owner;
-      return owner.Read(GetChildNodeIds(pId, pRecursion,extendCode), true);
+      return Owner.Read(GetChildNodeIds(pId, pRecursion,extendCode), true);
     }
 
     /// <summary>
@@ -192,8 +190,7 @@ namespace Peltelor.Common.Services
       }
 
       List<string> ids = new List<string>();
-      OW owner = Owner;
-      return owner.Read(GetRootNodeId(pEntity.Oid.ToString(),ids));
+      return Owner.Read(GetRootNodeId(pEntity.Oid.ToString(),ids));
     }
 
     /// <summary>

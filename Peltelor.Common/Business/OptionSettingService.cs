@@ -46,7 +46,7 @@ namespace Peltelor.Common.Business
         {
             Type type = typeof(DT);
             string keyName = type.FullName;
-            DT t = default(DT);
+            DT setting = default(DT);
 
             if (!this.IsApplication)
             {
@@ -54,25 +54,25 @@ namespace Peltelor.Common.Business
                 {
                     ILoginService loginService = Factory.GetService<ILoginService>();
 
-                    t = InnerRead(keyName, this.IsApplication, loginService.CurrentUser.UserId);
+                    setting = InnerRead(keyName, this.IsApplication, loginService.CurrentUser.UserId);
                 }
                 else
                 {
-                    t = InnerRead(keyName, this.IsApplication, pUser.EmployeeId);
+                    setting = InnerRead(keyName, this.IsApplication, pUser.EmployeeId);
                 }
             }
             else
             {
-                t = InnerRead(keyName, this.IsApplication, null);
+                setting = InnerRead(keyName, this.IsApplication, null);
             }
 
             //配置信息中没有指定数据所以创建一个
-            if (t == null)
+            if (setting == null)
             {
-                t = Reset();
+                setting = Reset();
             }
 
-            return t;
+            return setting;
         }
 
         /// <summary>
@@ -186,11 +186,11 @@ namespace Peltelor.Common.Business
         /// </summary>
         public virtual DT Reset()
         {
-            DT t = Activator.CreateInstance<DT>();
+            DT setting = Activator.CreateInstance<DT>();
 
-            this.OnResetAfter(t);
+            this.OnResetAfter(setting);
 
-            return t;
+            return setting;
         }
 
         /// <summary>
@@ -306,13 +306,13 @@ namespace Peltelor.Common.Business
                 }
                 else if (dTable.Rows.Count == 1)
                 {
-                    string Name = dTable.Rows[0]["Name"].ToString();
+                    string name = dTable.Rows[0]["Name"].ToString();
 
-                    if (Name != BusinessObject.Name)
+                    if (name != BusinessObject.Name)
                     {
-                        BusinessObject Bo = entityManager.Read(dTable.Rows[0]["BusinessObjectId"].ToString());
-                        Bo.Name = BusinessObject.Name;
-                        entityManager.Save(Bo);
+                        BusinessObject storedObject = entityManager.Read(dTable.Rows[0]["BusinessObjectId"].ToString());
+                        storedObject.Name = BusinessObject.Name;
+                        entityManager.Save(storedObject);
                     }  
                 }
             }
@@ -335,12 +335,12 @@ namespace Peltelor.Common.Business
         #region 辅助方法
         private string Serialize(object obj)
         {
-            XmlSerializer oxs = new XmlSerializer(obj.GetType());
+            XmlSerializer serializer = new XmlSerializer(obj.GetType());
             StringBuilder sBuilder = new StringBuilder();
 
             using (TextWriter writer = new StringWriter(sBuilder))
             {
-                oxs.Serialize(writer, obj);
+                serializer.Serialize(writer, obj);
             }
 
             return sBuilder.ToString();
@@ -348,12 +348,12 @@ namespace Peltelor.Common.Business
 
         private object DeSerialize(string serialStr, Type type)
         {
-            XmlSerializer ser = new XmlSerializer(type);
-            XmlTextReader tr = new XmlTextReader(new StringReader(serialStr));
-            tr.DtdProcessing = DtdProcessing.Prohibit;
-            tr.XmlResolver = null;
+            XmlSerializer serializer = new XmlSerializer(type);
+            XmlTextReader reader = new XmlTextReader(new StringReader(serialStr));
+            reader.DtdProcessing = DtdProcessing.Prohibit;
+            reader.XmlResolver = null;
 
-            return ser.Deserialize(tr);
+            return serializer.Deserialize(reader);
         }
 
         private string GetConfigID(string pKey, string pUserId)
@@ -374,11 +374,11 @@ namespace Peltelor.Common.Business
 
         private Type StringToObjectType(string pStr)
         {
-            string[] ss = pStr.Split(new char[] { '/' });
+            string[] parts = pStr.Split(new char[] { '/' });
 
-            Assembly assembly = Assembly.Load(ss[0]);
+            Assembly assembly = Assembly.Load(parts[0]);
 
-            return assembly.GetType(ss[1]);
+            return assembly.GetType(parts[1]);
         }
         #endregion
     }

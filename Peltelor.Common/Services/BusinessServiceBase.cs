@@ -937,7 +937,7 @@ namespace Peltelor.Common.Services
                 throw new ArgumentNullException("pDataEntities");
             }
             
-            IDictionary<object, bool> dict = new Dictionary<object, bool>();
+            IDictionary<object, bool> isNewByEntity = new Dictionary<object, bool>();
             bool isNew;
             ExceptionCollection exceptions = new ExceptionCollection();
             BatchSavingArgs batchSavingArgs = new BatchSavingArgs(pDataEntities, exceptions);
@@ -951,25 +951,25 @@ namespace Peltelor.Common.Services
                 throw new BusinessVerifyException(pDataEntities, exceptions);
             }
 
-            foreach (DT d in pDataEntities)
+            foreach (DT dataEntity in pDataEntities)
             {
                 // Whether an entity is new is decided before any handler runs and before the store
-                // saves it. The flag is recorded in dict because, after the save, Contains would
+                // saves it. The flag is recorded in isNewByEntity because, after the save, Contains would
                 // report every entity as existing.
-                isNew = !this.Contains(d);
+                isNew = !this.Contains(dataEntity);
                 // Entities are used as dictionary keys. The same instance appearing twice in the
                 // array, or two entities that compare equal, makes Add throw before anything is
                 // saved.
-                dict.Add(d, isNew);
-                SaveBeforeArgs saveBeforeArgs = new SaveBeforeArgs(d, isNew, exceptions);
+                isNewByEntity.Add(dataEntity, isNew);
+                SaveBeforeArgs saveBeforeArgs = new SaveBeforeArgs(dataEntity, isNew, exceptions);
                 OnSaveBefore(saveBeforeArgs);
-                SaveBeforeArgs2 saveBeforeArgs2 = new SaveBeforeArgs2(d, isNew, exceptions, extendCode);
+                SaveBeforeArgs2 saveBeforeArgs2 = new SaveBeforeArgs2(dataEntity, isNew, exceptions, extendCode);
                 OnSaveBefore2(saveBeforeArgs2);
                 // The collection is shared across the loop and is never reset. The first entity
                 // that gets an error stops the loop, and the store saves nothing.
                 if (exceptions.Count > 0)
                 {
-                    throw new BusinessVerifyException(d, exceptions);
+                    throw new BusinessVerifyException(dataEntity, exceptions);
                 }
             }
 
@@ -986,15 +986,15 @@ namespace Peltelor.Common.Services
                 throw new BusinessVerifyException(pDataEntities, exceptions);
             }
 
-            foreach (DT d in pDataEntities)
+            foreach (DT dataEntity in pDataEntities)
             {
                 // The flag recorded before the save is used here, because a fresh Contains check
                 // would now return true.
-                SaveAfterArgs saveAfterArgs = new SaveAfterArgs(d, dict[d], exceptions);
+                SaveAfterArgs saveAfterArgs = new SaveAfterArgs(dataEntity, isNewByEntity[dataEntity], exceptions);
                 OnSaveAfter(saveAfterArgs);
                 if (exceptions.Count > 0)
                 {
-                    throw new BusinessVerifyException(d, exceptions);
+                    throw new BusinessVerifyException(dataEntity, exceptions);
                 }
             }
         }
@@ -1062,59 +1062,59 @@ namespace Peltelor.Common.Services
             }
         }
 
-        protected virtual void OnBatchSaving(BatchSavingArgs dataEntities)
+        protected virtual void OnBatchSaving(BatchSavingArgs e)
         {
             if (BatchSaving != null)
             {
-                BatchSaving(this, dataEntities);
+                BatchSaving(this, e);
             }
         }
 
-        protected virtual void OnBatchSaving2(BatchSavingArgs2 dataEntities)
+        protected virtual void OnBatchSaving2(BatchSavingArgs2 e)
         {
             if (BatchSaving2 != null)
             {
-                BatchSaving2(this, dataEntities);
+                BatchSaving2(this, e);
             }
         }
-        protected virtual void OnBatchSaved(BatchSavedArgs dataEntities)
+        protected virtual void OnBatchSaved(BatchSavedArgs e)
         {
             if (BatchSaved != null)
             {
-                BatchSaved(this, dataEntities);
+                BatchSaved(this, e);
             }
         }
 
         /// <summary>
         /// 引发SaveBefore事件。
         /// </summary>
-        protected virtual void OnSaveBefore(SaveBeforeArgs dataEntities)
+        protected virtual void OnSaveBefore(SaveBeforeArgs e)
         {
             if (SaveBefore != null)
             {
-                SaveBefore(this, dataEntities);
+                SaveBefore(this, e);
             }
         }
 
         /// <summary>
         /// 引发SaveBefore2事件。
         /// </summary>
-        protected virtual void OnSaveBefore2(SaveBeforeArgs2 dataEntities)
+        protected virtual void OnSaveBefore2(SaveBeforeArgs2 e)
         {
             if (SaveBefore2 != null)
             {
-                SaveBefore2(this, dataEntities);
+                SaveBefore2(this, e);
             }
         }
 
         /// <summary>
         /// 引发 SaveAfter 事件。
         /// </summary>
-        protected virtual void OnSaveAfter(SaveAfterArgs dataEntities)
+        protected virtual void OnSaveAfter(SaveAfterArgs e)
         {
             if (SaveAfter != null)
             {
-                SaveAfter(this, dataEntities);
+                SaveAfter(this, e);
             }
         }
 
@@ -1630,14 +1630,14 @@ namespace Peltelor.Common.Services
             this.OnBatchDeleting(new BatchDeletingArgs(new object[] { oid }, exceptions));
             this.OnDeleteBefore(deleteBeforeArgs);
             this.OnDeleteBefore2(deleteBeforeArgs2);
-            DT ds;
-            ds = default(DT);
+            DT oldEntity;
+            oldEntity = default(DT);
             // Only the DeleteBeforeArgs flag is checked here. The entity is captured while it
             // still exists, so that DeleteAfter receives it rather than trying to read a record
             // that has just been removed.
             if (deleteBeforeArgs.AlwaysReadDataEntity)
             {
-                ds = deleteBeforeArgs.DataEntity;
+                oldEntity = deleteBeforeArgs.DataEntity;
             }
             if (exceptions.Count > 0)
             {
@@ -1647,11 +1647,11 @@ namespace Peltelor.Common.Services
             }
             BaseDocumentService.Delete(oid);
             DeleteAfterArgs deleteAfterArgs;
-            // A null ds means no handler asked for the entity beforehand. The after-args then fall
+            // A null oldEntity means no handler asked for the entity beforehand. The after-args then fall
             // back to reading by oid, through DataEntity.
-            if (ds != null)
+            if (oldEntity != null)
             {
-                deleteAfterArgs = new DeleteAfterArgs(ds, exceptions);
+                deleteAfterArgs = new DeleteAfterArgs(oldEntity, exceptions);
             }
             else
             {
@@ -1832,24 +1832,24 @@ namespace Peltelor.Common.Services
         /// </summary>
         object[] IDocumentService.Read(object[] pOids, bool pIgnoreException)
         {
-            DT[] temp = this.Read(pOids, pIgnoreException, null);
-            object[] obj = new object[temp.Length];
-            for (int i = 0; i < temp.Length; i++)
+            DT[] entities = this.Read(pOids, pIgnoreException, null);
+            object[] results = new object[entities.Length];
+            for (int i = 0; i < entities.Length; i++)
             {
-                obj[i] = temp[i];
+                results[i] = entities[i];
             }
-            return obj;
+            return results;
         }
 
         object[] IDocumentService.Read(object[] pOids, string extendCode, bool pIgnoreException)
         {
-            DT[] temp = this.Read(pOids, pIgnoreException, extendCode);
-            object[] obj = new object[temp.Length];
-            for (int i = 0; i < temp.Length; i++)
+            DT[] entities = this.Read(pOids, pIgnoreException, extendCode);
+            object[] results = new object[entities.Length];
+            for (int i = 0; i < entities.Length; i++)
             {
-                obj[i] = temp[i];
+                results[i] = entities[i];
             }
-            return obj;
+            return results;
         }
         #endregion
 
@@ -1875,12 +1875,12 @@ namespace Peltelor.Common.Services
             }
             // Each element is cast to DT. An element of another type throws InvalidCastException
             // before any event is raised.
-            DT[] temp = new DT[pDataEntities.Length];
+            DT[] entities = new DT[pDataEntities.Length];
             for (int i = 0; i < pDataEntities.Length; i++)
             {
-                temp[i] = (DT)pDataEntities[i];
+                entities[i] = (DT)pDataEntities[i];
             }
-            this.Save(temp);
+            this.Save(entities);
         }
 
         void IDocumentService.Save(object[] pDataEntities, string extendCode)
@@ -1889,12 +1889,12 @@ namespace Peltelor.Common.Services
             {
                 throw new ArgumentNullException("pDataEntities");
             }
-            DT[] temp = new DT[pDataEntities.Length];
+            DT[] entities = new DT[pDataEntities.Length];
             for (int i = 0; i < pDataEntities.Length; i++)
             {
-                temp[i] = (DT)pDataEntities[i];
+                entities[i] = (DT)pDataEntities[i];
             }
-            this.Save(temp, extendCode);
+            this.Save(entities, extendCode);
         }
         #endregion
         #endregion

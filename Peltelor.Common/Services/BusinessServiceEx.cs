@@ -49,10 +49,10 @@ namespace Peltelor.Common.Services
 		{
 			get
 			{
-				BusinessObject o =
+				BusinessObject businessObject =
 					Factory.GetService<IBusinessObjectService>().Create();
-				o.BusinessObjectId = TypeKey;
-				return o;
+				businessObject.BusinessObjectId = TypeKey;
+				return businessObject;
 			}
 		}
 
@@ -98,27 +98,27 @@ namespace Peltelor.Common.Services
 				// the lock repeats it so that two threads racing past the first check never both
 				// build a manager. CompareExchange with null and null is used only as an atomic
 				// read of the field.
-				var tmp = Interlocked.CompareExchange<IDocumentService<DT>>(ref _dataEntityManager, null, null);
-				if (tmp == null)
+				var manager = Interlocked.CompareExchange<IDocumentService<DT>>(ref _dataEntityManager, null, null);
+				if (manager == null)
 				{
 					lock (this)
 					{
-						tmp = Interlocked.CompareExchange<IDocumentService<DT>>(ref _dataEntityManager, null, null);
-						if (tmp == null)
+						manager = Interlocked.CompareExchange<IDocumentService<DT>>(ref _dataEntityManager, null, null);
+						if (manager == null)
 						{
 							// A null from CreateBaseDocumentService is never cached; it throws
 							// instead, so every later read stays on the fast path with a real
 							// manager.
-							tmp = CreateBaseDocumentService();
-							if (tmp == null)
+							manager = CreateBaseDocumentService();
+							if (manager == null)
 								throw new ArgumentNullException("_dataEntityManager");
 							// The field is published only after the manager is fully built, so a
 							// lock-free reader never sees a half-made instance.
-							Interlocked.Exchange<IDocumentService<DT>>(ref _dataEntityManager, tmp);
+							Interlocked.Exchange<IDocumentService<DT>>(ref _dataEntityManager, manager);
 						}
 					}
 				}
-				return tmp;
+				return manager;
 #pragma warning restore 420
 			}
 		}
@@ -755,8 +755,8 @@ namespace Peltelor.Common.Services
 				}
 				else
 				{
-					object o = base.GetService(service);
-					if (o == null)
+					object found = base.GetService(service);
+					if (found == null)
 					{
 						// A missing ContainerFilterService is returned as null instead of falling
 						// through to the global factory lookup.
@@ -771,7 +771,7 @@ namespace Peltelor.Common.Services
 							return Factory.GetServiceWithoutException(service);
 						}
 					}
-					return o;
+					return found;
 				}
 			}
 		}

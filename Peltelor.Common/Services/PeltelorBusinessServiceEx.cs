@@ -572,17 +572,17 @@ namespace Peltelor.Common.Services
         /// and (40, 20) gives 2. A zero divisor throws DivideByZeroException, and the caller only
         /// guards against a zero count.
         /// </summary>
-        static int DivWithRount(int a, int b)
+        static int DivWithRount(int dividend, int divisor)
         {
             int remainder;
-            int w = Math.DivRem(a, b, out remainder);
+            int quotient = Math.DivRem(dividend, divisor, out remainder);
             if (remainder > 0)
             {
-                return w + 1;
+                return quotient + 1;
             }
             else
             {
-                return w;
+                return quotient;
             }
         }
 
@@ -832,11 +832,11 @@ namespace Peltelor.Common.Services
             {
                 IQueryBuilder builder = CreateQueryBuilder();
                 IQueryItem item = new Expression("TypeKey", ConditionType.Equal, this.BusinessObject.TypeKey);
-                DataTable tab = builder.ExecuteSelect("BusinessObject", new string[] { "BusinessObjectId", "Name" },
+                DataTable storedObjects = builder.ExecuteSelect("BusinessObject", new string[] { "BusinessObjectId", "Name" },
                     null, item);
                 // More than one row with the same TypeKey cannot be repaired automatically, so the
                 // repair stops with a business rule error.
-                if (tab.Rows.Count > 1)
+                if (storedObjects.Rows.Count > 1)
                 {
                     throw new Peltelor.Common.BusinessRuleException(string.Format(Peltelor.Common.Business.Properties.Resources.DataBase_RepairErrorText,this.BusinessObject.TypeKey,""));
                 }
@@ -844,18 +844,18 @@ namespace Peltelor.Common.Services
                         OrmEntry.CreateManager<BusinessObject>(dbSource, "BusinessObject");
                 // With no row stored, the in-memory BusinessObject is saved as a new row. With
                 // exactly one row, only a differing Name is written back.
-                if (tab.Rows.Count == 0)
+                if (storedObjects.Rows.Count == 0)
                 {
                     boManager.Save(this.BusinessObject);
                 }
-                else if (tab.Rows.Count == 1)
+                else if (storedObjects.Rows.Count == 1)
                 {
-                    string name = tab.Rows[0]["Name"].ToString();
+                    string name = storedObjects.Rows[0]["Name"].ToString();
                     if (name != this.BusinessObject.Name)
                     {
-                        BusinessObject obj = boManager.Read(tab.Rows[0]["BusinessObjectId"].ToString());
-                        obj.Name = this.BusinessObject.Name;
-                        boManager.Save(obj);
+                        BusinessObject storedObject = boManager.Read(storedObjects.Rows[0]["BusinessObjectId"].ToString());
+                        storedObject.Name = this.BusinessObject.Name;
+                        boManager.Save(storedObject);
                     }
                 }
             }
@@ -918,14 +918,14 @@ namespace Peltelor.Common.Services
         {
             // The results line up with pActionNames by index. A null pActionNames throws before
             // anything is checked.
-            bool[] bs = new bool[pActionNames.Length];
+            bool[] results = new bool[pActionNames.Length];
             int i = 0;
-            foreach (string str in pActionNames)
+            foreach (string action in pActionNames)
             {
-                bs[i] = ActionEnabled(pIds, str, extendCode);
+                results[i] = ActionEnabled(pIds, action, extendCode);
                 i++;
             }
-            return bs;
+            return results;
         }
 
         public virtual string ReplaceWhereSql(string pSql, string pAction)

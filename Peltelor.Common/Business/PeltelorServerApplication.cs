@@ -55,41 +55,41 @@ namespace Peltelor.Common.Business
             props["port"] = string.IsNullOrEmpty(port) ? "8044" : port;
             props["name"] = "CompressChannel";
 
-            string value = ConfigurationManager.AppSettings.Get("CompressionThreshold");
+            string threshold = ConfigurationManager.AppSettings.Get("CompressionThreshold");
 
-            if (string.IsNullOrEmpty(value))
+            if (string.IsNullOrEmpty(threshold))
             {
-                value = "1024";
+                threshold = "1024";
             }
 
-            IDictionary props2 = new Hashtable();
-            props2["compressionThreshold"] = value;
+            IDictionary providerProps = new Hashtable();
+            providerProps["compressionThreshold"] = threshold;
 
-            CompressionServerChannelSinkProvider serverProvider = new CompressionServerChannelSinkProvider(props2, null);
+            CompressionServerChannelSinkProvider serverProvider = new CompressionServerChannelSinkProvider(providerProps, null);
             serverProvider.Next = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Low };
 
-            IChannel c;
+            IChannel serverChannel;
 
             switch (channelRef.ToLower())
             {
                 case "tcp":
-                    c = new TcpChannel(props,
+                    serverChannel = new TcpChannel(props,
                         new BinaryClientFormatterSinkProvider(),
                         serverProvider);
                     break;
                 case "http":
-                    c = new HttpChannel(props,
+                    serverChannel = new HttpChannel(props,
                         new BinaryClientFormatterSinkProvider(),
                         serverProvider);
                     break;
                 default:
-                    c = new TcpChannel(props,
+                    serverChannel = new TcpChannel(props,
                         new BinaryClientFormatterSinkProvider(),
                         serverProvider);
                     break;
             }
 
-            ChannelServices.RegisterChannel(c, false);
+            ChannelServices.RegisterChannel(serverChannel, false);
         }
         #endregion
 

@@ -40,8 +40,8 @@ namespace Peltelor.Common.Services
                     // nested container's Owner becomes this add-in's owner, which must be of type
                     // OW or the cast throws.
                     base.Site = value;
-                    System.ComponentModel.INestedContainer nc = (System.ComponentModel.INestedContainer)GetService(typeof(System.ComponentModel.INestedContainer));
-                    _owner = (OW)nc.Owner;
+                    System.ComponentModel.INestedContainer nestedContainer = (System.ComponentModel.INestedContainer)GetService(typeof(System.ComponentModel.INestedContainer));
+                    _owner = (OW)nestedContainer.Owner;
 
                     //完成组件的初始化
                     InitializeComponent();
@@ -311,16 +311,16 @@ namespace Peltelor.Common.Services
             System.Data.DataTable dt = queryBuilder.ExecuteSelect(_info.MasterTableName, new string[] { Owner.DataEntityType.PrimaryKey.Name }, null,queryItem);
 
             //处理得到ID集合
-            object[] _enabledOids = new object[dt.Rows.Count];
+            object[] enabledOids = new object[dt.Rows.Count];
 
             // The result holds the first column of each row, which is the primary key requested in
             // the select.
             int index = 0;
             foreach (System.Data.DataRow dr in dt.Rows) {
-                _enabledOids[index] = dr[0];
+                enabledOids[index] = dr[0];
                 index++;
             }
-            return _enabledOids;
+            return enabledOids;
         }
 
         private Peltelor.Common.Torridity.Query.IQueryBuilder CreateQueryBuilder() {

@@ -42,8 +42,8 @@ namespace Peltelor.Common.Services
         private bool IsRepeatedCode(Peltelor.Common.DataEntities.ICodeObject pCodeObject, string pTypeKey)
         {
             IQueryItem vWhere = new Expression("Code", ConditionType.Equal, pCodeObject.Code);
-            Peltelor.Common.Core.IDataSourceEntry dse = (Peltelor.Common.Core.IDataSourceEntry)GetService(typeof(Peltelor.Common.Core.IDataSourceEntry));
-            IQueryBuilder vQueryBuilder = OrmEntry.CreateQuery(dse.GetCurrentDbSource());
+            Peltelor.Common.Core.IDataSourceEntry dataSourceEntry = (Peltelor.Common.Core.IDataSourceEntry)GetService(typeof(Peltelor.Common.Core.IDataSourceEntry));
+            IQueryBuilder vQueryBuilder = OrmEntry.CreateQuery(dataSourceEntry.GetCurrentDbSource());
             IDataEntityType vDataEntityType = Peltelor.Common.Factory.GetService<IDataEntityTypeService>().DataEntityTypes[pTypeKey];
             System.Data.DataTable vResult = vQueryBuilder.ExecuteSelect(pTypeKey, 
                 new string[]{vDataEntityType.PrimaryKey.Name}, null, vWhere);

@@ -41,10 +41,10 @@ namespace Peltelor.Common.Services
         private void Owner_CreateAfter(Object sender, BusinessServiceBase<DT>.CreateAfterArgs e)
         {
 
-            Torridity.Metadata.ISimpleProperty p = Owner.DataEntityType.PrimaryKey;
+            Torridity.Metadata.ISimpleProperty keyProperty = Owner.DataEntityType.PrimaryKey;
 
             // New entities get a key at creation, so the key is known before the first save.
-            p.SetValue(e.DataEntity, CreateId());
+            keyProperty.SetValue(e.DataEntity, CreateId());
         }
 
         private void Owner_SaveBefore(object sender, BusinessServiceBase<DT>.SaveBeforeArgs e)
@@ -58,15 +58,15 @@ namespace Peltelor.Common.Services
             // creation or loaded from storage are kept.
             DataEntityForEachHelper.DoForEach((sender,e) =>
             {
-                Torridity.Metadata.ISimpleProperty sp = e.DataEntityType.PrimaryKey;
-                if (sp != null)
+                Torridity.Metadata.ISimpleProperty keyProperty = e.DataEntityType.PrimaryKey;
+                if (keyProperty != null)
                 {
                     foreach (IDataEntityBase item in e.DataEntities)
                     {
-                        object value = sp.GetValue(item);
+                        object value = keyProperty.GetValue(item);
                         if (value == null)
                         {
-                            sp.SetValue(item, CreateId());
+                            keyProperty.SetValue(item, CreateId());
                         }
                     }
                 }

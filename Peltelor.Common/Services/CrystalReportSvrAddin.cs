@@ -413,11 +413,11 @@ namespace Peltelor.Common.Services
         private void ResetText(ReportObjects pObjects)
         {
             CultureInfo info = GetCultureInfo();
-            foreach (ReportObject obj in pObjects)
+            foreach (ReportObject reportObject in pObjects)
             {
-                if (obj is TextObject)
+                if (reportObject is TextObject)
                 {
-                    this.ResetTextObject(obj as TextObject, info);
+                    this.ResetTextObject(reportObject as TextObject, info);
                 }
             }
         }
@@ -445,25 +445,25 @@ namespace Peltelor.Common.Services
         /// <param name="pInfo">文化环境。</param>
         protected virtual void ResetTextObject(TextObject pTextObject, CultureInfo pInfo)
         {
-            string l_sRetStr = this.ResourceManager.GetString(
+            string localizedText = this.ResourceManager.GetString(
                 "Browse_QueryView_" + pTextObject.Name, pInfo);
-            if (!string.IsNullOrEmpty(l_sRetStr))
+            if (!string.IsNullOrEmpty(localizedText))
             {
                 string text = pTextObject.Text;
                 if (!string.IsNullOrEmpty(text))
                 {
                     if (text.EndsWith(":") || text.EndsWith("："))
                     {
-                        pTextObject.Text = l_sRetStr + ":";
+                        pTextObject.Text = localizedText + ":";
                     }
                     else
                     {
-                        pTextObject.Text = l_sRetStr;
+                        pTextObject.Text = localizedText;
                     }
                 }
                 else
                 {
-                    pTextObject.Text = l_sRetStr;
+                    pTextObject.Text = localizedText;
                 }
             }
         } 
@@ -595,29 +595,29 @@ namespace Peltelor.Common.Services
             else
             {
                 //PDF  RTF   XLS  HTML   DOC
-                string pdfFile = System.IO.Path.GetTempFileName();
-                string tempFile = pdfFile;
+                string exportFile = System.IO.Path.GetTempFileName();
+                string tempFile = exportFile;
                 byte[] fileBytes = null;
                 switch (exportType)
                 {
                     case "PDF":
-                        pExportObj.ExportToDisk(ExportFormatType.PortableDocFormat, pdfFile);
-                        tempFile = this.ConvertTempPath(pdfFile, exportType);
+                        pExportObj.ExportToDisk(ExportFormatType.PortableDocFormat, exportFile);
+                        tempFile = this.ConvertTempPath(exportFile, exportType);
                         break;
                     case "XLS":
-                        pExportObj.ExportToDisk(ExportFormatType.Excel, pdfFile);
-                        tempFile = this.ConvertTempPath(pdfFile, exportType);
+                        pExportObj.ExportToDisk(ExportFormatType.Excel, exportFile);
+                        tempFile = this.ConvertTempPath(exportFile, exportType);
                         break;
                     case "HTML":
-                        pExportObj.ExportToDisk(ExportFormatType.HTML32, pdfFile);
-                        tempFile = this.ConvertTempPath(pdfFile, "htm");
+                        pExportObj.ExportToDisk(ExportFormatType.HTML32, exportFile);
+                        tempFile = this.ConvertTempPath(exportFile, "htm");
                         break;
                     case "DOC":
-                        pExportObj.ExportToDisk(ExportFormatType.WordForWindows, pdfFile);
-                        tempFile = this.ConvertTempPath(pdfFile, exportType);
+                        pExportObj.ExportToDisk(ExportFormatType.WordForWindows, exportFile);
+                        tempFile = this.ConvertTempPath(exportFile, exportType);
                         break;
                     default:
-                        File.Delete(pdfFile);
+                        File.Delete(exportFile);
                         throw new NotSupportedException(exportType);
                 }
                 using (System.IO.FileStream fs = new System.IO.FileStream(tempFile, FileMode.Open, FileAccess.Read))
@@ -629,7 +629,7 @@ namespace Peltelor.Common.Services
                     }
                     fs.Close();
                     //删除临时文件
-                    File.Delete(pdfFile);
+                    File.Delete(exportFile);
                     File.Delete(tempFile);
                 }
                 return fileBytes;

@@ -257,32 +257,30 @@ namespace Peltelor.Common.Services
                 }
 
                 // 判断是新增多的还是删除多的
-                Dictionary<object, IDataEntityBase> multipleItems = null;
-                Dictionary<object, IDataEntityBase> noMultipleItems = null;
+                Dictionary<object, IDataEntityBase> largerItems = null;
+                Dictionary<object, IDataEntityBase> smallerItems = null;
                 // The larger side is iterated so that every Oid present on both sides is found
                 // before the removals below.
                 if (dicItemEntitiesOfCurrent.Count > dicItemEntitiesOfShadow.Count)
                 {
-                    multipleItems = new Dictionary<object, IDataEntityBase>(dicItemEntitiesOfCurrent);
-                    noMultipleItems = new Dictionary<object, IDataEntityBase>(dicItemEntitiesOfShadow);
+                    largerItems = new Dictionary<object, IDataEntityBase>(dicItemEntitiesOfCurrent);
+                    smallerItems = new Dictionary<object, IDataEntityBase>(dicItemEntitiesOfShadow);
                 }
                 else
                 {
-                    multipleItems = new Dictionary<object, IDataEntityBase>(dicItemEntitiesOfShadow);
-                    noMultipleItems = new Dictionary<object, IDataEntityBase>(dicItemEntitiesOfCurrent);
+                    largerItems = new Dictionary<object, IDataEntityBase>(dicItemEntitiesOfShadow);
+                    smallerItems = new Dictionary<object, IDataEntityBase>(dicItemEntitiesOfCurrent);
                 }
-                foreach (IDataEntityBase entity in multipleItems.Values)
+                foreach (IDataEntityBase entity in largerItems.Values)
                 {
-                    if (noMultipleItems.ContainsKey(entity.Oid))
+                    if (smallerItems.ContainsKey(entity.Oid))
                     {
-                        IDataEntityBase newEntity = null; //要画vs更新和新功如insert，delete来考虑
-                        IDataEntityBase oldEntity = null;
-                        // The names are swapped: newEntity takes the shadow item and oldEntity the
-                        // current item, and the LogDataEntities constructor takes (old, new), so
-                        // New ends up holding the current item.
-                        dicItemEntitiesOfShadow.TryGetValue(entity.Oid, out newEntity);
-                        dicItemEntitiesOfCurrent.TryGetValue(entity.Oid, out oldEntity);
-                        changeItems.Add(new LogDataEntities(newEntity, oldEntity));
+                        IDataEntityBase shadowEntity = null; //要画vs更新和新功如insert，delete来考虑
+                        IDataEntityBase currentEntity = null;
+                        // LogDataEntities takes (old, new): the shadow item is the old one.
+                        dicItemEntitiesOfShadow.TryGetValue(entity.Oid, out shadowEntity);
+                        dicItemEntitiesOfCurrent.TryGetValue(entity.Oid, out currentEntity);
+                        changeItems.Add(new LogDataEntities(shadowEntity, currentEntity));
                         // Removing the matched items leaves each dictionary with only the
                         // unmatched items, which become the deletes and inserts below.
                         dicItemEntitiesOfShadow.Remove(entity.Oid);

@@ -123,14 +123,14 @@ namespace Peltelor.Common.Services
             DataTable table = null;
             IList<object[]> valuePackages = this.GetValuePackages();
 
-            foreach (object[] o in valuePackages)
+            foreach (object[] package in valuePackages)
             {
                 if (table == null)
                 {
                     table = new DataTable();
                 }
 
-                IQueryItem queryItem = new Expression(pInConditionColumn, ConditionType.In, o);
+                IQueryItem queryItem = new Expression(pInConditionColumn, ConditionType.In, package);
 
                 table.Merge(
                     pQueryBuilder.ExecuteSelect(pMainEntityPath, pDispColumns, pOrderColumns, queryItem)
@@ -142,17 +142,17 @@ namespace Peltelor.Common.Services
 
         private ICollection FilteRepeatedValue()
         {
-            Dictionary<object, int> dict = new Dictionary<object, int>();
+            Dictionary<object, int> distinctValues = new Dictionary<object, int>();
 
             foreach (object o in _values)
             {
-                if (!dict.ContainsKey(o))
+                if (!distinctValues.ContainsKey(o))
                 {
-                    dict.Add(o, 0);
+                    distinctValues.Add(o, 0);
                 }
             }
 
-            return dict.Keys;
+            return distinctValues.Keys;
         }
 
         public int MaxLength

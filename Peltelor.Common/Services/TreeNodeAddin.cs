@@ -238,7 +238,7 @@ namespace Peltelor.Common.Services
       }
 
       DataTable dt = pQuery.ExecuteSelect(Owner.TypeKey, new string[] { Owner.DataEntityType.PrimaryKey.Name }, null, item);
-      List<object> childIDsTemp = new List<object>(dt.Rows.Count);
+      List<object> levelIds = new List<object>(dt.Rows.Count);
 
       foreach (DataRow row in dt.Rows)
       {
@@ -249,13 +249,13 @@ namespace Peltelor.Common.Services
           throw new BusinessRuleException(string.Format(Resources.Error_NodeCycData, id));
         }
         pIds.Add(id);
-        childIDsTemp.Add(id);
+        levelIds.Add(id);
       }
 
       // Breadth-first: each level is a single IN query on the ids found at the level before.
-      if (pRecursion && childIDsTemp.Count > 0)
+      if (pRecursion && levelIds.Count > 0)
       {
-        GetChildNodeIds(pQuery, pIds, childIDsTemp, pRecursion);
+        GetChildNodeIds(pQuery, pIds, levelIds, pRecursion);
       }
 
     }

@@ -302,8 +302,8 @@ namespace Peltelor.Common.Services
 
         private bool TryRemoveLastValue(object[] pValues)
         {
-            // Compares the ToString of the last element, so both the bool true and the string
-            // "true" would fail this check ("True" differs), and a null last element throws
+            // Compares the ToString of the last element, so the string "true" passes but the bool
+            // true fails this check ("True" differs), and a null last element throws
             // NullReferenceException.
             if (pValues[pValues.Length - 1].ToString() == "true")
             {

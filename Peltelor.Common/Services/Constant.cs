@@ -1,5 +1,9 @@
 namespace Peltelor.Common.Services
 {
+	/// <summary>
+	/// Several constants share the same text, such as "UnKnown", "Close" and "id", so code that
+	/// compares against these strings cannot tell which constant was meant.
+	/// </summary>
 	public sealed class Constant
 	{
 		/// <summary>
@@ -473,13 +477,13 @@ namespace Peltelor.Common.Services
 		//邮件体格式
 		public const string MYMAIL_BODY_CONTENTTYPE_DEFAULT = "text/html";
 
+		public const string MYMAIL_BODY_CONTENTTYPE_TEXT = "text/plain";
+		public const string MYMAIL_BODY_CONTENTTYPE_MIXED = "multipart/mixed";
+		public const string MYMAIL_BODY_CONTENTTYPE_ALTERNATIVE = "multipart/alternative";
 		/// <summary>
 		/// Content type of the report multipart form is written with a capital M; compare
 		/// case-insensitively where needed.
 		/// </summary>
-		public const string MYMAIL_BODY_CONTENTTYPE_TEXT = "text/plain";
-		public const string MYMAIL_BODY_CONTENTTYPE_MIXED = "multipart/mixed";
-		public const string MYMAIL_BODY_CONTENTTYPE_ALTERNATIVE = "multipart/alternative";
 		public const string MYMAIL_BODY_CONTENTTYPE_REPORT = "Multipart/Report";
 		public const string MYMAIL_BODY_CONTENTTYPE_RTF = "richtext";
 
@@ -543,10 +547,6 @@ namespace Peltelor.Common.Services
 		#endregion 权限相关
 
 
-		/// <summary>
-		/// Several constants share the same text, such as "UnKnown", "Close" and "id", so code that
-		/// compares against these strings cannot tell which constant was meant.
-		/// </summary>
 		public const string PRIMARYKEY = "PrimaryKey";
 
 		#region 临时文件

@@ -33,12 +33,12 @@ namespace Peltelor.Common.Services
 
         protected override void InitializeComponent()
         {
-            ((BusinessServiceBase<DT>)Owner).SaveBefore += _saveBefore;
+            Owner.SaveBefore += _saveBefore;
         }
 
         protected override void CeasingComponent()
         {
-            ((BusinessServiceBase<DT>)Owner).SaveBefore -= _saveBefore;
+            Owner.SaveBefore -= _saveBefore;
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace Peltelor.Common.Services
             IDataEntityType vType;
             DT vDataEntity = e.DataEntity;
             // Entities carrying this extended property skip every uniqueness check.
-            if (vDataEntity.ExtendedProperties.Contains("SkipUniqueVerifyFlag")) return;
+            if (vDataEntity.ExtendedProperties.Contains(Constant.SKIP_UNIQUE_FLAG)) return;
             try
             {
                 vType = e.DataEntity.GetDataEntityType();

@@ -106,9 +106,9 @@ namespace Peltelor.Common.Services
     /// </summary>
     private bool IsSkipCheckReference(DT entity)
     {
-      if (entity.ExtendedProperties.ContainsKey("SkipCheckChildNode"))
+      if (entity.ExtendedProperties.ContainsKey(Constant.SKIP_CHECK_CHILD_NODE))
       {
-        if ((bool)entity.ExtendedProperties["SkipCheckChildNode"])
+        if ((bool)entity.ExtendedProperties[Constant.SKIP_CHECK_CHILD_NODE])
         {
           return true;
         }
@@ -160,10 +160,9 @@ namespace Peltelor.Common.Services
     /// </summary>
     public DT[] GetChildNodes(object pId, bool pRecursion)
     {
-      OW owner = Owner;
       // The ids come from GetChildNodeIds, so a cycle in the data throws BusinessRuleException
       // before any read.
-      return owner.Read(GetChildNodeIds(pId, pRecursion), true);
+      return Owner.Read(GetChildNodeIds(pId, pRecursion), true);
     }
 
     /// <summary>
@@ -171,8 +170,7 @@ namespace Peltelor.Common.Services
     /// </summary>
     public DT[] GetChildNodes(object pId, bool pRecursion,string extendCode)
     {
-      OW owner = Owner;
-      return owner.Read(GetChildNodeIds(pId, pRecursion,extendCode), true);
+      return Owner.Read(GetChildNodeIds(pId, pRecursion,extendCode), true);
     }
 
     /// <summary>
@@ -192,8 +190,7 @@ namespace Peltelor.Common.Services
       }
 
       List<string> ids = new List<string>();
-      OW owner = Owner;
-      return owner.Read(GetRootNodeId(pEntity.Oid.ToString(),ids));
+      return Owner.Read(GetRootNodeId(pEntity.Oid.ToString(),ids));
     }
 
     /// <summary>
@@ -208,7 +205,7 @@ namespace Peltelor.Common.Services
       }
       IQueryItem item = new Expression(Owner.DataEntityType.PrimaryKey.Name, ConditionType.Equal, pId);
       IQueryBuilder query = (IQueryBuilder)GetService(typeof(IQueryBuilder));
-      DataTable dt = query.ExecuteSelect(((BusinessServiceBase<DT>)Owner).TypeKey,
+      DataTable dt = query.ExecuteSelect(Owner.TypeKey,
         new string[] { "ParentId" }, null, item);
 
       object parentId = dt.Rows[0][0];
@@ -240,8 +237,8 @@ namespace Peltelor.Common.Services
         item = new Expression("ParentId", ConditionType.In, pChildIds);
       }
 
-      DataTable dt = pQuery.ExecuteSelect(((BusinessServiceBase<DT>)Owner).TypeKey, new string[] { Owner.DataEntityType.PrimaryKey.Name }, null, item);
-      List<object> childIDsTemp = new List<object>(dt.Rows.Count);
+      DataTable dt = pQuery.ExecuteSelect(Owner.TypeKey, new string[] { Owner.DataEntityType.PrimaryKey.Name }, null, item);
+      List<object> levelIds = new List<object>(dt.Rows.Count);
 
       foreach (DataRow row in dt.Rows)
       {
@@ -252,13 +249,13 @@ namespace Peltelor.Common.Services
           throw new BusinessRuleException(string.Format(Resources.Error_NodeCycData, id));
         }
         pIds.Add(id);
-        childIDsTemp.Add(id);
+        levelIds.Add(id);
       }
 
       // Breadth-first: each level is a single IN query on the ids found at the level before.
-      if (pRecursion && childIDsTemp.Count > 0)
+      if (pRecursion && levelIds.Count > 0)
       {
-        GetChildNodeIds(pQuery, pIds, childIDsTemp, pRecursion);
+        GetChildNodeIds(pQuery, pIds, levelIds, pRecursion);
       }
 
     }
@@ -267,7 +264,7 @@ namespace Peltelor.Common.Services
     {
       IQueryBuilder query = (IQueryBuilder)GetService(typeof(IQueryBuilder));
       IQueryItem item = new Expression("ParentId", ConditionType.IsNull, new string[] { });
-      DataTable dt = query.ExecuteSelect(((BusinessServiceBase<DT>)Owner).TypeKey,
+      DataTable dt = query.ExecuteSelect(Owner.TypeKey,
         new string[] { "ParentId" }, new string[] { }, item);
       return dt.Rows.Count;
     }

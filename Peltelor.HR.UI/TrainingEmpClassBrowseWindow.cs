@@ -150,7 +150,7 @@ namespace Peltelor.HR.UI
 
         private void BrowseGridView_CustomContextMenu(object sender, CustomContextMenuEventArgs args)
         {
-            ICommandBar contextMenu = (ICommandBar)args.ContextMenu;
+            ICommandBar contextMenu = args.ContextMenu;
             if (contextMenu.CommandItems.Count > 0)
             {
                 // Walks backwards and hides every command except Grid_ExportToExcel, then puts
@@ -178,7 +178,7 @@ namespace Peltelor.HR.UI
             try
             {
                 PeltelorTabPage page = (PeltelorTabPage)base.TabControl.SelectedTab;
-                object[] ids = (object[])page.BrowseGridView.SelectIds.Ids;
+                object[] ids = page.BrowseGridView.SelectIds.Ids;
                 // Only the first selected id drives the detail tabs; with no selection the class
                 // grids are cleared, while empBindingSource keeps the last employee read.
                 if (ids.Length > 0)
@@ -240,7 +240,7 @@ namespace Peltelor.HR.UI
             try
             {
                 PeltelorTabPage page = (PeltelorTabPage)base.TabControl.SelectedTab;
-                object[] ids = (object[])page.BrowseGridView.SelectIds.Ids;
+                object[] ids = page.BrowseGridView.SelectIds.Ids;
                 if (ids.Length <= 0)
                     return;
 
@@ -299,7 +299,7 @@ namespace Peltelor.HR.UI
         private void Config(object sender, EventArgs e)
         {
             PeltelorTabPage page = (PeltelorTabPage)base.TabControl.SelectedTab;
-            if (((object[])page.BrowseGridView.SelectIds.Ids).Length > 0)
+            if (page.BrowseGridView.SelectIds.Ids.Length > 0)
             {
                 TrainingEmpClassConfig configWin = new TrainingEmpClassConfig();
                 // Subscribed before ShowDialog so the edit reloads the detail grids when the modal
@@ -1145,7 +1145,7 @@ namespace Peltelor.HR.UI
         protected override void OnInitContextData(InitContextDataEventArgs e)
         {
             base.OnInitContextData(e);
-            foreach (ICommand command in (IEnumerable<ICommand>)_service.Commands)
+            foreach (ICommand command in _service.Commands)
             {
                 string name = command.Name;
                 if (name == "Save" || name == "DeleteRecord" || name == "AddRecord" || name == "EditRecord")

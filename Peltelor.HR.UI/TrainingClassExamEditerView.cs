@@ -21,8 +21,7 @@ namespace Peltelor.HR.UI
         {
             if (!string.IsNullOrEmpty(this.hrpicType.Value))
             {
-                string value = this.hrpicType.Value;
-                if (value.Equals("LastType_001"))
+                if (this.hrpicType.Value.Equals("LastType_001"))
                 {
                     this.paneScore.Enabled = true;
                     this.txtPassScore.Enabled = true;

@@ -185,8 +185,7 @@ namespace Peltelor.HR.UI
                 {
                     string employeeId = ids[0].ToString();
                     IEmployeeServiceEx employeeService = Factory.GetService<IEmployeeServiceEx>();
-                    IDocumentService<Employee> documentService = employeeService;
-                    empBindingSource.DataSource = documentService.Read(employeeId);
+                    empBindingSource.DataSource = employeeService.Read(employeeId);
                     // ClassType_001, _002 and _003 fill the Must, Option and Own grids; the empty
                     // type fills the All grid with every class.
                     degMust.DataSource = employeeService.GetTrainingEmpClass(employeeId, "ClassType_001");
@@ -281,9 +280,6 @@ namespace Peltelor.HR.UI
             ICommandBar bar = base.CreateCommandBar();
             itemConfig = bar.CreateMenu("Config", Resources.Menu_Config);
             itemConfig.Image = Resources.HRCostBudget_16;
-            // This Command is replaced by the HRCommand assigned below; only the HRCommand's
-            // ExecuteHandler takes effect.
-            itemConfig.Command = new Command("Check", new EventHandler(Config));
             ((IActionObject)itemConfig).Action = "Config";
             HRCommand configCommand = new HRCommand("Config", "Config");
             itemConfig.Command = configCommand;

@@ -258,7 +258,6 @@ namespace Peltelor.HR.UI
         {
             //将Grid转换为培训班级列表
             TrainingEmpClass[] emps = new TrainingEmpClass[this.gridView3.RowCount];
-            DataTable dt = (DataTable)this.degSelectingClass.DataSource;    
             for (int i = 0; i < this.gridView3.RowCount; i++)
             {
                 TrainingEmpClass emp = new TrainingEmpClass();

@@ -493,7 +493,7 @@ namespace Peltelor.HR.UI
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "TrainingEmpClassConfig";
-            this.Load += new System.EventHandler(this.HRDialogForm_Load);
+            this.Load += new System.EventHandler(this.TrainingEmpClassConfig_Load);
             this.peltelorTabControl1.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
             this.groupBox3.ResumeLayout(false);

@@ -37,7 +37,7 @@ namespace Peltelor.HR.UI
             set { _ids = value; }
         }
         
-        private void HRDialogForm_Load(object sender, EventArgs e)
+        private void TrainingEmpClassConfig_Load(object sender, EventArgs e)
         {
             ITrainingClassService service = Factory.GetService<ITrainingClassService>();
             DataTable dt = service.GetClasses();
@@ -50,12 +50,12 @@ namespace Peltelor.HR.UI
 
             // Clone copies only the schema, so the chosen table starts empty but has the same
             // columns, including the two added above.
-            DataTable selectingDataTable = dt.Clone();
+            DataTable selectedDataTable = dt.Clone();
             this.degSelectingClass.DataSource = dt;
-            this.degSelectedClass.DataSource = selectingDataTable;
+            this.degSelectedClass.DataSource = selectedDataTable;
 
-            IDocumentService<Employee> ds = Factory.GetService<IEmployeeServiceEx>();
-            this.empsBindingSource.DataSource = ds.Read(_ids, true);
+            IDocumentService<Employee> employeeService = Factory.GetService<IEmployeeServiceEx>();
+            this.empsBindingSource.DataSource = employeeService.Read(_ids, true);
         }
 
         private void selectCheckEdit_CheckedChanged(object sender, EventArgs e)
@@ -81,7 +81,7 @@ namespace Peltelor.HR.UI
             this.gridView1.RefreshData();
         }
 
-        private void AddOnePersonToRight(Object pObj)
+        private void MoveClassToRight(Object pObj)
         {
             // The type columns are written before ImportRow so the copied row carries the type
             // picked at the time of the move.
@@ -102,7 +102,7 @@ namespace Peltelor.HR.UI
             dtChecking.AcceptChanges();
         }
 
-        private void deleteOnePersonToRight(Object pObj)
+        private void MoveClassToLeft(Object pObj)
         {
             DataRowView dataView = (DataRowView)pObj;
             DataTable dtChecking = (DataTable)this.degSelectingClass.DataSource;
@@ -137,7 +137,7 @@ namespace Peltelor.HR.UI
                     object[] rows = Array.ConvertAll<int, object>(hanldes, this.gridView3.GetRow);
                     foreach (object row in rows)
                     {
-                        deleteOnePersonToRight(row);
+                        MoveClassToLeft(row);
                     }
                 }
                 // Focus is put back on the same handle so the user stays near where they were in
@@ -168,7 +168,7 @@ namespace Peltelor.HR.UI
                     object[] rows = Array.ConvertAll<int, object>(hanldes, this.gridView2.GetRow);
                     foreach (object row in rows)
                     {
-                        AddOnePersonToRight(row);
+                        MoveClassToRight(row);
                     }                    
                 }
                 this.gridView2.FocusedRowHandle = iRow;
@@ -257,15 +257,15 @@ namespace Peltelor.HR.UI
         private void btnOK_Click(object sender, EventArgs e)
         {
             //将Grid转换为培训班级列表
-            TrainingEmpClass[] emps = new TrainingEmpClass[this.gridView3.RowCount];
+            TrainingEmpClass[] empClasses = new TrainingEmpClass[this.gridView3.RowCount];
             for (int i = 0; i < this.gridView3.RowCount; i++)
             {
-                TrainingEmpClass emp = new TrainingEmpClass();
-                emp.ClassTypeId = ((DataRowView)this.gridView3.GetRow(i)).Row["ClassType"].ToString();
+                TrainingEmpClass empClass = new TrainingEmpClass();
+                empClass.ClassTypeId = ((DataRowView)this.gridView3.GetRow(i)).Row["ClassType"].ToString();
                 // Column 0 of the table from GetClasses is read as the training class id.
-                emp.TrainingClassId = ((DataRowView)this.gridView3.GetRow(i)).Row[0].ToString();
-                emp.Flag = true;
-                emps[i] = emp;
+                empClass.TrainingClassId = ((DataRowView)this.gridView3.GetRow(i)).Row[0].ToString();
+                empClass.Flag = true;
+                empClasses[i] = empClass;
             }
 
             //保存到数据集合
@@ -278,13 +278,13 @@ namespace Peltelor.HR.UI
                     // A ticked employee's existing training classes are replaced, not merged, with
                     // the chosen list.
                     emp.TrainingEmpClass.Clear();
-                    for (int i = 0; i < emps.Length; i++)
+                    for (int i = 0; i < empClasses.Length; i++)
                     {
                         // A new id is assigned before each Clone, so every employee gets its own
                         // TrainingEmpClassId for the same class. For 3 ticked employees and 2
                         // classes, 6 distinct ids are made.
-                        emps[i].TrainingEmpClassId = Guid.NewGuid().ToString();
-                        emp.TrainingEmpClass.Add(emps[i].Clone() as TrainingEmpClass);
+                        empClasses[i].TrainingEmpClassId = Guid.NewGuid().ToString();
+                        emp.TrainingEmpClass.Add(empClasses[i].Clone() as TrainingEmpClass);
                     }
                 }
                 else

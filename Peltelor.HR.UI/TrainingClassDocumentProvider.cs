@@ -64,13 +64,13 @@ namespace Peltelor.HR.UI
             if (e.Node != null && String.Equals(e.Node.Name, "TrainPlanManager"))
             {
                 //培训期次
-                AddressNode reportNode = new AddressNode(Peltelor.HR.UI.Properties.Resources.TrainingEmpClass, "/TrainingClass?action=TrainingEmpClassBrowseWindow");
+                AddressNode empClassNode = new AddressNode(Peltelor.HR.UI.Properties.Resources.TrainingEmpClass, "/TrainingClass?action=TrainingEmpClassBrowseWindow");
                 // The session entry routes through this provider's Execute with its own action
                 // name.
-                reportNode.OrderNumber = 10;
-                reportNode.Name = "TrainingEmpClassBrowseWindow";
-                reportNode.Text = HR.UI.Properties.Resources.Prog_TrainingEmpClassBrowseWindow;
-                e.Nodes.Add(reportNode);
+                empClassNode.OrderNumber = 10;
+                empClassNode.Name = "TrainingEmpClassBrowseWindow";
+                empClassNode.Text = HR.UI.Properties.Resources.Prog_TrainingEmpClassBrowseWindow;
+                e.Nodes.Add(empClassNode);
             }
         }
 

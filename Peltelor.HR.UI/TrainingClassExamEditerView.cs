@@ -48,7 +48,7 @@ namespace Peltelor.HR.UI
             base.Dispose(disposing);
         }
 
-        #region ???????
+        #region Methods
 
         protected override void OnDataSourceChanged(EventArgs e)
         {

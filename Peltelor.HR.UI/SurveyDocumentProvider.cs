@@ -88,8 +88,7 @@ namespace Peltelor.HR.UI
                 if (!ret)
                 {
                     ret = true;
-                    string action = pAction;
-                    switch (action)
+                    switch (pAction)
                     {
                         case "BrowseAnalyse":
                             {

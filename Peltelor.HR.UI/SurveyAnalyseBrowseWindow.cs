@@ -512,7 +512,7 @@ namespace Peltelor.HR.UI
             {
                 // The fiscal-year text is stored as shown. CheckData later parses it with
                 // Convert.ToInt32, so non-numeric text throws a FormatException, which is reported
-                // through the same catch.
+                // through the catch in btnAnalyse_Click.
                 _beginDate = slcBeginDate.DisplayText;
                 
             }

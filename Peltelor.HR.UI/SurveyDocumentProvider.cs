@@ -77,8 +77,7 @@ namespace Peltelor.HR.UI
 
         protected override bool Execute(Uri pAddress, string pAction, UriQueryCollection pQueryCollection)
         {
-            // Any exception from the base or from opening the analysis window is shown to the user
-            // and reported as not handled.
+            // Any exception from the base is shown to the user and reported as not handled.
             try
             {
                 // 先启用基类
